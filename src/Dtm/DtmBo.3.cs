@@ -11,7 +11,6 @@ using SELBERO.DTM.BusinessObject;
 using SELBERO.DTM.Communication;
 using SELBERO.DTM.General;
 using SELBERO.PF.UCProgIr.Dtm;
-using SELBERO.PF.UC18GS.DevLocate;
 using SELBERO.PROTOCOL.IOLINK.BusinessObject;
 using SELBERO.PROTOCOL.IOLINK.Cmds;
 using SELBERO.PROTOCOL.UCPROGIR;
@@ -23,27 +22,8 @@ namespace SELBERO.PF.UC18GS.Dtm
 	/// Represents the main business object implementing the Dtm-specific logic for handling Business Logic aspects 
 	/// of the ultrasonic sensor UC18GS
 	/// </summary>
-	[ComVisible(false)]
-	public class DtmBo : IoLinkBaseBo
+	public partial class DtmBo : IoLinkBaseBo
 	{
-		/// <summary>
-		/// Value used if NoEchoTeachIn is performed
-		/// </summary>
-		private int m_NoEchoTeachInValue;
-
-		private IoLinkBaseCmd m_CmdLocatorIndication;
-		private IoLinkBaseCmd m_CmdThresholdInfo;
-
-		#region ThresholdInfo Objects
-		private CyclicCmdReader m_CyclicEchoArrayReader;
-		#endregion
-
-		private Dictionary<VAR, List<CWGenericDataType>> m_SuppressionObjList;
-
-		private Dictionary<VAR, object> m_SavedLogSettingList;
-
-		private List<IoLinkBaseCmd> m_CmdSuppressionListList;
-
 		private void CyclicEchoArrayReader_EnabledChanged(object sender, EventArgs e)
 		{
 			// The read-echo and echo-ms variables are always valid in opposite states. Only one of

@@ -12,7 +12,7 @@ namespace SELBERO.PF.UC18GS.Dtm
     public class DtmComm : IoLinkDeviceComm
     {
         private const string ProtocolIdIoLink = "2C4CD8B8-D509-4ECB-94A7-019F12569C8B";
-        private const string ProtocolIdUcProgIr = "B029D3CD-2147-4259-9950-926DB57E9323";
+        public const string CUCProgIrId = "B029D3CD-2147-4259-9950-926DB57E9323";
 
         private BaseXMLConverter m_XmlConverter;
 
@@ -21,7 +21,7 @@ namespace SELBERO.PF.UC18GS.Dtm
         /// device directly.
         /// </summary>
         public DtmComm()
-            : base(new string[] { ProtocolIdIoLink, ProtocolIdUcProgIr })
+            : base(new string[] { ProtocolIdIoLink, CUCProgIrId })
         {
             Configuration.DirectConnect = true;
         }
@@ -47,7 +47,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 
             // Any protocol id other than the infrared one gets the IO-Link converter and
             // validator.
-            if (protocolid == ProtocolIdUcProgIr)
+            if (protocolid == CUCProgIrId)
             {
                 m_XmlConverter = new SELBERO.PROTOCOL.UCPROGIR.Communication.UCProgIrXMLConverter(DTMModule.SystemTag);
                 connectvalidator = new UCProgIrConnectValidator(DTMModule, dd.IoLinkVendorId1, dd.IoLinkVendorId2, dd.IoLinkDeviceId1, dd.IoLinkDeviceId2, dd.IoLinkDeviceId3, null, null);
