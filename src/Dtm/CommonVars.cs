@@ -64,5 +64,5 @@ namespace SELBERO.PF.UC18GS.Dtm
 
     enum LOG_ACTIVE { OFF = 0 }
 
-    enum LOG_LIMIT_MODE { ANLOG_OUTPUT_VAL = 1 }
+    enum LOG_LIMIT_MODE { ANLOG_OUTPUT_VAL = 0 }
 }

@@ -28,8 +28,8 @@ namespace SELBERO.PF.UC18GS.Dtm
 		{
 			// The read-echo and echo-ms variables are always valid in opposite states. Only one of
 			// them can be used at a time, depending on whether cyclic echo reading is running.
-			GetObject(DATASET.DataSetVariables, (int)VAR.VarReadEcho).Validity = m_CyclicEchoArrayReader.Enabled;
-			GetObject(DATASET.DataSetVariables, (int)VAR.VarEchoMs).Validity = !m_CyclicEchoArrayReader.Enabled;
+			GetObject(DATASET.DataSetVariables, (int)VAR.ButtonEchoSampleStop).Validity = m_CyclicEchoArrayReader.Enabled;
+			GetObject(DATASET.DataSetVariables, (int)VAR.ButtonEchoSampleStart).Validity = !m_CyclicEchoArrayReader.Enabled;
 		}
 
 		/// <summary>
@@ -58,7 +58,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 			{
 				switch (ObjectId)
 				{
-					case (int)VAR.VarToolBarTransfer:
+					case (int)VAR.VarConnectUpdownload:
 						string command = Value.ToString();
 						switch (command)
 						{
@@ -74,7 +74,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 									// mode is never copied, so uploading cannot change the locate
 									// state.
 									if (online.Value.ToString() != offline.Value.ToString()
-										&& offline.ID != (int)VAR.VarLocMode)
+										&& offline.ID != (int)VAR.VarLocatorIndication)
 									{
 										offline.Value = online.Value;
 										// Marking the value as consistent-downloaded keeps a
@@ -96,7 +96,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 								break;
 						}
 						break;
-					case (int)VAR.VarConfigureLog:
+					case (int)VAR.ButtonLogSettings:
 						//save current log settings
 						m_SavedLogSettingList = new Dictionary<VAR, object>();
 						m_SavedLogSettingList.Add(VAR.VarLogFilename, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogFilename).Value);
@@ -115,11 +115,11 @@ namespace SELBERO.PF.UC18GS.Dtm
 
 						OpenModalDialog((int)ID_FORM.LogConfigurationWindow);
 						break;
-					case (int)VAR.VarLogCancel:
+					case (int)VAR.ButtonLogCancel:
 						//Discard saved log settings
 						m_SavedLogSettingList = null;
 						break;
-					case (int)VAR.VarLogOk:
+					case (int)VAR.ButtonLogOK:
 						//Set back logsettings
 						if (m_SavedLogSettingList != null)
 						{
@@ -131,18 +131,18 @@ namespace SELBERO.PF.UC18GS.Dtm
 							m_SavedLogSettingList = null;
 						}
 						break;
-					case (int)VAR.VarLogOverrideFilename:
+					case (int)VAR.VarLogFilename:
 						// Changing the filename stops any running log, so later entries do not go
 						// to the old file.
-						GetObject(DATASET.DataSetVariables, (int)VAR.VarLogEnabled).Value = 0;
+						GetObject(DATASET.DataSetVariables, (int)VAR.VarLogActive).Value = 0;
 						break;
-					case (int)VAR.VarLogStart:
+					case (int)VAR.ButtonLogStart:
 						//only start logging if trend window is open (actual reading finished, ...)
 						if (DTMModule.CurrentState != FDT_STATE.Connected)
 							break;
 
 						//only restart logging if stopped already
-						CWGenericDataType log = GetObject(DATASET.DataSetVariables, (int)VAR.VarLogEnabled);
+						CWGenericDataType log = GetObject(DATASET.DataSetVariables, (int)VAR.VarLogActive);
 						// A non-zero log flag means logging is already running, so a second start
 						// request is ignored.
 						if (log.Int != 0)
@@ -213,7 +213,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 						
 						break;
 
-					case (int)VAR.VarEchoMs:
+					case (int)VAR.ButtonEchoSampleStart:
 						//start reading of echo array if active state is start -> will be disabled when online data upload is finished
 						if (DTMModule.CurrentState != FDT_STATE.Connected)
 							break;
@@ -221,7 +221,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 						int count = 0;
 						// The teach-in indication sets how many echo arrays are read: 1 for state
 						// 0 and 50 for state 1. Any other state gives a count of 0.
-						int activeState = GetObject(DATASET.DataSetVariables, (int)VAR.VarTeachInIndication).Int;
+						int activeState = GetObject(DATASET.DataSetVariables, (int)VAR.VarEchoSampleMode).Int;
 						if (activeState == 0)
 						{
 							count = 1;
@@ -242,7 +242,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 
 						break;
 						
-					case (int)VAR.VarReadEcho:
+					case (int)VAR.ButtonEchoSampleStop:
 						if (DTMModule.CurrentState != FDT_STATE.Connected)
 							break;
 
@@ -256,7 +256,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 					case (int)ID_EVENT.EventModeChanged:
 						((DeviceComm)CommModule).PerformDownload();
 						break;
-					case (int)VAR.VarFactorySetting:
+					case (int)VAR.ButtonRestoreFactorySettings:
 						if (DTMModule.CurrentState == FDT_STATE.Connected)
 						{
 							sMsg = GetLangStringMsg(VAR.MsgRestoreFactorySettings.ToString(), "");
@@ -287,13 +287,13 @@ namespace SELBERO.PF.UC18GS.Dtm
 						}
 						break;
 
-					case (int)VAR.VarToolBarExportOffline:
+					case (int)VAR.ButtonSaveData:
 						ExportImportDeviceData exportOffline = new ExportImportDeviceData(Tracer, this);
 						exportOffline.CSVSeparator = ";";
 						exportOffline.ExportToFile("");
 						break;
 
-					case (int)VAR.VarToolBarImportOffline:
+					case (int)VAR.ButtonLoadData:
 						ExportImportDeviceData importOffline = new ExportImportDeviceData(Tracer, this);
 						importOffline.CSVSeparator = ";";
 						// Online and offline data are revalidated only after a successful import.
@@ -302,14 +302,14 @@ namespace SELBERO.PF.UC18GS.Dtm
 							ValidateOnlineOfflineData();
 						}
 						break;
-					case (int)VAR.VarExportTrendData: //save actual trend to file
+					case (int)VAR.ButtonTrendSave: //save actual trend to file
 						ExportImportDeviceData exportTrend = new ExportImportDeviceData(Tracer, this);
 						exportTrend.CSVSeparator = ";";
 						exportTrend.ExportToFile(VAR.VarTrendData.ToString());
 						GetObject(DATASET.DataSetVariables, (int)VAR.VarTrendNotificationMessageArea).Value = "";
 						break;
 
-					case (int)VAR.VarLoadTrendData: //load trend from file
+					case (int)VAR.ButtonTrendOpen: //load trend from file
 						ExportImportDeviceData importTrend = new ExportImportDeviceData(Tracer, this);
 						importTrend.CSVSeparator = ";";
 						// The load target is cleared before import, so a failed load does not
@@ -318,7 +318,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 						importTrend.ImportFromFile(VAR.VarTrendDataLoad.ToString(), VAR.VarTrendData.ToString(), GetLangString(VAR.MsgDataFileLoadErrorNoTrendInformation.ToString(), "Invalid File"));
 						break;
 
-					case (int)VAR.VarEchoArrayLoadFromFile:
+					case (int)VAR.ButtonEchoLoadFile:
 						ExportImportDeviceData importEchoArr = new ExportImportDeviceData(Tracer, this);
 						importEchoArr.CSVSeparator = ";";
 
@@ -332,7 +332,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 													GetLangString(VAR.MsgDataFileLoadErrorNoEchoInformation.ToString(), "Invalid File"),
 													VAR.VarThresholdInfo.ToString());
 						break;
-					case (int)VAR.VarEchoArraySaveToFile:
+					case (int)VAR.ButtonEchoSaveFile:
 						ExportImportDeviceData exportEchoArr = new ExportImportDeviceData(Tracer, this);
 						exportEchoArr.CSVSeparator = ";";
 						exportEchoArr.ExportToFile(VAR.VarEchoArray.ToString(), VAR.VarThresholdInfo.ToString());
@@ -365,9 +365,9 @@ namespace SELBERO.PF.UC18GS.Dtm
 						ShowHelp();
 						break;
 
-					case (int)VAR.VarCombiSuppression:
+					case (int)VAR.ButtonStartAutomaticEchoSuppression:
 						{
-							string combiSupps = GetObject(DATASET.DataSetVariables, (int)VAR.VarCombiSuppressionList).String;
+							string combiSupps = GetObject(DATASET.DataSetVariables, (int)VAR.VarAutomaticEchoSuppressionAreas).String;
 
 							List<SuppressionArea> commonSuppArea = new List<SuppressionArea>();
 							if (combiSupps != "")
@@ -445,7 +445,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 
 						break;
 					
-					case (int)VAR.VarCombiSuppressionDummy:
+					case (int)VAR.ButtonClearAllSuppressionAreas:
 						sMsg = GetLangStringMsg(VAR.MsgClearAllSuppressionAreas.ToString(), "");
 
 						if (DTMModule.Dialog.FdtMessageBox(sMsg, MSGBOXTYPE.msgInformation, MSGBOXBTNGROUP.YESNO, MSGBOXBTN.btnNo) != MSGBOXBTN.btnYes)
@@ -480,16 +480,16 @@ namespace SELBERO.PF.UC18GS.Dtm
 
 						break;
 
-					case (int)VAR.VarSuppAreaClearStart1:
-					case (int)VAR.VarSuppAreaClearStart2:
-					case (int)VAR.VarSuppAreaClearStart3:
-					case (int)VAR.VarSuppAreaClearStart4:
-					case (int)VAR.VarSuppAreaClearStart5:
-					case (int)VAR.VarSuppAreaClearStart6:
-					case (int)VAR.VarSuppAreaClearStart7:
-					case (int)VAR.VarSuppAreaClearStart8:
-					case (int)VAR.VarSuppAreaClearStart9:
-					case (int)VAR.VarSuppAreaClearStart10:
+					case (int)VAR.ButtonClearSuppressionArea1:
+					case (int)VAR.ButtonClearSuppressionArea2:
+					case (int)VAR.ButtonClearSuppressionArea3:
+					case (int)VAR.ButtonClearSuppressionArea4:
+					case (int)VAR.ButtonClearSuppressionArea5:
+					case (int)VAR.ButtonClearSuppressionArea6:
+					case (int)VAR.ButtonClearSuppressionArea7:
+					case (int)VAR.ButtonClearSuppressionArea8:
+					case (int)VAR.ButtonClearSuppressionArea9:
+					case (int)VAR.ButtonClearSuppressionArea10:
 						bool doResetSuppArea;
 
 						// A value of -1 clears the area without asking, so programmatic callers
@@ -532,9 +532,9 @@ namespace SELBERO.PF.UC18GS.Dtm
 							break;
 						DownloadValue((int)enumValue);
 						break;
-					case (int)VAR.VarTeach1Bounds:
+					case (int)VAR.ButtonTeachNearLimit1:
 						{
-							object dataBeingDownloaded = GetObject(DATASET.DataSetConfiguration, (int)VAR.VarTeach1BoundIdVals).Value;
+							object dataBeingDownloaded = GetObject(DATASET.DataSetConfiguration, (int)VAR.VarDistance).Value;
 							bool valueChanged = false;
 							// A NO_ECHO marker in the bound value is swapped for the stored
 							// no-echo teach-in value before validation, so the marker itself is
@@ -544,96 +544,96 @@ namespace SELBERO.PF.UC18GS.Dtm
 
 							// If validation rejects the value, neither the user variable nor the
 							// device is touched, and the previous bound stays in place.
-							if (Validator.ValidateValue((int)VAR.VarTeach1BoundUser, ref dataBeingDownloaded, ref valueChanged) == false)
+							if (Validator.ValidateValue((int)VAR.VarNearLimit1, ref dataBeingDownloaded, ref valueChanged) == false)
 								break;
 
 							// select the data to download
-							GetObject(DATASET.DataSetVariables, (int)VAR.VarTeach1BoundUser).Value = dataBeingDownloaded;
+							GetObject(DATASET.DataSetVariables, (int)VAR.VarNearLimit1).Value = dataBeingDownloaded;
 
-							DownloadValue((int)VAR.VarTeach1BoundUser);
+							DownloadValue((int)VAR.VarNearLimit1);
 						}
 						break;
-					case (int)VAR.VarTeach2Bounds:
+					case (int)VAR.ButtonTeachFarLimit1:
 						{
-							object dataBeingDownloaded = GetObject(DATASET.DataSetConfiguration, (int)VAR.VarTeach1BoundIdVals).Value;
+							object dataBeingDownloaded = GetObject(DATASET.DataSetConfiguration, (int)VAR.VarDistance).Value;
 							bool valueChanged = false;
 							if ((int)dataBeingDownloaded == (int)IDVAL.NO_ECHO)
 								dataBeingDownloaded = m_NoEchoTeachInValue;
 
-							if (Validator.ValidateValue((int)VAR.VarTeach2BoundUser, ref dataBeingDownloaded, ref valueChanged) == false)
+							if (Validator.ValidateValue((int)VAR.VarFarLimit1, ref dataBeingDownloaded, ref valueChanged) == false)
 								break;
 
 							// select the data to download
-							GetObject(DATASET.DataSetVariables, (int)VAR.VarTeach2BoundUser).Value = dataBeingDownloaded;
+							GetObject(DATASET.DataSetVariables, (int)VAR.VarFarLimit1).Value = dataBeingDownloaded;
 
-							DownloadValue((int)VAR.VarTeach2BoundUser);
+							DownloadValue((int)VAR.VarFarLimit1);
 						}
 						break;
-					case (int)VAR.VarL1OnThres11:
+					case (int)VAR.ButtonTeachSwitchPoint11:
 						{
-							object dataBeingDownloaded = GetObject(DATASET.DataSetConfiguration, (int)VAR.VarTeach1BoundIdVals).Value;
+							object dataBeingDownloaded = GetObject(DATASET.DataSetConfiguration, (int)VAR.VarDistance).Value;
 							bool valueChanged = false;
 							if ((int)dataBeingDownloaded == (int)IDVAL.NO_ECHO)
 								dataBeingDownloaded = m_NoEchoTeachInValue;
 
-							if (Validator.ValidateValue((int)VAR.VarGate1B1L1OnUser, ref dataBeingDownloaded, ref valueChanged) == false)
+							if (Validator.ValidateValue((int)VAR.VarSwitchPoint11, ref dataBeingDownloaded, ref valueChanged) == false)
 								break;
 
 							// select the data to download
-							GetObject(DATASET.DataSetVariables, (int)VAR.VarGate1B1L1OnUser).Value = dataBeingDownloaded;
+							GetObject(DATASET.DataSetVariables, (int)VAR.VarSwitchPoint11).Value = dataBeingDownloaded;
 
-							DownloadValue((int)VAR.VarGate1B1L1OnUser);
+							DownloadValue((int)VAR.VarSwitchPoint11);
 						}
 						break;
-					case (int)VAR.VarL1OnThres12:
+					case (int)VAR.ButtonTeachSwitchPoint12:
 						{
-							object dataBeingDownloaded = GetObject(DATASET.DataSetConfiguration, (int)VAR.VarTeach1BoundIdVals).Value;
+							object dataBeingDownloaded = GetObject(DATASET.DataSetConfiguration, (int)VAR.VarDistance).Value;
 							bool valueChanged = false;
 							if ((int)dataBeingDownloaded == (int)IDVAL.NO_ECHO)
 								dataBeingDownloaded = m_NoEchoTeachInValue;
 
-							if (Validator.ValidateValue((int)VAR.VarGate2B1L1OnUser, ref dataBeingDownloaded, ref valueChanged) == false)
+							if (Validator.ValidateValue((int)VAR.VarSwitchPoint12, ref dataBeingDownloaded, ref valueChanged) == false)
 								break;
 
 							// select the data to download
-							GetObject(DATASET.DataSetVariables, (int)VAR.VarGate2B1L1OnUser).Value = dataBeingDownloaded;
+							GetObject(DATASET.DataSetVariables, (int)VAR.VarSwitchPoint12).Value = dataBeingDownloaded;
 
-							DownloadValue((int)VAR.VarGate2B1L1OnUser);
+							DownloadValue((int)VAR.VarSwitchPoint12);
 						}
 						break;
-					case (int)VAR.VarL1OnThres21:
+					case (int)VAR.ButtonTeachSwitchPoint21:
 						{
-							object dataBeingDownloaded = GetObject(DATASET.DataSetConfiguration, (int)VAR.VarTeach1BoundIdVals).Value;
+							object dataBeingDownloaded = GetObject(DATASET.DataSetConfiguration, (int)VAR.VarDistance).Value;
 							bool valueChanged = false;
 							if ((int)dataBeingDownloaded == (int)IDVAL.NO_ECHO)
 								dataBeingDownloaded = m_NoEchoTeachInValue;
 
-							if (Validator.ValidateValue((int)VAR.VarGate1B2L1OnUser, ref dataBeingDownloaded, ref valueChanged) == false)
+							if (Validator.ValidateValue((int)VAR.VarSwitchPoint21, ref dataBeingDownloaded, ref valueChanged) == false)
 								break;
 
 							// select the data to download
-							GetObject(DATASET.DataSetVariables, (int)VAR.VarGate1B2L1OnUser).Value = dataBeingDownloaded;
+							GetObject(DATASET.DataSetVariables, (int)VAR.VarSwitchPoint21).Value = dataBeingDownloaded;
 
-							DownloadValue((int)VAR.VarGate1B2L1OnUser);
+							DownloadValue((int)VAR.VarSwitchPoint21);
 						}
 						break;
-					case (int)VAR.VarL1OnThres22:
+					case (int)VAR.ButtonTeachSwitchPoint22:
 						{
-							object dataBeingDownloaded = GetObject(DATASET.DataSetConfiguration, (int)VAR.VarTeach1BoundIdVals).Value;
+							object dataBeingDownloaded = GetObject(DATASET.DataSetConfiguration, (int)VAR.VarDistance).Value;
 							bool valueChanged = false;
 							if ((int)dataBeingDownloaded == (int)IDVAL.NO_ECHO)
 								dataBeingDownloaded = m_NoEchoTeachInValue;
 
-							if (Validator.ValidateValue((int)VAR.VarGate2B2L1OnUser, ref dataBeingDownloaded, ref valueChanged) == false)
+							if (Validator.ValidateValue((int)VAR.VarSwitchPoint22, ref dataBeingDownloaded, ref valueChanged) == false)
 								break;
 
 							// select the data to download
-							GetObject(DATASET.DataSetVariables, (int)VAR.VarGate2B2L1OnUser).Value = dataBeingDownloaded;
+							GetObject(DATASET.DataSetVariables, (int)VAR.VarSwitchPoint22).Value = dataBeingDownloaded;
 
-							DownloadValue((int)VAR.VarGate2B2L1OnUser);
+							DownloadValue((int)VAR.VarSwitchPoint22);
 						}
 						break;
-					case (int)VAR.VarLocationMode:
+					case (int)VAR.VarLocatorIndication:
 						//start sending locator indications
 						CommModule.TransactionRequest(m_CmdLocatorIndication.GetWriteTransaction(CommModule.CommunicationReference), (ITransactionCallback)this);
 						break;

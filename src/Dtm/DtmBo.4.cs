@@ -287,7 +287,7 @@ namespace SELBERO.PF.UC18GS.Dtm
             {
                 helpfilename = DeviceDescriptor.DefHelpFilename.Replace("$(LCID)", DTMModule.LanguageId.ToString("X"));
             }
-            GetObject(DATASET.ACC, (int)VAR.VarHelpFileName).Value = helpfilename;
+            GetObject(DATASET.ACC, (int)VAR.VarHelpFile).Value = helpfilename;
         }
 
         /// <summary>
@@ -312,8 +312,8 @@ namespace SELBERO.PF.UC18GS.Dtm
                 }
                 if (!isAnalogOut)
                 {
-                    GetObject(DATASET.ACC, (int)VAR.VarErrorValue1).Validity = false;
-                    GetObject(DATASET.ACC, (int)VAR.VarErrorValue2).Validity = false;
+                    GetObject(DATASET.ACC, (int)VAR.VarErrorReplacementValueCurrentOutput1).Validity = false;
+                    GetObject(DATASET.ACC, (int)VAR.VarErrorReplacementValueVoltageOutput1).Validity = false;
                 }
                 else
                 {
@@ -321,8 +321,8 @@ namespace SELBERO.PF.UC18GS.Dtm
                     cwType = GetObject(DATASET.ACC, (int)VAR.VarOutputTypeAnalog1);
                     // At most one error value becomes valid. If the analog type matches neither
                     // 0–20 mA nor 2–10 V, both stay hidden.
-                    GetObject(DATASET.ACC, (int)VAR.VarErrorValue1).Validity = cwType.Int == (int)ANALOGOUT.Analog_0_20_mAInt;
-                    GetObject(DATASET.ACC, (int)VAR.VarErrorValue2).Validity = cwType.Int == (int)ANALOGOUT.Analog_2_10_VInt;
+                    GetObject(DATASET.ACC, (int)VAR.VarErrorReplacementValueCurrentOutput1).Validity = cwType.Int == (int)ANALOGOUT.Analog_0_20_mAInt;
+                    GetObject(DATASET.ACC, (int)VAR.VarErrorReplacementValueVoltageOutput1).Validity = cwType.Int == (int)ANALOGOUT.Analog_2_10_VInt;
                 }
             }
             Tracer.TraceOut();
@@ -478,8 +478,8 @@ namespace SELBERO.PF.UC18GS.Dtm
                         GetObject(DATASET.ACC, (int)VAR.VarAnalogOutput1StartVoltage).Validity = true;
                         GetObject(DATASET.ACC, (int)VAR.VarAnalogOutput1EndVoltage).Validity = true;
                     }
-                    OnErrorModeAnalogChanged(GetObject(DATASET.ACC, (int)VAR.VarErrorModeAnalog));
-                    OnLogLimitModeChanged(GetObject(DATASET.ACC, (int)VAR.VarLogLimitModeAnalog));
+                    OnErrorModeAnalogChanged(GetObject(DATASET.ACC, (int)VAR.VarErrorModeAnalogOutput1));
+                    OnLogLimitModeChanged(GetObject(DATASET.ACC, (int)VAR.VarLogLimitMode));
                 }
             }
             Tracer.TraceOut();
@@ -523,7 +523,7 @@ namespace SELBERO.PF.UC18GS.Dtm
                 GetObject(DATASET.ACC, (int)VAR.VarLogAnalogOutput1SignalStrengthDeltaSP1).Validity = varLogDistance;
                 GetObject(DATASET.ACC, (int)VAR.VarLogAnalogOutput1LimitSP1).Validity = varLogDistance;
                 GetObject(DATASET.ACC, (int)VAR.VarLogAnalogOutput1SignalStrengthDeltaP1SW1).Validity = varLogDistance;
-                GetObject(DATASET.ACC, (int)VAR.VarLogLimitModeAnalog).Validity = varLogLimitOutputAnalog;
+                GetObject(DATASET.ACC, (int)VAR.VarLogLimitMode).Validity = varLogLimitOutputAnalog;
                 GetObject(DATASET.ACC, (int)VAR.VarLogAnalogOutput1TargetDistanceP1).Validity = varLogLimitOutputAnalog;
                 GetObject(DATASET.ACC, (int)VAR.VarLogAnalogOutput2TargetDistance).Validity = varLogLimitOutputAnalog;
                 GetObject(DATASET.ACC, (int)VAR.VarLogBackgroundDistFixed).Validity = varLogActive;
@@ -729,7 +729,7 @@ namespace SELBERO.PF.UC18GS.Dtm
         {
             // The help file is opened through the shell using the path stored by
             // OnLanguageChanged.
-            return ToolFunctions.RunShellExecute(GetObject(DATASET.ACC, (int)VAR.VarHelpFileName).String);
+            return ToolFunctions.RunShellExecute(GetObject(DATASET.ACC, (int)VAR.VarHelpFile).String);
         }
         #endregion
     }

@@ -125,7 +125,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 
             // The tag comes from the CONFIG data set, the same place
             // HandleIDtmParameter_SetParameters writes a new tag to.
-            parameterinfo.Tag = BOModule.GetObject(DATASET.CONFIG, (int)VAR.DeviceTag).String;
+            parameterinfo.Tag = BOModule.GetObject(DATASET.CONFIG, (int)VAR.VarTag).String;
 
             bool ret = true;
 
@@ -342,7 +342,7 @@ namespace SELBERO.PF.UC18GS.Dtm
             // A document without a tag attribute leaves the stored tag as it is.
             if (xn != null)
             {
-                BOModule.GetObject(CWBaseDefinitions.DATASET.CONFIG, (int)VAR.DeviceTag).Value = xn.InnerText;
+                BOModule.GetObject(CWBaseDefinitions.DATASET.CONFIG, (int)VAR.VarTag).Value = xn.InnerText;
             }
 
             bool res = base.HandleIDtmParameter_SetParameters(parameterPath, FdtXmlDocument);
