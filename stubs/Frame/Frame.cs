@@ -92,7 +92,28 @@ namespace Frame
             m_Commands["cancel"] = a => Print("cancel: " + ((IDtmSingleDeviceDataAccess)Dtm).CancelRequest(a));
             m_Commands["save"] = a => { File.WriteAllText(a, ((IPersistXML)Dtm).Save()); Print("saved " + a); };
             m_Commands["load"] = a => { Dtm = Activator.CreateInstance(DtmType); ((IDtm2)Dtm).Environment2(SystemTag, this, "<FDT/>"); Print("loaded: " + ((IPersistXML)Dtm).Load(File.ReadAllText(a))); };
+            m_Commands["gui"] = a => Print("gui: " + Gui(Arg(a, 0), Arg(a, 1)));
             AddOnlineCommands();
+        }
+
+        /// <summary>
+        /// What a screen does when the user edits a value or clicks: the value or event (a variable name,
+        /// or a name of the DTM's ID_EVENT or the framework's ID_BASE_EVENT) goes to the business object.
+        /// </summary>
+        public bool Gui(string name, string value)
+        {
+            var bo = ((SELBERO.DTM.Dtm.CWBaseDTM)Dtm).BOModule;
+            int id = bo.GetIdByName(CWBaseDefinitions.DATASET.ACC, name);
+            if (id == 0)
+            {
+                Type events = DtmType.Assembly.GetTypes().First(t => t.Name == "ID_EVENT");
+                object parsed = Enum.GetNames(events).Contains(name) ? Enum.Parse(events, name)
+                    : Enum.GetNames(typeof(CWBaseDefinitions.ID_BASE_EVENT)).Contains(name) ? Enum.Parse(typeof(CWBaseDefinitions.ID_BASE_EVENT), name) : null;
+                if (parsed == null)
+                    return false;
+                id = (int)parsed;
+            }
+            return bo.WriteGUIValue(CWBaseDefinitions.DATASET.ACC, id, value);
         }
 
         partial void AddOnlineCommands();
