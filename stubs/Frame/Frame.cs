@@ -80,7 +80,7 @@ namespace Frame
             m_Commands["setparameters"] = a => Print("set parameters: " + ((IDtmParameter)Dtm).SetParameters("", a));
             m_Commands["functions"] = a => Print(((IDtm)Dtm).GetFunctions(a));
             m_Commands["invoke"] = a => Print("invoke: " + ((IDtm)Dtm).InvokeFunctionRequest("invoke-" + ++m_InvokeId, FunctionCall(int.Parse(a))));
-            m_Commands["documentation"] = a => Print(((IDtmDocumentation)Dtm).GetDocumentation(FunctionCall(int.Parse(a))));
+            m_Commands["documentation"] = a => { string doc = ((IDtmDocumentation)Dtm).GetDocumentation(FunctionCall(int.Parse(a))); Print(doc == "" ? "no documentation for function " + a : doc); };
             m_Commands["identify"] = a => Print(((IDtmInformation2)Dtm).GetDeviceIdentificationInformation(IdentRequest(Arg(a, 1)), Arg(a, 0)));
             m_Commands["register"] = a => Print("register: " + InvokeRegistration(typeof(ComRegisterFunctionAttribute)));
             m_Commands["unregister"] = a => Print("unregister: " + InvokeRegistration(typeof(ComUnregisterFunctionAttribute)));

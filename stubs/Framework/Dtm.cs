@@ -31,7 +31,8 @@ namespace SELBERO.DTM.Dtm
 
         public CWBaseDTM()
         {
-            DtmDataPath = Path.GetDirectoryName(GetType().Assembly.Location);
+            // the folder the DTM is installed in (CodeBase), also when the host runs a shadow copy of it
+            DtmDataPath = Path.GetDirectoryName(new Uri(GetType().Assembly.CodeBase).LocalPath);
             Events = new DtmEvents(this);
             Dialog = new DtmDialog(this);
         }
@@ -280,7 +281,10 @@ namespace SELBERO.DTM.Dtm
             Events.OnItemListResponse(invokeId, ItemList(items).ToString());
         }
 
-        /// <summary>Writes the items to the device: they become the instance's values and are downloaded.</summary>
+        /// <summary>
+        /// Writes the items to the device: they become the instance's values and are downloaded. Without
+        /// a connection nothing is written and each item is answered false.
+        /// </summary>
         public void WriteRequest(string invokeId, string itemList)
         {
             var result = new XElement("Items");
@@ -288,7 +292,7 @@ namespace SELBERO.DTM.Dtm
             {
                 string name = (string)item.Attribute("name");
                 int id = BOModule.GetIdByName(DATASET.ACC, name);
-                bool ok = id != 0 && BOModule.WriteGUIValue(DATASET.ACC, id, (string)item.Attribute("value")) && BOModule.DownloadValue(id);
+                bool ok = id != 0 && m_State == FDT_STATE.Connected && BOModule.WriteGUIValue(DATASET.ACC, id, (string)item.Attribute("value")) && BOModule.DownloadValue(id);
                 result.Add(new XElement("Item", new XAttribute("name", name), new XAttribute("result", ok)));
             }
             Events.OnWriteResponse(invokeId, result.ToString());
