@@ -43,7 +43,7 @@ namespace Tests
         public void ParametersShowTheInstanceAndSetParametersStoresOnlyAGivenTag()
         {
             string o = Run("UC-18GS-SA", "", "parameters", "tag T-42", "setparameters <FDT xmlns=\"x-schema:DTMParameterSchema.xml\"><DtmDevice/></FDT>", "parameters");
-            Assert.Contains("<DtmParameter name=\"UC-18GS-SA\" vendor=\"Dordevel+Quadalio\" access=\"HAS_UI\" version=\"1.2.0.3\" date=\"2025-01-09\" description=\"\" tag=\"\">", o);
+            Assert.Contains("<DtmParameter name=\"UC-18GS-SA\" vendor=\"Dordevel+Quadalio\" access=\"HAS_UI\" version=\"1.2.0.3\" date=\"2025-01-09\" description=\"Ultrasonic distance sensor with two outputs, IO-Link and UC-PROG-IR\" tag=\"\">", o);
             Assert.Contains("<BusCategory busCategory=\"2C4CD8B8-D509-4ECB-94A7-019F12569C8B\" name=\"IO-LINK\" commType=\"NONE\" />", o);
             Assert.Contains("<BusCategory busCategory=\"B029D3CD-2147-4259-9950-926DB57E9323\" name=\"UC-PROG-IR\" commType=\"NONE\" />", o);
             Assert.Equal(2, o.Split(new[] { "set parameters: True" }, StringSplitOptions.None).Length - 1);
