@@ -42,6 +42,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 			AddObjectInt(31, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
 			AddObjectInt(13, devdesc.DeviceName, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
 			AddObjectInt(14, devdesc.DeviceName, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			GetObject(DATASET.DEV, 14).AddDelegate(OnDeviceTypeConnectedChanged);
 			AddObjectInt(8, uC18GSDeviceDescriptor.OutputType1.ToString(), "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
 			AddObjectInt(9, uC18GSDeviceDescriptor.OutputType2.ToString(), "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
 			AddObjectInt(4, uC18GSDeviceDescriptor.DefHelpFilename.ToString(), "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);

@@ -291,7 +291,7 @@ namespace SELBERO.DTM.BusinessObject
         protected virtual void OnCommunicationReleased()
         {
             foreach (var reader in m_CyclicReaders)
-                reader.Enabled = false;
+                reader.Stop();
         }
 
         internal void CommunicationReleased() { OnCommunicationReleased(); }

@@ -28,6 +28,9 @@ namespace SELBERO.DTM.Communication
 
         /// <summary>True for a read, false for a write.</summary>
         public abstract bool IsRead { get; }
+
+        /// <summary>Answered without a communication or device error.</summary>
+        public virtual bool Succeeded { get { return CommError == CommErrors.COMM_ERR_NONE; } }
     }
 
     /// <summary>A group of transactions, such as an upload or a download.</summary>
@@ -130,8 +133,8 @@ namespace SELBERO.DTM.Communication
             InitalUploadBlockGuid = Guid.NewGuid().ToString();
             RunBlock(InitalUploadBlockGuid, BOModule.UploadCmds, true);
             foreach (var reader in BOModule.CyclicReaders)
-                reader.Enabled = true;
-            return true;
+                reader.Start();
+            return Connected;
         }
 
         public void DisconnectRequest()
@@ -180,6 +183,8 @@ namespace SELBERO.DTM.Communication
             BOModule.OnTransactionBlockStateChange(block, TBLOCK_STATE.STARTED);
             foreach (BaseCmd cmd in cmds.ToList())
             {
+                if (!Connected)
+                    break;
                 if (!cmd.IsCmdSupported(CurrentProtocolId))
                     continue;
                 TransactionRequest(read ? cmd.GetReadTransaction(CommunicationReference) : cmd.GetWriteTransaction(CommunicationReference));
@@ -254,7 +259,7 @@ namespace SELBERO.DTM.Communication
         /// </summary>
         public void OnReadTransactionResponse(DATASET dataSet, BaseTransactionInfo info)
         {
-            if (info.CommError != CommErrors.COMM_ERR_NONE)
+            if (!info.Succeeded)
                 return;
             m_DataSet = dataSet;
             SetCmdData(info);
@@ -268,7 +273,7 @@ namespace SELBERO.DTM.Communication
         /// <summary>A written record is what the device now holds.</summary>
         public void OnWriteTransactionResponse(BaseTransactionInfo info)
         {
-            if (info.CommError == CommErrors.COMM_ERR_NONE)
+            if (info.Succeeded)
                 CopyValues(DATASET.ACC, DATASET.DEV);
         }
 
@@ -283,22 +288,30 @@ namespace SELBERO.DTM.Communication
         }
     }
 
-    /// <summary>Reads one command again and again at its interval while it is enabled and the DTM is connected.</summary>
+    /// <summary>
+    /// Reads one command again and again at its interval while it is enabled and the DTM is connected:
+    /// the communication module starts the readers when it connects, the business object stops them
+    /// when the connection is released. A reader is enabled until someone disables it.
+    /// </summary>
     public class CyclicCmdReader
     {
         private readonly CWBaseDTM m_Dtm;
         private readonly BaseCmd m_Cmd;
         private readonly int m_Interval;
+        private readonly bool m_ReadDuringUpDownload;
+        private readonly object m_ReadLock = new object();
         private System.Threading.Timer m_Timer;
         private int m_CountDown;
-        private bool m_Enabled;
+        private bool m_Enabled = true;
+        private bool m_Started;
 
-        public CyclicCmdReader(CWBaseDTM dtm, BaseCmd cmd, int intervalMs, bool enabled)
+        /// <param name="readDuringUpDownload">false: the reader skips its reads while an up- or download runs.</param>
+        public CyclicCmdReader(CWBaseDTM dtm, BaseCmd cmd, int intervalMs, bool readDuringUpDownload)
         {
             m_Dtm = dtm;
             m_Cmd = cmd;
             m_Interval = intervalMs;
-            Enabled = enabled;
+            m_ReadDuringUpDownload = readDuringUpDownload;
         }
 
         public event EventHandler EnabledChanged;
@@ -311,13 +324,7 @@ namespace SELBERO.DTM.Communication
                 if (m_Enabled == value)
                     return;
                 m_Enabled = value;
-                if (value)
-                    m_Timer = new System.Threading.Timer(o => Read(), null, 0, m_Interval);
-                else
-                {
-                    m_Timer?.Dispose();
-                    m_Timer = null;
-                }
+                UpdateTimer();
                 EnabledChanged?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -325,16 +332,45 @@ namespace SELBERO.DTM.Communication
         /// <summary>The next count reads end the reading; 0 reads until disabled.</summary>
         public void StartCountDownRead(int count) { m_CountDown = count; }
 
-        /// <summary>One read of the command, as the timer does it.</summary>
+        internal void Start() { m_Started = true; UpdateTimer(); }
+
+        internal void Stop() { m_Started = false; UpdateTimer(); }
+
+        private void UpdateTimer()
+        {
+            lock (m_ReadLock)
+            {
+                if (m_Enabled && m_Started && m_Timer == null)
+                    m_Timer = new System.Threading.Timer(o => Read(), null, 0, m_Interval);
+                else if (!(m_Enabled && m_Started) && m_Timer != null)
+                {
+                    m_Timer.Dispose();
+                    m_Timer = null;
+                }
+            }
+        }
+
+        /// <summary>One read of the command, as the timer does it; a read still running makes the timer skip one.</summary>
         public void Read()
         {
-            DeviceComm comm = m_Dtm.CommModule;
-            if (!m_Enabled || !comm.Connected)
+            if (!System.Threading.Monitor.TryEnter(m_Cmd))
                 return;
-            BaseTransactionInfo info = m_Cmd.GetReadTransaction(comm.CommunicationReference);
-            info.Type = TRANSACTION_TYPE.CYCLIC;
-            comm.TransactionRequest(info);
-            if (m_CountDown > 0 && --m_CountDown == 0)
+            bool last;
+            try
+            {
+                DeviceComm comm = m_Dtm.CommModule;
+                if (!m_Enabled || !comm.Connected || (!m_ReadDuringUpDownload && m_Dtm.BOModule.UpdownloadActive))
+                    return;
+                BaseTransactionInfo info = m_Cmd.GetReadTransaction(comm.CommunicationReference);
+                info.Type = TRANSACTION_TYPE.CYCLIC;
+                comm.TransactionRequest(info);
+                last = m_CountDown > 0 && --m_CountDown == 0;
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(m_Cmd);
+            }
+            if (last)
                 Enabled = false;
         }
     }

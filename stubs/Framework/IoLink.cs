@@ -80,6 +80,9 @@ namespace CWIoLinkCommunication
     {
         public int IoLinkErrorCode;
         public int IoLinkAdditionalCode;
+
+        /// <summary>An ISDU error code means the device refused the request.</summary>
+        public override bool Succeeded { get { return base.Succeeded && IoLinkErrorCode == 0; } }
     }
 
     public class IOLinkReadTransactionInfo : IOLinkTransactionInfo
