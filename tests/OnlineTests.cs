@@ -201,6 +201,7 @@ namespace Tests
                 Assert.Equal(new byte[] { 0, 210, 1, 144 }, s.Sensor.Get(60));
 
                 // any other value disconnects, unless the toolbar shows the device state
+                bool existed = Registry.CurrentUser.OpenSubKey(key) != null;
                 try
                 {
                     Registry.CurrentUser.CreateSubKey(key).SetValue("DeviceStateIcon", "YES");
@@ -209,7 +210,8 @@ namespace Tests
                 }
                 finally
                 {
-                    Registry.CurrentUser.OpenSubKey(key, true).DeleteValue("DeviceStateIcon");
+                    if (existed) Registry.CurrentUser.OpenSubKey(key, true).DeleteValue("DeviceStateIcon");
+                    else Registry.CurrentUser.DeleteSubKeyTree(key);
                 }
                 string log = Path.GetTempFileName();
                 try

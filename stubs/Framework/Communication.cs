@@ -132,9 +132,11 @@ namespace SELBERO.DTM.Communication
             DTMModule.SetState(FDT_STATE.ON_LINE);
             InitalUploadBlockGuid = Guid.NewGuid().ToString();
             RunBlock(InitalUploadBlockGuid, BOModule.UploadCmds, true);
+            if (!Connected)
+                return false;
             foreach (var reader in BOModule.CyclicReaders)
                 reader.Start();
-            return Connected;
+            return true;
         }
 
         public void DisconnectRequest()
