@@ -201,7 +201,8 @@ namespace Tests
                 Assert.Equal(new byte[] { 0, 210, 1, 144 }, s.Sensor.Get(60));
 
                 // any other value disconnects, unless the toolbar shows the device state
-                bool existed = Registry.CurrentUser.OpenSubKey(key) != null;
+                // the shallowest part of the key path that is missing is removed again afterwards
+                string created = new[] { 2, 3, 4 }.Select(n => string.Join(@"\", key.Split('\\').Take(n))).FirstOrDefault(k => Registry.CurrentUser.OpenSubKey(k) == null);
                 try
                 {
                     Registry.CurrentUser.CreateSubKey(key).SetValue("DeviceStateIcon", "YES");
@@ -210,8 +211,8 @@ namespace Tests
                 }
                 finally
                 {
-                    if (existed) Registry.CurrentUser.OpenSubKey(key, true).DeleteValue("DeviceStateIcon");
-                    else Registry.CurrentUser.DeleteSubKeyTree(key);
+                    if (created == null) Registry.CurrentUser.OpenSubKey(key, true).DeleteValue("DeviceStateIcon");
+                    else Registry.CurrentUser.DeleteSubKeyTree(created);
                 }
                 string log = Path.GetTempFileName();
                 try
