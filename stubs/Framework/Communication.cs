@@ -61,12 +61,25 @@ namespace SELBERO.DTM.Communication
     /// <summary>Checks, right after the channel is open, that the device is the one the DTM is for.</summary>
     public abstract class ConnectValidator
     {
-        protected ConnectValidator(CWBaseDTM dtm) { DTMModule = dtm; }
+        /// <summary>The expected vendor id (2 bytes) and device id (3 bytes).</summary>
+        protected readonly byte[] m_Ids;
+
+        protected ConnectValidator(CWBaseDTM dtm, byte vendorId1, byte vendorId2, byte deviceId1, byte deviceId2, byte deviceId3)
+        {
+            DTMModule = dtm;
+            m_Ids = new[] { vendorId1, vendorId2, deviceId1, deviceId2, deviceId3 };
+        }
 
         public CWBaseDTM DTMModule { get; }
 
         /// <summary>Returns "" when the device fits, otherwise the reason it does not.</summary>
         public abstract string Validate(DeviceComm comm);
+
+        /// <summary>Compares the ids the device reported with the expected ones.</summary>
+        protected string Compare(byte[] ids)
+        {
+            return ids.SequenceEqual(m_Ids) ? "" : "other device: " + BitConverter.ToString(ids);
+        }
     }
 
     public class CommConfiguration

@@ -142,12 +142,9 @@ namespace CWIoLinkCommunication
     /// <summary>Reads the direct parameter page (index 0) and compares vendor and device id.</summary>
     public class IOLinkConnectValidator : ConnectValidator
     {
-        private readonly byte[] m_Ids;
-
         public IOLinkConnectValidator(CWBaseDTM dtm, byte vendorId1, byte vendorId2, byte deviceId1, byte deviceId2, byte deviceId3, object vendorIds, object deviceIds)
-            : base(dtm)
+            : base(dtm, vendorId1, vendorId2, deviceId1, deviceId2, deviceId3)
         {
-            m_Ids = new[] { vendorId1, vendorId2, deviceId1, deviceId2, deviceId3 };
         }
 
         public override string Validate(DeviceComm comm)
@@ -157,7 +154,7 @@ namespace CWIoLinkCommunication
             if (info.CommError != CommErrors.COMM_ERR_NONE || info.DataResponse.Length < 12)
                 return "no identification: " + info.CommError;
             byte[] ids = info.DataResponse.Skip(7).Take(5).ToArray();
-            return ids.SequenceEqual(m_Ids) ? "" : "other device: " + ChannelXml.Hex(ids);
+            return Compare(ids);
         }
     }
 
@@ -288,12 +285,9 @@ namespace SELBERO.PROTOCOL.UCPROGIR.Communication
     /// <summary>Reads the vendor id (index 11) and device id (index 12) and compares them.</summary>
     public class UCProgIrConnectValidator : ConnectValidator
     {
-        private readonly byte[] m_Ids;
-
         public UCProgIrConnectValidator(CWBaseDTM dtm, byte vendorId1, byte vendorId2, byte deviceId1, byte deviceId2, byte deviceId3, object vendorIds, object deviceIds)
-            : base(dtm)
+            : base(dtm, vendorId1, vendorId2, deviceId1, deviceId2, deviceId3)
         {
-            m_Ids = new[] { vendorId1, vendorId2, deviceId1, deviceId2, deviceId3 };
         }
 
         public override string Validate(DeviceComm comm)
@@ -305,7 +299,7 @@ namespace SELBERO.PROTOCOL.UCPROGIR.Communication
             if (vendor.CommError != CommErrors.COMM_ERR_NONE || device.CommError != CommErrors.COMM_ERR_NONE)
                 return "no identification: " + vendor.ErrorInfo + device.ErrorInfo;
             byte[] ids = vendor.DataResponse.Take(2).Concat(device.DataResponse.Take(3)).ToArray();
-            return ids.SequenceEqual(m_Ids) ? "" : "other device: " + ChannelXml.Hex(ids);
+            return Compare(ids);
         }
     }
 }
