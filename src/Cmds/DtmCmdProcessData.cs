@@ -451,7 +451,7 @@ namespace SELBERO.PF.UC18GS.Cmds
 
                 if (genrGraph != null)
                 {
-                    genrGraph.Value = sbGraphValue;
+                    genrGraph.Value = sbGraphValue.ToString();
                 }
 
                 // The lock serialises trigger state and file writes between samples.
