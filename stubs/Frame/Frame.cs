@@ -94,6 +94,7 @@ namespace Frame
             m_Commands["load"] = a => { Dtm = Activator.CreateInstance(DtmType); ((IDtm2)Dtm).Environment2(SystemTag, this, "<FDT/>"); Print("loaded: " + ((IPersistXML)Dtm).Load(File.ReadAllText(a))); };
             m_Commands["gui"] = a => Print("gui: " + Gui(Arg(a, 0), Arg(a, 1)));
             AddOnlineCommands();
+            AddScreenCommands();
         }
 
         /// <summary>
@@ -185,7 +186,7 @@ namespace Frame
         public virtual bool OpenFunction(string systemTag, int functionId)
         {
             Print("open function " + functionId);
-            return true;
+            return Open(functionId) != null;
         }
         #endregion
     }

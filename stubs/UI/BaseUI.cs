@@ -137,6 +137,12 @@ namespace SELBERO.BaseUI.GenericControl
             return Bo.GetLangString(text.Substring(1, text.Length - 2), text);
         }
 
+        /// <summary>The design text, or for a name that is no variable, the label module's text for that name.</summary>
+        public string Caption(string text, string name)
+        {
+            return Obj == null && !string.IsNullOrEmpty(name) && Bo != null ? Bo.GetLangString(name, Label(text)) : Label(text);
+        }
+
         public string Value { get { return Obj == null ? "" : Obj.String; } }
 
         public bool Write(object value)
@@ -252,7 +258,7 @@ namespace SELBERO.BaseUI.GenericControl
         private readonly Binding m_Binding;
         private string m_Text;
 
-        public BaseButton() { m_Binding = new Binding(this, () => base.Text = m_Binding.Label(m_Text)); }
+        public BaseButton() { m_Binding = new Binding(this, () => base.Text = m_Binding.Caption(m_Text, VariableName)); }
 
         public string VariableName { get; set; }
         public string HelpContextId { get; set; }
@@ -294,12 +300,7 @@ namespace SELBERO.BaseUI.GenericControl
         private void Show()
         {
             var obj = m_Binding.Obj;
-            if (obj != null)
-                base.Text = obj.String + (obj.Unit == "" ? "" : " " + obj.Unit);
-            else if (!string.IsNullOrEmpty(VariableName) && m_Binding.Bo != null)
-                base.Text = m_Binding.Bo.GetLangString(VariableName, m_Binding.Label(m_Text));
-            else
-                base.Text = m_Binding.Label(m_Text);
+            base.Text = obj != null ? obj.String + (obj.Unit == "" ? "" : " " + obj.Unit) : m_Binding.Caption(m_Text, VariableName);
         }
     }
 

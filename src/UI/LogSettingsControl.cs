@@ -1,0 +1,44 @@
+using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using SELBERO.BaseUI;
+using SELBERO.BaseUI.GenericControl;
+using SELBERO.DTM.Dtm;
+using SELBERO.PF.UC18GS.Dtm;
+using SELBERO.PF.UC18GS.UI.Controls;
+
+namespace SELBERO.PF.UC18GS.UI
+{
+	/// <summary>Log settings (function 400): the log variables, OK (ButtonLogOK) and Cancel (ButtonLogCancel); both close the window.</summary>
+	[ComVisible(true)]
+	[ProgId(DtmConsts.CGUI_PROGID_LOGSETTINGS)]
+	[Guid(DtmConsts.CGUI_CLASSID_LOGSETTINGS)]
+	public class LogSettingsControl : BaseDisplayControl
+	{
+		public LogSettingsControl()
+			: base(VAR.MenuLogSettings.ToString(), false)
+		{
+			VAR[] vars = { VAR.VarLogFilename, VAR.VarLogMode, VAR.VarLogTimeInterval, VAR.VarLogBefore, VAR.VarLogAfter, VAR.VarLogToleranceMode,
+				VAR.VarLogToleranceValue, VAR.VarLogToleranceUnit, VAR.VarLogLimitMode, VAR.VarLogLimitValue, VAR.VarLogLimitTrigger, VAR.VarLogOutput1, VAR.VarLogOutput2 };
+			int y = 8;
+			foreach (VAR v in vars)
+			{
+				Controls.Add(new ctrlUCF77VariableControl { VariableName = v.ToString(), Text = "#" + v + "#", WriteValueMode = enumWriteValueMode.Direct,
+					LabelWidth = 180, Location = new Point(8, y), Size = new Size(460, 26) });
+				y += 28;
+			}
+			AddButton(VAR.ButtonLogOK, "#OK#", 260, y + 6);
+			AddButton(VAR.ButtonLogCancel, "#Cancel#", 370, y + 6);
+			Size = new Size(480, y + 44);
+		}
+
+		public void Init(CWBaseDTM dtm) { Initialise(dtm); }
+
+		private void AddButton(VAR var, string text, int x, int y)
+		{
+			var button = new BaseButton { VariableName = var.ToString(), Text = text, Location = new Point(x, y), Size = new Size(100, 28) };
+			button.Click += (s, e) => BeginInvoke((Action)(() => FindForm()?.Close()));
+			Controls.Add(button);
+		}
+	}
+}
