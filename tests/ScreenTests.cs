@@ -11,6 +11,7 @@ using SELBERO.Chart.Controls;
 using SELBERO.DTM.Dtm;
 using SELBERO.DTM.General;
 using SELBERO.PF.UC18GS.Dtm;
+using SELBERO.PF.UC18GS.UI.Display;
 using Xunit;
 
 namespace Tests
@@ -84,10 +85,166 @@ namespace Tests
             GoTo(form, 4);
             bo.GetObject(DATASET.ACC, (int)VAR.VarFunctionTag).Value = "pump 7";
             Assert.Equal("pump 7", Var(Page(form), VAR.VarFunctionTag).Editor.Text);
-            var distance = Find<BaseLabel>(form, l => l.VariableName == VAR.VarDistanceText.ToString() && l.Parent is SELBERO.PF.UC18GS.UI.Display.ctrlDisplayOnlineView);
+            var distance = Find<BaseLabel>(form, l => l.VariableName == VAR.VarDistanceText.ToString() && l.Parent is ctrlDisplayOnlineView);
             System.Threading.Tasks.Task.Run(() => bo.GetObject(DATASET.ACC, (int)VAR.VarDistanceText).Value = "512 mm").Wait();
             Application.DoEvents();
             Assert.Equal("512 mm", distance.Text);
+            form.Close();
+        }
+            [Fact]
+        public void ParameterScreenMovesBetweenThePagesOfTheDeviceType()
+        {
+            FdtFrame frame = NewFrame("UC-18GS-SS");
+            Form ss = frame.Open(100), sa = NewFrame("UC-18GS-SA").Open(100);
+            Assert.Equal(6, Find<ListBox>(ss).Items.Count);
+            GoTo(ss, 1);
+            Assert.IsType<ctrlDisplayConfigurationOutput>(Page(ss));
+            GoTo(sa, 1);
+            Assert.IsType<ctrlDisplayConfigurationOutputAnalog>(Page(sa));
+            GoTo(sa, 2);
+            Assert.IsType<ctrlDisplayConfigurationEvaluation>(Page(sa));
+            Assert.Single(Page(sa).Parent.Controls.OfType<BaseDisplayControl>(), p => p.Visible);
+
+            // While logging runs (the stop button is shown) the observation page stays and shows its hint.
+            GoTo(ss, 5);
+            Bo(frame).GetObject(DATASET.ACC, (int)VAR.ButtonLogStop).Validity = true;
+            GoTo(ss, 0);
+            Assert.IsType<ctrlDisplayObservation>(Page(ss));
+            Assert.True(Find<BaseLabel>(ss, l => l.Name == "lblLoggingActiveHint").Visible);
+            ss.Close(); sa.Close();
+        }
+
+        [Fact]
+        public void ObservationDrawsFollowsClearsSavesAndLoadsTheTrend()
+        {
+            string file = Path.GetTempFileName();
+            FdtFrame frame = NewFrame("UC-18GS-SA", file, file);
+            DtmBo bo = Bo(frame);
+            Form form = frame.Open(100);
+            GoTo(form, 5);
+            BaseDisplayControl page = Page(form);
+            ChartDataset distance = Find<ChartControl>(page).GetDataset("Distance");
+
+            // two process data records as the device sends them
+            var cmd = bo.CmdList.Select(c => c.Value).OfType<SELBERO.PF.UC18GS.Cmds.DtmCmdProcessData>().First();
+            MethodInfo setData = cmd.GetType().GetMethod("SetCmdData", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(byte), typeof(byte[]) }, null);
+            setData.Invoke(cmd, new object[] { (byte)0, new byte[] { 0x01, 0x2C, 0, 1 } });
+            System.Threading.Thread.Sleep(120);
+            setData.Invoke(cmd, new object[] { (byte)0, new byte[] { 0x01, 0x90, 0, 0 } });
+            Application.DoEvents();
+            Assert.Equal(2, distance.ValueList.Count);
+            Assert.Equal(enumChartScaleMode.FollowNewValues, distance.XAxis.ScaleMode);
+
+            Find<BaseCheckBox>(page, c => c.Name == "chkFollowMode").Checked = false;
+            Assert.Equal(0, bo.GetObject(DATASET.ACC, (int)VAR.VarTrendFollowMode).Int);
+            Assert.Equal(enumChartScaleMode.Fixed, distance.XAxis.ScaleMode);
+
+            Click(Button(page, "btSave"));
+            Assert.Equal(2, File.ReadAllLines(file).Length);
+            Click(Button(page, "btDelete"));
+            Assert.Empty(Find<ChartControl>(page).GetDataset("Distance").ValueList);
+            Click(Button(page, "btOpen"));
+            Assert.Equal(2, Find<ChartControl>(page).GetDataset("Distance").ValueList.Count);
+
+            // logging starts while connected: the DTM starts the log file
+            File.Delete(file);
+            bo.GetObject(DATASET.ACC, (int)VAR.VarLogFilename).Value = file;
+            ((CWBaseDTM)frame.Dtm).SetState(FDT_STATE.Connected);
+            Assert.False(Button(page, "btLoggingStop").Visible);
+            Click(Button(page, "btLoggingStart"));
+            Assert.Equal(1, bo.GetObject(DATASET.ACC, (int)VAR.VarLogActive).Int);
+            Assert.True(File.Exists(file));
+            form.Close();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void EvaluationPageEmboldensTheSelectedBeamWidth()
+        {
+            FdtFrame frame = NewFrame("UC-18GS-SS");
+            Form form = frame.Open(100);
+            GoTo(form, 2);
+            Assert.True(Var(Page(form), VAR.VarSmallBeamWidth).LabelBold);
+            Edit(Var(Page(form), VAR.VarBeamWidth), "2");
+            GoTo(form, 3);
+            GoTo(form, 2);
+            Assert.True(Var(Page(form), VAR.VarWideBeamWidth).LabelBold);
+            Assert.False(Var(Page(form), VAR.VarSmallBeamWidth).LabelBold);
+            form.Close();
+        }
+
+        [Fact]
+        public void HelpButtonsOpenTheirPagesHelp()
+        {
+            var log = new StringWriter();
+            TextWriter old = ToolFunctions.ShellExecuteLog;
+            ToolFunctions.ShellExecuteLog = log;
+            try
+            {
+                Form form = NewFrame("UC-18GS-SS").Open(100);
+                GoTo(form, 2);
+                Click(Button(Page(form), "btHelp"));
+                Click(Button(Page(form), "btHelp1"));
+                Click(Find<BaseButton>(Find<ctrlDisplayOnlineView>(form)));
+                string[] opened = log.ToString().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(new[] { "SensorBeamWidth.html", "SensorEchoEvaluation.html", "DisplayQuickAccess.html" },
+                    opened.Select(l => Path.GetFileName(l.Split(' ')[1])));
+                Assert.StartsWith("open " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html"), opened[0]);
+                form.Close();
+            }
+            finally { ToolFunctions.ShellExecuteLog = old; }
+        }
+
+        [Fact]
+        public void AboutShowsTheDtmInformation()
+        {
+            Form form = NewFrame("UC-18GS-SS").Open(300);
+            Assert.Equal("UC-18GS series", Var(form, VAR.VarDtmInformation).Editor.Text);
+            Assert.Equal("1.2.0.3", Var(form, VAR.VarDtmVersion).Editor.Text);
+            Assert.Equal(DtmConsts.CDEV_DATE.ToShortDateString(), Var(form, VAR.VarDtmBuildDate).Editor.Text);
+            form.Close();
+        }
+
+        [Fact]
+        public void LogSettingsEditAndSendOkOrCancel()
+        {
+            FdtFrame frame = NewFrame("UC-18GS-SS");
+            DtmBo bo = Bo(frame);
+            var sent = new System.Collections.Generic.List<string>();
+            foreach (VAR v in new[] { VAR.ButtonLogOK, VAR.ButtonLogCancel })
+                bo.GetObject(DATASET.ACC, (int)v).AddDelegate(o => sent.Add(o.Name));
+
+            // the observation page's log settings button has the DTM open the screen
+            GoTo(frame.Open(100), 5);
+            Click(Button(Page(frame.Windows[0]), "btLoggingSettings"));
+            Form form = frame.Windows.Last();
+            Assert.IsType<SELBERO.PF.UC18GS.UI.LogSettingsControl>(form.Controls[0]);
+            Edit(Var(form, VAR.VarLogTimeInterval), "30");
+            Assert.Equal(30, bo.GetObject(DATASET.ACC, (int)VAR.VarLogTimeInterval).Value);
+            Click(Find<BaseButton>(form, b => b.VariableName == VAR.ButtonLogOK.ToString()));
+            Assert.DoesNotContain(form, frame.Windows);
+
+            form = frame.Open(400);
+            Click(Find<BaseButton>(form, b => b.VariableName == VAR.ButtonLogCancel.ToString()));
+            Assert.Equal(new[] { "ButtonLogOK", "ButtonLogCancel" }, sent);
+            Assert.DoesNotContain(form, frame.Windows);
+            frame.Windows[0].Close();
+        }
+
+        [Fact]
+        public void ConnectUpDownloadUploadsDownloadsAndDisconnects()
+        {
+            FdtFrame frame = NewFrame("UC-18GS-SS");
+            DtmBo bo = Bo(frame);
+            bo.GetObject(DATASET.DEV, (int)VAR.VarSkipTime).Value = 77;
+            Form form = frame.Open(500);
+            Button[] buttons = form.Controls[0].Controls.OfType<BaseButton>().ToArray();
+            Click(buttons[0]);
+            Assert.Equal(77, bo.GetObject(DATASET.ACC, (int)VAR.VarSkipTime).Int);
+            Click(buttons[1]);
+            Assert.Equal("DOWNLOAD", bo.GetObject(DATASET.ACC, (int)VAR.VarConnectUpdownload).String);
+            Click(buttons[2]);
+            Assert.Equal("DISCONNECT", bo.GetObject(DATASET.ACC, (int)VAR.VarConnectUpdownload).String);
             form.Close();
         }
     }
