@@ -44,7 +44,7 @@ namespace SELBERO.PF.UC18GS.UI.Controls
 		}
 
 		/// <summary>The lines shown: label of the variable and its value.</summary>
-		public string[] Lines
+		private string[] Lines
 		{
 			get { return m_Objects.Select(o => m_Bo.GetLangString(o.Name, o.Name) + ": " + o.String).ToArray(); }
 		}
