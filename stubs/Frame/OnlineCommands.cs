@@ -47,7 +47,6 @@ namespace Frame
             m_Commands["devicebusy"] = a => { Sensor.SetBusy(int.Parse(Arg(a, 0)), Arg(a, 1) != "off"); Print("device " + Arg(a, 0) + " busy: " + (Arg(a, 1) != "off")); };
             m_Commands["online"] = a => Print(string.Join(" ", a.Split(' ').Select(n => n + "=" + BaseDtm.BOModule.GetObject(DATASET.DEV, n)?.String)));
             m_Commands["cyclic"] = a => { foreach (var r in BaseDtm.BOModule.CyclicReaders) r.Read(); Print("cyclic read"); };
-            m_Commands["wait"] = a => System.Threading.Thread.Sleep(int.Parse(a));
         }
 
         /// <summary>

@@ -28,8 +28,9 @@ namespace Frame
             m_Commands["open"] = a => Print(Open(int.Parse(a)) != null ? "opened function " + a : "no screen for function " + a);
             m_Commands["wait"] = a =>
             {
-                DateTime end = DateTime.Now.AddSeconds(a == "" ? 3600 : double.Parse(a, System.Globalization.CultureInfo.InvariantCulture));
-                while (m_Windows.Count > 0 && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                // wait SECONDS: that long; wait: until the windows are closed
+                DateTime end = a == "" ? DateTime.MaxValue : DateTime.Now.AddSeconds(double.Parse(a, System.Globalization.CultureInfo.InvariantCulture));
+                while (DateTime.Now < end && (a != "" || m_Windows.Count > 0)) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
             };
         }
 

@@ -356,7 +356,7 @@ namespace SELBERO.DTM.Communication
             lock (m_ReadLock)
             {
                 if (m_Enabled && m_Started && m_Timer == null)
-                    m_Timer = new System.Threading.Timer(o => Read(), null, 0, m_Interval);
+                    m_Timer = new System.Threading.Timer(o => Read(false), null, 0, m_Interval);
                 else if (!(m_Enabled && m_Started) && m_Timer != null)
                 {
                     m_Timer.Dispose();
@@ -365,10 +365,10 @@ namespace SELBERO.DTM.Communication
             }
         }
 
-        /// <summary>One read of the command, as the timer does it; a read still running makes the timer skip one.</summary>
-        public void Read()
+        /// <summary>One read of the command after the one running ends; the timer (wait false) skips a tick instead.</summary>
+        public void Read(bool wait = true)
         {
-            if (!System.Threading.Monitor.TryEnter(m_Cmd))
+            if (!System.Threading.Monitor.TryEnter(m_Cmd, wait ? System.Threading.Timeout.Infinite : 0))
                 return;
             bool last;
             try
