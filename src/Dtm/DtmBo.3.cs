@@ -115,11 +115,11 @@ namespace SELBERO.PF.UC18GS.Dtm
 
 						OpenModalDialog((int)ID_FORM.LogConfigurationWindow);
 						break;
-					case (int)VAR.ButtonLogCancel:
+					case (int)VAR.ButtonLogOK:
 						//Discard saved log settings
 						m_SavedLogSettingList = null;
 						break;
-					case (int)VAR.ButtonLogOK:
+					case (int)VAR.ButtonLogCancel:
 						//Set back logsettings
 						if (m_SavedLogSettingList != null)
 						{

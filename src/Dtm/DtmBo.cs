@@ -106,7 +106,7 @@ namespace SELBERO.PF.UC18GS.Dtm
             }
             else
             {
-                OnOutputTypeAnalogChanged(GetObject(DATASET.ONLINE_DATASET, 043));
+                OnOutputTypeAnalogChanged(GetObject(DATASET.ONLINE_DATASET, 044));
             }
             OnEchoSuppressionChanged(GetObject(DATASET.ONLINE_DATASET, 115));
             OnEvaluationViewSelectionChanged(GetObject(DATASET.ONLINE_DATASET, 078));
