@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using CWBaseDefinitions;
 using CWGenericBase;
 using Frame;
@@ -18,7 +19,8 @@ namespace Tests
     public class UserActionTests : IDisposable
     {
         private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "uat-" + Guid.NewGuid().ToString("N"));
-        private StringWriter m_Output;
+        private StringWriter m_Text;
+        private TextWriter m_Output;
 
         public UserActionTests() { Directory.CreateDirectory(m_Dir); }
 
@@ -29,7 +31,8 @@ namespace Tests
         /// <summary>A frame with a created DTM; the lines are the user's answers, in order.</summary>
         private FdtFrame NewFrame(string deviceType, params string[] answers)
         {
-            m_Output = new StringWriter();
+            m_Text = new StringWriter();
+            m_Output = TextWriter.Synchronized(m_Text); // cyclic reads print from their timer
             var frame = new FdtFrame(new StringReader(string.Join("\n", answers)), m_Output, typeof(DtmMain).Assembly.Location);
             Assert.True(frame.Create(deviceType));
             return frame;
@@ -38,10 +41,29 @@ namespace Tests
         /// <summary>Runs frame commands and returns what the frame printed for them.</summary>
         private string Exec(FdtFrame frame, params string[] commands)
         {
-            int start = m_Output.GetStringBuilder().Length;
+            int start = Printed().Length;
             foreach (string command in commands)
                 frame.Execute(command);
-            return m_Output.ToString().Substring(start);
+            return Printed().Substring(start);
+        }
+
+        private string Printed() { lock (m_Output) return m_Text.ToString(); }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 250 && !condition(); i++)
+                System.Threading.Thread.Sleep(20);
+            Assert.True(condition());
+        }
+
+        /// <summary>The log file as it is now, read beside the DTM's appends.</summary>
+        private static string Log(string file)
+        {
+            for (int i = 0; ; i++)
+            {
+                try { return File.ReadAllText(file); }
+                catch (IOException) when (i < 50) { System.Threading.Thread.Sleep(10); } // an append is running
+            }
         }
 
         private static CWGenericDataType Obj(FdtFrame frame, VAR id, DATASET set = DATASET.ACC)
@@ -194,6 +216,76 @@ namespace Tests
             Exec(frame, "save " + saved, "load " + saved);
             Assert.True(Obj(frame, VAR.VarAnalogOutput1StartVoltage).Validity);
             Assert.False(Obj(frame, VAR.VarLowerThreshold1).Validity);
+        }
+
+        [Fact]
+        public void LoggingWhileConnectedStartsTheFileAppendsByModeAndStopsOnWriteError()
+        {
+            string log = FilePath("log.csv");
+            File.WriteAllText(log, "old");
+            var frame = NewFrame("UC-18GS-SS", "no", "yes");
+            try
+            {
+                Exec(frame, "device iolink", "connect");
+                Assert.Contains("error: MsgLogStartError No log file specified", Exec(frame, "gui ButtonLogStart 1"));
+
+                Exec(frame, "gui VarLogFilename " + log);
+                Assert.Contains("? MsgLogFileExists " + log, Exec(frame, "gui ButtonLogStart 1"));
+                Assert.Equal("old", File.ReadAllText(log)); // answered no
+                Assert.Equal(0, Obj(frame, VAR.VarLogActive).Int);
+                Exec(frame, "gui ButtonLogStart 1");
+                Assert.Equal(1, Obj(frame, VAR.VarLogActive).Int);
+                Assert.DoesNotContain("old", Log(log));
+
+                Exec(frame, "pd 500 0 0"); // mode 0: every sample
+                WaitFor(() => Log(log).Contains("|0|0|500|0\""));
+
+                // mode 2: an edge of output 1 writes a separator line, then the sample
+                Exec(frame, "gui VarLogActive 0", "gui VarLogMode 2", "gui VarLogOutput1 2", "gui VarLogActive 1", "pd 600 0 0");
+                System.Threading.Thread.Sleep(300);
+                Assert.DoesNotContain("|600|", Log(log));
+                Exec(frame, "pd 700 1 0");
+                WaitFor(() => Log(log).Contains("|1|0|700|0\""));
+                Assert.Contains("|-1|-1|-1|-1\"", Log(log));
+
+                Exec(frame, "gui VarLogMode 0");
+                File.Delete(log);
+                Directory.CreateDirectory(log); // the file can no longer be written
+                WaitFor(() => Obj(frame, VAR.VarLogActive).Int == 0);
+                Assert.Contains("error: MsgLogWriteError", Printed());
+            }
+            finally { Exec(frame, "disconnect"); }
+        }
+
+        [Fact]
+        public void ConnectedActionsWriteToTheDevice()
+        {
+            var frame = NewFrame("UC-18GS-SS", "yes");
+            try
+            {
+                Exec(frame, "device iolink", "connect");
+                frame.Gui("VarAutomaticEchoSuppressionAreas", "100|20|30");
+                Exec(frame, "gui ButtonStartAutomaticEchoSuppression 1");
+                Assert.Equal(100, Obj(frame, VAR.VarSuppressionStartPoint1, DATASET.DEV).Int);
+                Assert.Equal(new byte[] { 0, 100, 20, 0, 30 }, frame.Sensor.Get(98).Skip(1).Take(5).ToArray());
+
+                Exec(frame, "pd 700 0 0");
+                WaitFor(() => Obj(frame, VAR.VarDistance, DATASET.DEV).Int == 700);
+                Exec(frame, "gui ButtonTeachSwitchPoint21 1");
+                Assert.Equal(new byte[] { 2, 188 }, frame.Sensor.Get(60).Skip(2).ToArray());
+
+                byte[] before = frame.Sensor.Get(60);
+                Exec(frame, "write VarSwitchPoint11=300", "gui EventComboBoxClosed NoSuchVariable");
+                Assert.Equal(before, frame.Sensor.Get(60));
+                Exec(frame, "gui EventComboBoxClosed VarSwitchPoint11");
+                Assert.Equal(new byte[] { 1, 44 }, frame.Sensor.Get(60).Take(2).ToArray());
+
+                Exec(frame, "devicebytes 60 00C802BC", "gui EventLoaded");
+                Assert.Equal(200, Obj(frame, VAR.VarSwitchPoint11, DATASET.DEV).Int);
+                Exec(frame, "gui EventModeChanged");
+                Assert.Equal(new byte[] { 1, 44 }, frame.Sensor.Get(60).Take(2).ToArray());
+            }
+            finally { Exec(frame, "disconnect"); }
         }
     }
 }
