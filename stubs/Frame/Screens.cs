@@ -42,6 +42,11 @@ namespace Frame
             Type type = string.IsNullOrEmpty(progId) ? null : DtmType.Assembly.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == progId);
             if (type == null)
                 return null;
+            if (Environment.OSVersion.Platform == PlatformID.Unix && string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
+            {
+                Print("no display for the screen " + progId + " (run under xvfb-run)");
+                return null;
+            }
             var screen = (Control)Activator.CreateInstance(type);
             type.GetMethod("Init").Invoke(screen, new[] { Dtm });
             var form = new Form { Text = progId, StartPosition = FormStartPosition.Manual, Location = new Point(20 * m_Windows.Count, 20 * m_Windows.Count), ClientSize = screen.Size };

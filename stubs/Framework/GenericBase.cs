@@ -47,7 +47,8 @@ namespace CWGenericBase
             get { return m_Value; }
             set
             {
-                bool changed = value is System.Text.StringBuilder || Text(m_Value) != Text(value);
+                value = Typed(value);
+                bool changed = Text(m_Value) != Text(value);
                 m_Value = value;
                 if (changed)
                 {
@@ -109,6 +110,20 @@ namespace CWGenericBase
         public void AddDelegate(DelegateValueChanged handler) { m_Changed += handler; }
 
         public void RemoveDelegate(DelegateValueChanged handler) { m_Changed -= handler; }
+
+        /// <summary>A number is kept in the numeric type of the variable's default value (a float variable holds floats).</summary>
+        private object Typed(object value)
+        {
+            if (!IsNumber(value) || !IsNumber(DefaultValue) || value.GetType() == DefaultValue.GetType())
+                return value;
+            try { return Convert.ChangeType(value, DefaultValue.GetType(), CultureInfo.InvariantCulture); }
+            catch (OverflowException) { return value; }
+        }
+
+        private static bool IsNumber(object value)
+        {
+            return value is IConvertible && !(value is string) && !(value is bool) && !(value is char) && !(value is DateTime);
+        }
 
         private bool ToDouble(out double d)
         {
