@@ -5,6 +5,8 @@ using Microsoft.Win32;
 using SELBERO.DTM.General;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>The jobs of issue 3, driven through the frame stand-in as a frame drives the DTM.</summary>
