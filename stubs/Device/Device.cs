@@ -54,7 +54,6 @@ namespace Device
 
         public string ProtocolId { get; }
         public bool IsIoLink { get { return ProtocolId == IoLinkId; } }
-        public bool Connected { get { return m_Reference != null; } }
 
         /// <summary>The bytes held at an index (and IO-Link subindex); null when there are none.</summary>
         public byte[] Get(int index, int subIndex = 0)

@@ -87,36 +87,36 @@ namespace SELBERO.DTM.BusinessObject
         #region objects
         public CWGenericDataType AddObjectInt(int id, object def, string unit, PERSISTENT persistent, bool validity, DelegateValueChanged onChanged, enumReadOnlyHandling readOnly, bool download)
         {
-            return Add(id, def, unit, persistent, validity, onChanged, readOnly, HANDLING.C_HANDLING_NORMAL);
+            return Add(id, def, unit, persistent, validity, onChanged, HANDLING.C_HANDLING_NORMAL);
         }
 
         public CWGenericDataType AddObjectInt(int id, object def, string unit, PERSISTENT persistent, bool validity, DelegateValueChanged onChanged, bool download, DATASET? dataSet, DATASET? factoryDataSet)
         {
-            return Add(id, def, unit, persistent, validity, onChanged, enumReadOnlyHandling.Never, HANDLING.C_HANDLING_NORMAL);
+            return Add(id, def, unit, persistent, validity, onChanged, HANDLING.C_HANDLING_NORMAL);
         }
 
         public CWGenericDataType AddObjectInt(int id, object def, string unit, PERSISTENT persistent, bool validity, DelegateValueChanged onChanged, enumReadOnlyHandling readOnly, bool download, bool upload, object invalidValue, DATASET? dataSet, DATASET? factoryDataSet)
         {
-            return Add(id, def, unit, persistent, validity, onChanged, readOnly, HANDLING.C_HANDLING_NORMAL);
+            return Add(id, def, unit, persistent, validity, onChanged, HANDLING.C_HANDLING_NORMAL);
         }
 
         public CWGenericDataType AddObjectInt(int id, object def, string unit, PERSISTENT persistent, bool validity, DelegateValueChanged onChanged, enumReadOnlyHandling readOnly, bool download, bool upload, object invalidValue, enumExtensionVariable extension, DATASET? dataSet)
         {
-            return Add(id, def, unit, persistent, validity, onChanged, readOnly, HANDLING.C_HANDLING_NORMAL);
+            return Add(id, def, unit, persistent, validity, onChanged, HANDLING.C_HANDLING_NORMAL);
         }
 
         public CWGenericDataType AddObjectInt(int id, object def, string unit, PERSISTENT persistent, bool validity, DelegateValueChanged onChanged, enumReadOnlyHandling readOnly, bool download, bool upload, object invalidValue, HANDLING handling, DATASET? dataSet, object minimum, object maximum, object step)
         {
-            return Add(id, def, unit, persistent, validity, onChanged, readOnly, handling);
+            return Add(id, def, unit, persistent, validity, onChanged, handling);
         }
 
-        private CWGenericDataType Add(int id, object def, string unit, PERSISTENT persistent, bool validity, DelegateValueChanged onChanged, enumReadOnlyHandling readOnly, HANDLING handling)
+        private CWGenericDataType Add(int id, object def, string unit, PERSISTENT persistent, bool validity, DelegateValueChanged onChanged, HANDLING handling)
         {
             string name = GetVariableName(id);
             CWGenericDataType acc = null;
             foreach (var set in m_Objects)
             {
-                var obj = new CWGenericDataType(id, name, set.Key, def, unit, persistent, validity) { ReadOnlyHandling = readOnly, Handling = handling };
+                var obj = new CWGenericDataType(id, name, set.Key, def, unit, persistent, validity) { Handling = handling };
                 if (onChanged != null)
                     obj.AddDelegate(onChanged);
                 set.Value[id] = obj;

@@ -51,9 +51,7 @@ namespace SELBERO.DTM.Communication
     {
         public event Action<string> OnConnectRequestFailed;
 
-        protected BaseXMLConverter(string systemTag) { SystemTag = systemTag; }
-
-        public string SystemTag { get; }
+        protected BaseXMLConverter(string systemTag) { }
 
         public void ConnectRequestFailed(string reason) { OnConnectRequestFailed?.Invoke(reason); }
     }
@@ -66,11 +64,8 @@ namespace SELBERO.DTM.Communication
 
         protected ConnectValidator(CWBaseDTM dtm, byte vendorId1, byte vendorId2, byte deviceId1, byte deviceId2, byte deviceId3)
         {
-            DTMModule = dtm;
             m_Ids = new[] { vendorId1, vendorId2, deviceId1, deviceId2, deviceId3 };
         }
-
-        public CWBaseDTM DTMModule { get; }
 
         /// <summary>Returns "" when the device fits, otherwise the reason it does not.</summary>
         public abstract string Validate(DeviceComm comm);

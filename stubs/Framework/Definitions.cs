@@ -58,15 +58,13 @@ namespace CWBaseDefinitions
     public class DeviceTypeInfo
     {
         public string Name, Vendor, ManufacturerId, DeviceTypeId, Description, Version, Icon = "";
-        public DTMACCESS Access;
-        public DateTime Date;
         public readonly List<string[]> BusCategories = new List<string[]>();
         public readonly List<string> Languages = new List<string>();
 
         public DeviceTypeInfo(string name, string vendor, string manufacturerId, string deviceTypeId, string description, DTMACCESS access, string version, DateTime date)
         {
             Name = name; Vendor = vendor; ManufacturerId = manufacturerId; DeviceTypeId = deviceTypeId;
-            Description = description; Access = access; Version = version; Date = date;
+            Description = description; Version = version;
         }
 
         public void AddBusCategory(string protocolId, string name, COMMTYPE type) { BusCategories.Add(new[] { protocolId, name, type.ToString() }); }

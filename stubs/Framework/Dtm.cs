@@ -23,7 +23,6 @@ namespace SELBERO.DTM.Dtm
 {
     public class CWBaseDTM : IDtm, IDtm2, IDtmInformation, IDtmInformation2, IDtmParameter, IDtmDocumentation, IPersistXML, IDtmSingleInstanceDataAccess, IDtmSingleDeviceDataAccess
     {
-        public const string FdtNs = "x-schema:FDTDataTypesSchema.xml";
         private FunctionInfo m_Functions = new FunctionInfo();
         private IFdtContainer m_Container;
         private FDT_STATE m_State = FDT_STATE.OFF_LINE;

@@ -36,7 +36,6 @@ namespace CWGenericBase
         public object DefaultValue { get; }
         public PERSISTENT Persistent { get; }
         public OBJECT_STATUS Status { get; set; }
-        public enumReadOnlyHandling ReadOnlyHandling { get; set; }
         public int[] ValidEnums { get; private set; }
 
         /// <summary>Raised when Validity, Handling or Unit change, so screens can follow them.</summary>

@@ -110,10 +110,9 @@ namespace SELBERO.Chart.Classes
     /// <summary>A marked time range on a chart; the user moves it by clicking where its middle should be.</summary>
     public class ChartScrollXArea
     {
-        public ChartScrollXArea(string name, ChartXAxisDateTime axis) { Name = name; Axis = axis; }
+        public ChartScrollXArea(string name, ChartXAxisDateTime axis) { Name = name; }
 
         public string Name { get; }
-        public ChartXAxisDateTime Axis { get; }
         public bool Visible { get; set; } = true;
         public DateTime MinValue { get; private set; }
         public DateTime MaxValue { get; private set; }
