@@ -260,18 +260,7 @@ namespace SELBERO.DTM.Dtm
         }
 
         /// <summary>Writes each item as a user's edit would; the answer tells which were taken.</summary>
-        public string Write(string itemList)
-        {
-            var result = new XElement("Items");
-            foreach (XElement item in XElement.Parse(itemList).Elements("Item"))
-            {
-                string name = (string)item.Attribute("name");
-                int id = BOModule.GetIdByName(DATASET.ACC, name);
-                bool ok = id != 0 && BOModule.WriteGUIValue(DATASET.ACC, id, (string)item.Attribute("value"));
-                result.Add(new XElement("Item", new XAttribute("name", name), new XAttribute("result", ok)));
-            }
-            return result.ToString();
-        }
+        public string Write(string itemList) { return WriteItems(itemList, false).ToString(); }
 
         /// <summary>The device's parameters with the values last read from it.</summary>
         public void ItemListRequest(string invokeId)
@@ -284,21 +273,25 @@ namespace SELBERO.DTM.Dtm
         /// Writes the items to the device: they become the instance's values and are downloaded. Without
         /// a connection nothing is written and each item is answered false.
         /// </summary>
-        public void WriteRequest(string invokeId, string itemList)
+        public void WriteRequest(string invokeId, string itemList) { Events.OnWriteResponse(invokeId, WriteItems(itemList, true).ToString()); }
+
+        public bool CancelRequest(string invokeId) { return false; }
+        #endregion
+
+        /// <summary>Writes the items as a user's edits, toDevice: only while connected and each downloaded; one result per item.</summary>
+        private XElement WriteItems(string itemList, bool toDevice)
         {
             var result = new XElement("Items");
             foreach (XElement item in XElement.Parse(itemList).Elements("Item"))
             {
                 string name = (string)item.Attribute("name");
                 int id = BOModule.GetIdByName(DATASET.ACC, name);
-                bool ok = id != 0 && m_State == FDT_STATE.Connected && BOModule.WriteGUIValue(DATASET.ACC, id, (string)item.Attribute("value")) && BOModule.DownloadValue(id);
+                bool ok = id != 0 && (!toDevice || m_State == FDT_STATE.Connected) && BOModule.WriteGUIValue(DATASET.ACC, id, (string)item.Attribute("value"))
+                    && (!toDevice || BOModule.DownloadValue(id));
                 result.Add(new XElement("Item", new XAttribute("name", name), new XAttribute("result", ok)));
             }
-            Events.OnWriteResponse(invokeId, result.ToString());
+            return result;
         }
-
-        public bool CancelRequest(string invokeId) { return false; }
-        #endregion
 
         private static XElement ItemList(IEnumerable<CWGenericDataType> objects)
         {
