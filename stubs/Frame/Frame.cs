@@ -41,11 +41,17 @@ namespace Frame
         /// <summary>Creates the DTM instance for a device type, as a frame does when the user adds a device.</summary>
         public bool Create(string deviceType)
         {
-            Dtm = Activator.CreateInstance(DtmType);
-            ((IDtm2)Dtm).Environment2(SystemTag, this, "<FDT/>");
+            NewInstance();
             bool ok = deviceType == null || ((IDtm)Dtm).InitNew(deviceType);
             Print(ok ? "created " + deviceType : "no device type " + deviceType);
             return ok;
+        }
+
+        /// <summary>A new DTM instance in this frame's environment.</summary>
+        private void NewInstance()
+        {
+            Dtm = Activator.CreateInstance(DtmType);
+            ((IDtm2)Dtm).Environment2(SystemTag, this, "<FDT/>");
         }
 
         /// <summary>Runs commands from the input until it ends or says quit.</summary>
@@ -91,7 +97,7 @@ namespace Frame
             m_Commands["devicewrite"] = a => ((IDtmSingleDeviceDataAccess)Dtm).WriteRequest("request-" + ++m_InvokeId, Items(a));
             m_Commands["cancel"] = a => Print("cancel: " + ((IDtmSingleDeviceDataAccess)Dtm).CancelRequest(a));
             m_Commands["save"] = a => { File.WriteAllText(a, ((IPersistXML)Dtm).Save()); Print("saved " + a); };
-            m_Commands["load"] = a => { Dtm = Activator.CreateInstance(DtmType); ((IDtm2)Dtm).Environment2(SystemTag, this, "<FDT/>"); Print("loaded: " + ((IPersistXML)Dtm).Load(File.ReadAllText(a))); };
+            m_Commands["load"] = a => { NewInstance(); Print("loaded: " + ((IPersistXML)Dtm).Load(File.ReadAllText(a))); };
             m_Commands["gui"] = a => Print("gui: " + Gui(Arg(a, 0), Arg(a, 1)));
             AddOnlineCommands();
             AddScreenCommands();
