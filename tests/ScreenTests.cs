@@ -91,7 +91,8 @@ namespace Tests
             Assert.Equal("512 mm", distance.Text);
             form.Close();
         }
-            [Fact]
+
+        [Fact]
         public void ParameterScreenMovesBetweenThePagesOfTheDeviceType()
         {
             FdtFrame frame = NewFrame("UC-18GS-SS");
