@@ -26,7 +26,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 	{
 		private void CyclicEchoArrayReader_EnabledChanged(object sender, EventArgs e)
 		{
-			// The read-echo and echo-ms variables are always valid in opposite states. Only one of
+			// The echo sample stop and start buttons are always valid in opposite states. Only one of
 			// them can be used at a time, depending on whether cyclic echo reading is running.
 			GetObject(DATASET.DataSetVariables, (int)VAR.ButtonEchoSampleStop).Validity = m_CyclicEchoArrayReader.Enabled;
 			GetObject(DATASET.DataSetVariables, (int)VAR.ButtonEchoSampleStart).Validity = !m_CyclicEchoArrayReader.Enabled;
@@ -219,7 +219,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 							break;
 						
 						int count = 0;
-						// The teach-in indication sets how many echo arrays are read: 1 for state
+						// The echo sample mode sets how many echo arrays are read: 1 for state
 						// 0 and 50 for state 1. Any other state gives a count of 0.
 						int activeState = GetObject(DATASET.DataSetVariables, (int)VAR.VarEchoSampleMode).Int;
 						if (activeState == 0)
