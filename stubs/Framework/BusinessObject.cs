@@ -261,15 +261,9 @@ namespace SELBERO.DTM.BusinessObject
             return true;
         }
 
+        /// <summary>An answered transaction; the DTM's business object routes it to its command.</summary>
         public virtual void OnTransactionResponse(BaseTransactionInfo info)
         {
-            BaseCmd cmd = GetCmd(SELBERO.PROTOCOL.IOLINK.Cmds.IoLinkBaseCmd.GetHashKey(info, false));
-            if (cmd == null)
-                return;
-            if (info.IsRead)
-                cmd.OnReadTransactionResponse(info);
-            else
-                cmd.OnWriteTransactionResponse(info);
         }
 
         public virtual void OnTransactionBlockStateChange(TransactionBlock block, TBLOCK_STATE state)
