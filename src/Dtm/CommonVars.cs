@@ -46,23 +46,65 @@ namespace SELBERO.PF.UC18GS.Dtm
         NO_ECHO = 0x7FFC
     }
 
-    enum SWITCHOUTPUT { HNO = 0, HNC, WINDOW, ANALOG_OUTPUT, DISABLED }
+    enum SWITCHOUTPUT
+    {
+        HNO = 0,
+        HNC,
+        WINDOW,
+        ANALOG_OUTPUT,
+        DISABLED
+    }
 
-    enum ANALOGOUT { Analog_0_20_mAInt = 0, Analog_2_10_VInt }
+    enum ANALOGOUT
+    {
+        Analog_0_20_mAInt = 0,
+        Analog_2_10_VInt
+    }
 
-    enum ERROR_MODE_ANALOG { ERROR_MODE_0mA_30V = 2 }
+    enum ERROR_MODE_ANALOG
+    {
+        ERROR_MODE_0mA_30V = 2
+    }
 
-    enum ENABLE_DISABLE { DISABLE_1 = 1 }
+    enum ENABLE_DISABLE
+    {
+        DISABLE_1 = 1
+    }
 
-    enum EVALUATION_METHODE { FIXED_BACKGROUND = 0, AUTO_BACKGROUND, USE_TEACH_IN }
+    enum EVALUATION_METHODE
+    {
+        FIXED_BACKGROUND = 0,
+        AUTO_BACKGROUND,
+        USE_TEACH_IN
+    }
 
-    enum TEMPERATURECOMPENSATION { TEMPCOMP_A = 1, TEMPCOMP_B }
+    enum TEMPERATURECOMPENSATION
+    {
+        TEMPCOMP_A = 1,
+        TEMPCOMP_B
+    }
 
-    enum ViewSelection { BASIC = 0 }
+    enum ViewSelection
+    {
+        BASIC = 0
+    }
 
-    enum LOG_MODE { OFF = 0, TARGET_CHANGE, SWITCH_POINT_CHANGE_IN_MV, DISTANCE, LIMIT_ANALOG_OUTPUTS_ONLY }
+    enum LOG_MODE
+    {
+        OFF = 0,
+        TARGET_CHANGE,
+        SWITCH_POINT_CHANGE_IN_MV,
+        DISTANCE,
+        LIMIT_ANALOG_OUTPUTS_ONLY
+    }
 
-    enum LOG_ACTIVE { OFF = 0 }
+    enum LOG_ACTIVE
+    {
+        OFF = 0
+    }
 
-    enum LOG_LIMIT_MODE { ANLOG_OUTPUT_VAL = 0 }
+    enum LOG_LIMIT_MODE
+    {
+        ANLOG_OUTPUT_VAL = 0
+    }
 }

@@ -19,10 +19,18 @@ namespace SELBERO.PF.UC18GS.UI
 		{
 			Size = new Size(420, 110);
 			int y = 8;
-			foreach (VAR v in new[] { VAR.VarDtmInformation, VAR.VarDtmVersion, VAR.VarDtmBuildDate })
+			foreach (VAR v in new VAR[] { VAR.VarDtmInformation, VAR.VarDtmVersion, VAR.VarDtmBuildDate })
 			{
-				Controls.Add(new ctrlUCF77VariableControl { VariableName = v.ToString(), Text = "#" + v + "#", VariableControlType = enumVariableControlType.ValueOnly,
-					WriteValueMode = enumWriteValueMode.ValueOnly, UnitsVisible = false, LabelWidth = 150, Location = new Point(8, y), Size = new Size(400, 26) });
+				ctrlUCF77VariableControl control = new ctrlUCF77VariableControl();
+				control.VariableName = v.ToString();
+				control.Text = "#" + v + "#";
+				control.VariableControlType = enumVariableControlType.ValueOnly;
+				control.WriteValueMode = enumWriteValueMode.ValueOnly;
+				control.UnitsVisible = false;
+				control.LabelWidth = 150;
+				control.Location = new Point(8, y);
+				control.Size = new Size(400, 26);
+				Controls.Add(control);
 				y += 30;
 			}
 		}

@@ -20,23 +20,29 @@ namespace SELBERO.PF.UC18GS.UI
 	[Guid(DtmConsts.CGUI_CLASSID_CONFIGURATION)]
 	public class ConfigurationControl : UserControl
 	{
-		private readonly ListBox m_Menu = new ListBox { Location = new Point(0, 0), Size = new Size(212, 300), IntegralHeight = false };
-		private readonly Panel m_Content = new Panel { Location = new Point(216, 0), Size = new Size(740, 480), AutoScroll = true };
+		private readonly ListBox m_Menu = new ListBox();
+		private readonly Panel m_Content = new Panel();
 		private readonly List<BaseDisplayControl> m_Pages = new List<BaseDisplayControl>();
 		private int m_Current = -1;
 
 		public ConfigurationControl()
 		{
+			m_Menu.Location = new Point(0, 0);
+			m_Menu.Size = new Size(212, 300);
+			m_Menu.IntegralHeight = false;
+			m_Content.Location = new Point(216, 0);
+			m_Content.Size = new Size(740, 480);
+			m_Content.AutoScroll = true;
 			Size = new Size(960, 484);
 			Controls.Add(m_Menu);
 			Controls.Add(m_Content);
-			m_Menu.SelectedIndexChanged += (s, e) => ShowPage(m_Menu.SelectedIndex);
+			m_Menu.SelectedIndexChanged += new EventHandler(m_Menu_SelectedIndexChanged);
 		}
 
 		/// <summary>Builds the pages for the DTM instance's device type and shows the first.</summary>
 		public void Init(CWBaseDTM dtm)
 		{
-			var device = (UC18GSDeviceDescriptor)dtm.BOModule.DeviceDescriptor;
+			UC18GSDeviceDescriptor device = (UC18GSDeviceDescriptor)dtm.BOModule.DeviceDescriptor;
 			if (device.OutputType1 == enumOutputKind.Switch)
 				m_Pages.Add(new ctrlDisplayConfigurationOutput(VAR.MenuConfigurationOutput1.ToString()));
 			if (device.OutputType2 == enumOutputKind.Analog)
@@ -56,11 +62,16 @@ namespace SELBERO.PF.UC18GS.UI
 				m_Content.Controls.Add(page);
 				m_Menu.Items.Add(dtm.BOModule.GetLangString(page.MenuName, "#" + page.MenuName + "#"));
 			}
-			var online = new ctrlDisplayOnlineView();
+			ctrlDisplayOnlineView online = new ctrlDisplayOnlineView();
 			online.Initialise(dtm);
 			online.Location = new Point(0, 304);
 			Controls.Add(online);
 			m_Menu.SelectedIndex = 0;
+		}
+
+		private void m_Menu_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			ShowPage(m_Menu.SelectedIndex);
 		}
 
 		/// <summary>Shows a page, unless the page shown now refuses to be hidden (then the menu goes back to it).</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 using SELBERO.BaseUI;
 using SELBERO.BaseUI.GenericControl;
 using SELBERO.DTM.Dtm;
@@ -23,8 +24,14 @@ namespace SELBERO.PF.UC18GS.UI
 			int y = 8;
 			foreach (VAR v in vars)
 			{
-				Controls.Add(new ctrlUCF77VariableControl { VariableName = v.ToString(), Text = "#" + v + "#", WriteValueMode = enumWriteValueMode.Direct,
-					LabelWidth = 180, Location = new Point(8, y), Size = new Size(460, 26) });
+				ctrlUCF77VariableControl control = new ctrlUCF77VariableControl();
+				control.VariableName = v.ToString();
+				control.Text = "#" + v + "#";
+				control.WriteValueMode = enumWriteValueMode.Direct;
+				control.LabelWidth = 180;
+				control.Location = new Point(8, y);
+				control.Size = new Size(460, 26);
+				Controls.Add(control);
 				y += 28;
 			}
 			AddButton(VAR.ButtonLogOK, "#OK#", 260, y + 6);
@@ -36,9 +43,25 @@ namespace SELBERO.PF.UC18GS.UI
 
 		private void AddButton(VAR var, string text, int x, int y)
 		{
-			var button = new BaseButton { VariableName = var.ToString(), Text = text, Location = new Point(x, y), Size = new Size(100, 28) };
-			button.Click += (s, e) => BeginInvoke((Action)(() => FindForm()?.Close()));
+			BaseButton button = new BaseButton();
+			button.VariableName = var.ToString();
+			button.Text = text;
+			button.Location = new Point(x, y);
+			button.Size = new Size(100, 28);
+			button.Click += new EventHandler(button_Click);
 			Controls.Add(button);
+		}
+
+		private void button_Click(object sender, EventArgs e)
+		{
+			BeginInvoke(new MethodInvoker(CloseForm));
+		}
+
+		private void CloseForm()
+		{
+			Form form = FindForm();
+			if (form != null)
+				form.Close();
 		}
 	}
 }

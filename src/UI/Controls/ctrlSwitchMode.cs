@@ -1,6 +1,6 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using CWBaseDefinitions;
 using CWGenericBase;
@@ -30,23 +30,45 @@ namespace SELBERO.PF.UC18GS.UI.Controls
 		public void Bind(BaseBo bo)
 		{
 			m_Bo = bo;
-			m_Objects = Variables.Where(n => !string.IsNullOrEmpty(n)).Select(n => bo.GetObject(DATASET.ACC, n)).Where(o => o != null).ToArray();
-			foreach (var o in m_Objects)
-				o.AddDelegate(Changed);
-			Disposed += (s, e) => { foreach (var o in m_Objects) o.RemoveDelegate(Changed); };
+			List<CWGenericDataType> objects = new List<CWGenericDataType>();
+			foreach (string name in Variables)
+			{
+				if (!string.IsNullOrEmpty(name))
+				{
+					CWGenericDataType obj = bo.GetObject(DATASET.ACC, name);
+					if (obj != null)
+						objects.Add(obj);
+				}
+			}
+			m_Objects = objects.ToArray();
+			foreach (CWGenericDataType obj in m_Objects)
+				obj.AddDelegate(new DelegateValueChanged(Changed));
+			Disposed += new EventHandler(ctrlSwitchModeBase_Disposed);
 			Invalidate();
+		}
+
+		private void ctrlSwitchModeBase_Disposed(object sender, EventArgs e)
+		{
+			foreach (CWGenericDataType obj in m_Objects)
+				obj.RemoveDelegate(new DelegateValueChanged(Changed));
 		}
 
 		private void Changed(CWGenericDataType obj)
 		{
 			if (!IsDisposed && IsHandleCreated)
-				BeginInvoke((Action)Invalidate);
+				BeginInvoke(new MethodInvoker(Invalidate));
 		}
 
 		/// <summary>The lines shown: label of the variable and its value.</summary>
 		private string[] Lines
 		{
-			get { return m_Objects.Select(o => m_Bo.GetLangString(o.Name, o.Name) + ": " + o.String).ToArray(); }
+			get
+			{
+				string[] lines = new string[m_Objects.Length];
+				for (int i = 0; i < m_Objects.Length; i++)
+					lines[i] = m_Bo.GetLangString(m_Objects[i].Name, m_Objects[i].Name) + ": " + m_Objects[i].String;
+				return lines;
+			}
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
@@ -65,13 +87,13 @@ namespace SELBERO.PF.UC18GS.UI.Controls
 		public string OutputLogicVariable { get; set; }
 		public string OutputModeVariable { get; set; }
 		public string OutputType { get; set; }
-		protected override string[] Variables { get { return new[] { OutputModeVariable, OutputLogicVariable, OutputType }; } }
+		protected override string[] Variables { get { return new string[] { OutputModeVariable, OutputLogicVariable, OutputType }; } }
 	}
 
 	[System.Runtime.InteropServices.ComVisible(false)]
 	public class ctrlSwitchModeAnalog : ctrlSwitchModeBase
 	{
 		public string OutputModeVariable { get; set; }
-		protected override string[] Variables { get { return new[] { OutputModeVariable }; } }
+		protected override string[] Variables { get { return new string[] { OutputModeVariable }; } }
 	}
 }

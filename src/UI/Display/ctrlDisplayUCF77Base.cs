@@ -18,8 +18,13 @@ namespace SELBERO.PF.UC18GS.UI.Display
 		public ctrlDisplayUCF77Base(string menuName, bool scrollable, bool showStatus, string headline)
 			: base(menuName, scrollable)
 		{
-			panelTop = new Panel { Dock = DockStyle.Top, Height = 36 };
-			m_Headline = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, Font = new Font("Arial", 11F, FontStyle.Bold) };
+			panelTop = new Panel();
+			panelTop.Dock = DockStyle.Top;
+			panelTop.Height = 36;
+			m_Headline = new Label();
+			m_Headline.Dock = DockStyle.Fill;
+			m_Headline.TextAlign = ContentAlignment.MiddleLeft;
+			m_Headline.Font = new Font("Arial", 11F, FontStyle.Bold);
 			panelTop.Controls.Add(m_Headline);
 			Controls.Add(panelTop);
 		}
@@ -35,7 +40,10 @@ namespace SELBERO.PF.UC18GS.UI.Display
 		/// <summary>Opens the help of the button's own topic, or of the page's.</summary>
 		protected void btHelp_Click(object sender, EventArgs e)
 		{
-			string topic = (sender as BaseButton)?.HelpContextId;
+			string topic = null;
+			BaseButton button = sender as BaseButton;
+			if (button != null)
+				topic = button.HelpContextId;
 			ShowHelp(string.IsNullOrEmpty(topic) ? HelpContextId : topic);
 		}
 	}
