@@ -177,18 +177,18 @@ namespace Tests
         public void SaveAndLoadBringValuesBackAndRefreshDependentValidity()
         {
             string file = Temp("instance.xml");
-            const string read = "read VarOutputTypeAnalog1 VarAnalogOutput1StartDistance VarAnalogOutput1StartVoltage VarSensitivity VarLowerThreshold1";
+            const string read = "read VarOutputTypeAnalog1 VarLowerOutputCurrent1 VarLowerOutputVoltage1 VarSensitivity VarLowerThreshold1";
             try
             {
                 string o = Run("UC-18GS-SA", "", read, "write VarOutputTypeAnalog1=1 VarEvaluationViewSelection=1 VarOutputMode1=4", "tag T-9",
                     "save " + file, "load " + file, read, "parameters").Replace("\r", "");
                 // fresh instance: 0-20 mA, so the voltage range is not in use; basic view; output 1 HNC
-                Assert.Contains("<Item name=\"VarOutputTypeAnalog1\" value=\"0\" unit=\"\" valid=\"true\" />\n  <Item name=\"VarAnalogOutput1StartDistance\" value=\"0\" unit=\"\" valid=\"true\" />\n"
-                    + "  <Item name=\"VarAnalogOutput1StartVoltage\" value=\"0\" unit=\"\" valid=\"false\" />\n  <Item name=\"VarSensitivity\" value=\"0\" unit=\"\" valid=\"false\" />\n"
+                Assert.Contains("<Item name=\"VarOutputTypeAnalog1\" value=\"0\" unit=\"\" valid=\"true\" />\n  <Item name=\"VarLowerOutputCurrent1\" value=\"0\" unit=\"mA\" valid=\"true\" />\n"
+                    + "  <Item name=\"VarLowerOutputVoltage1\" value=\"0\" unit=\"V\" valid=\"false\" />\n  <Item name=\"VarSensitivity\" value=\"0\" unit=\"\" valid=\"false\" />\n"
                     + "  <Item name=\"VarLowerThreshold1\" value=\"0\" unit=\"\" valid=\"true\" />", o);
                 Assert.Contains("loaded: True", o);
-                Assert.Contains("<Item name=\"VarOutputTypeAnalog1\" value=\"1\" unit=\"\" valid=\"true\" />\n  <Item name=\"VarAnalogOutput1StartDistance\" value=\"0\" unit=\"\" valid=\"false\" />\n"
-                    + "  <Item name=\"VarAnalogOutput1StartVoltage\" value=\"0\" unit=\"\" valid=\"true\" />\n  <Item name=\"VarSensitivity\" value=\"0\" unit=\"\" valid=\"true\" />\n"
+                Assert.Contains("<Item name=\"VarOutputTypeAnalog1\" value=\"1\" unit=\"\" valid=\"true\" />\n  <Item name=\"VarLowerOutputCurrent1\" value=\"0\" unit=\"mA\" valid=\"false\" />\n"
+                    + "  <Item name=\"VarLowerOutputVoltage1\" value=\"0\" unit=\"V\" valid=\"true\" />\n  <Item name=\"VarSensitivity\" value=\"0\" unit=\"\" valid=\"true\" />\n"
                     + "  <Item name=\"VarLowerThreshold1\" value=\"0\" unit=\"\" valid=\"false\" />", o);
                 Assert.Contains("<DtmParameter name=\"UC-18GS-SA\"", o);
                 Assert.Contains("tag=\"T-9\">", o);

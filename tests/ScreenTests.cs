@@ -60,6 +60,15 @@ namespace Tests
         }
 
         private static void GoTo(Control screen, int page) { Find<ListBox>(screen).SelectedIndex = page; Application.DoEvents(); }
+
+        private static void Exec(FdtFrame frame, params string[] commands) { foreach (string c in commands) frame.Execute(c); }
+
+        /// <summary>Runs the screens' events until the condition holds (cyclic reads arrive on a timer).</summary>
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 250 && !condition(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            Assert.True(condition());
+        }
         #endregion
 
         [Fact]
@@ -68,7 +77,7 @@ namespace Tests
             FdtFrame frame = NewFrame("UC-18GS-SA");
             DtmBo bo = Bo(frame);
             Form form = frame.Open(100);
-            var edits = new[] { (0, VAR.VarSwitchPoint11, "350"), (1, VAR.VarNearLimit1, "120"), (2, VAR.VarSkipTime, "40"),
+            var edits = new[] { (0, VAR.VarSwitchPoint11, "350"), (1, VAR.VarNearLimit1, "120"), (2, VAR.VarWeighting, "40"),
                 // the replacement value is shown (valid) once the analog error mode is 2
                 (3, VAR.VarErrorModeAnalogOutput1, "2"), (3, VAR.VarErrorReplacementValueCurrentOutput1, "21.5"), (5, VAR.VarTrendCycleTime, "3") };
             foreach (var (page, var, value) in edits)
@@ -79,6 +88,19 @@ namespace Tests
                 Assert.Equal(bo.GetObject(DATASET.ACC, (int)var).String, c.Editor.Text);
                 Edit(c, value);
                 Assert.Equal(value, bo.GetObject(DATASET.ACC, (int)var).String);
+            }
+
+            // The analog output type shows the mA or the V editors, the evaluation method the weighting or the other three.
+            foreach (var (page, trigger, first, second) in new[] {
+                (1, VAR.VarOutputTypeAnalog1, new[] { VAR.VarLowerOutputCurrent1, VAR.VarUpperOutputCurrent1 }, new[] { VAR.VarLowerOutputVoltage1, VAR.VarUpperOutputVoltage1 }),
+                (2, VAR.VarEvaluationMethod, new[] { VAR.VarWeighting }, new[] { VAR.VarAverageSkipCount, VAR.VarAllowedDeviation, VAR.VarSkipTime }) })
+            {
+                GoTo(form, page);
+                Assert.All(first, v => Assert.True(Var(Page(form), v).Visible, v.ToString()));
+                Assert.All(second, v => Assert.False(Var(Page(form), v).Visible, v.ToString()));
+                Edit(Var(Page(form), trigger), "1");
+                Assert.All(first, v => Assert.False(Var(Page(form), v).Visible, v.ToString()));
+                Assert.All(second, v => Assert.True(Var(Page(form), v).Visible, v.ToString()));
             }
 
             // Read-only values follow the business object, also when it changes on another thread.
@@ -105,58 +127,57 @@ namespace Tests
             GoTo(sa, 2);
             Assert.IsType<ctrlDisplayConfigurationEvaluation>(Page(sa));
             Assert.Single(Page(sa).Parent.Controls.OfType<BaseDisplayControl>(), p => p.Visible);
-
-            // While logging runs (the stop button is shown) the observation page stays and shows its hint.
-            GoTo(ss, 5);
-            Bo(frame).GetObject(DATASET.ACC, (int)VAR.ButtonLogStop).Validity = true;
-            GoTo(ss, 0);
-            Assert.IsType<ctrlDisplayObservation>(Page(ss));
-            Assert.True(Find<BaseLabel>(ss, l => l.Name == "lblLoggingActiveHint").Visible);
             ss.Close(); sa.Close();
         }
 
         [Fact]
-        public void ObservationDrawsFollowsClearsSavesAndLoadsTheTrend()
+        public void ObservationDrawsFollowsLogsClearsSavesAndLoadsTheTrend()
         {
-            string file = Path.GetTempFileName();
+            string file = Path.GetTempFileName(), log = file + ".csv";
             FdtFrame frame = NewFrame("UC-18GS-SA", file, file);
             DtmBo bo = Bo(frame);
             Form form = frame.Open(100);
             GoTo(form, 5);
             BaseDisplayControl page = Page(form);
             ChartDataset distance = Find<ChartControl>(page).GetDataset("Distance");
+            try
+            {
+                // connected, the sensor's measurements come in as the trend
+                Exec(frame, "device iolink", "connect", "pd 300 0 1", "cyclic");
+                WaitFor(() => distance.ValueList.Count > 0);
+                Assert.Equal(enumChartScaleMode.FollowNewValues, distance.XAxis.ScaleMode);
+                Find<BaseCheckBox>(page, c => c.Name == "chkFollowMode").Checked = false;
+                Assert.Equal(0, bo.GetObject(DATASET.ACC, (int)VAR.VarTrendFollowMode).Int);
+                Assert.Equal(enumChartScaleMode.Fixed, distance.XAxis.ScaleMode);
 
-            // two process data records as the device sends them
-            var cmd = bo.CmdList.Select(c => c.Value).OfType<SELBERO.PF.UC18GS.Cmds.DtmCmdProcessData>().First();
-            MethodInfo setData = cmd.GetType().GetMethod("SetCmdData", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(byte), typeof(byte[]) }, null);
-            setData.Invoke(cmd, new object[] { (byte)0, new byte[] { 0x01, 0x2C, 0, 1 } });
-            System.Threading.Thread.Sleep(120);
-            setData.Invoke(cmd, new object[] { (byte)0, new byte[] { 0x01, 0x90, 0, 0 } });
-            Application.DoEvents();
-            Assert.Equal(2, distance.ValueList.Count);
-            Assert.Equal(enumChartScaleMode.FollowNewValues, distance.XAxis.ScaleMode);
+                // Start logging shows Stop instead, and the page stays (with its hint) while the log runs; Stop ends it.
+                Exec(frame, "gui VarLogFilename " + log);
+                Assert.False(Button(page, "btLoggingStop").Visible);
+                Click(Button(page, "btLoggingStart"));
+                Assert.Equal(1, bo.GetObject(DATASET.ACC, (int)VAR.VarLogActive).Int);
+                Assert.True(File.Exists(log));
+                Assert.True(Button(page, "btLoggingStop").Visible);
+                Assert.False(Button(page, "btLoggingStart").Visible);
+                GoTo(form, 0);
+                Assert.IsType<ctrlDisplayObservation>(Page(form));
+                Assert.True(Find<BaseLabel>(form, l => l.Name == "lblLoggingActiveHint").Visible);
+                Click(Button(page, "btLoggingStop"));
+                Assert.Equal(0, bo.GetObject(DATASET.ACC, (int)VAR.VarLogActive).Int);
+                Assert.True(Button(page, "btLoggingStart").Visible);
+                Assert.False(Button(page, "btLoggingStop").Visible);
+            }
+            finally { Exec(frame, "disconnect"); }
 
-            Find<BaseCheckBox>(page, c => c.Name == "chkFollowMode").Checked = false;
-            Assert.Equal(0, bo.GetObject(DATASET.ACC, (int)VAR.VarTrendFollowMode).Int);
-            Assert.Equal(enumChartScaleMode.Fixed, distance.XAxis.ScaleMode);
-
+            int count = distance.ValueList.Count;
             Click(Button(page, "btSave"));
-            Assert.Equal(2, File.ReadAllLines(file).Length);
+            Assert.Equal(count, File.ReadAllLines(file).Length);
             Click(Button(page, "btDelete"));
             Assert.Empty(Find<ChartControl>(page).GetDataset("Distance").ValueList);
             Click(Button(page, "btOpen"));
-            Assert.Equal(2, Find<ChartControl>(page).GetDataset("Distance").ValueList.Count);
-
-            // logging starts while connected: the DTM starts the log file
-            File.Delete(file);
-            bo.GetObject(DATASET.ACC, (int)VAR.VarLogFilename).Value = file;
-            ((CWBaseDTM)frame.Dtm).SetState(FDT_STATE.Connected);
-            Assert.False(Button(page, "btLoggingStop").Visible);
-            Click(Button(page, "btLoggingStart"));
-            Assert.Equal(1, bo.GetObject(DATASET.ACC, (int)VAR.VarLogActive).Int);
-            Assert.True(File.Exists(file));
+            Assert.Equal(count, Find<ChartControl>(page).GetDataset("Distance").ValueList.Count);
             form.Close();
             File.Delete(file);
+            File.Delete(log);
         }
 
         [Fact]
@@ -225,9 +246,12 @@ namespace Tests
             Click(Find<BaseButton>(form, b => b.VariableName == VAR.ButtonLogOK.ToString()));
             Assert.DoesNotContain(form, frame.Windows);
 
+            // opened from the function menu, Cancel also restores the settings the screen opened with
             form = frame.Open(400);
+            Edit(Var(form, VAR.VarLogTimeInterval), "45");
             Click(Find<BaseButton>(form, b => b.VariableName == VAR.ButtonLogCancel.ToString()));
             Assert.Equal(new[] { "ButtonLogOK", "ButtonLogCancel" }, sent);
+            Assert.Equal(30, bo.GetObject(DATASET.ACC, (int)VAR.VarLogTimeInterval).Value);
             Assert.DoesNotContain(form, frame.Windows);
             frame.Windows[0].Close();
         }

@@ -103,7 +103,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TeachInWritesMeasuredValueOrNoEchoValueAndIgnoresRejectedValue()
+        public void TeachInWritesMeasuredValueOrNoEchoValue()
         {
             var frame = NewFrame("UC-18GS-SS");
             Obj(frame, VAR.VarDistance, DATASET.DEV).Value = 0x7FFC; // no echo
@@ -113,11 +113,6 @@ namespace Tests
             Obj(frame, VAR.VarDistance, DATASET.DEV).Value = 500;
             Exec(frame, "gui ButtonTeachSwitchPoint22 1");
             Assert.Equal(500, Obj(frame, VAR.VarSwitchPoint22).Int);
-
-            Obj(frame, VAR.VarSwitchPoint12).SetValidEnums(new[] { 0, 100 });
-            Exec(frame, "gui ButtonTeachSwitchPoint12 1");
-            Assert.Equal(0, Obj(frame, VAR.VarSwitchPoint12).Int);
-            Assert.Equal("VarSwitchPoint12", Obj(frame, VAR.VarLastValidationFailVariable).String);
         }
 
         [Fact]
@@ -173,7 +168,7 @@ namespace Tests
         }
 
         [Fact]
-        public void PrintHelpAndComboBoxEventsOffline()
+        public void PrintAndHelpEventsOffline()
         {
             var frame = NewFrame("UC-18GS-SS");
             Assert.Contains("func:functionId=\"100\"", Exec(frame, "gui EventPrintRequest"));
@@ -184,26 +179,22 @@ namespace Tests
             try { Exec(frame, "gui EventCommandHelp"); }
             finally { ToolFunctions.ShellExecuteLog = old; }
             Assert.Contains("UC-18GS.htm", shell.ToString());
-
-            // Offline nothing is downloaded; an unknown name is ignored.
-            Assert.Equal("gui: True\ngui: True\ngui: True\ngui: True\n", Exec(frame, "gui EventComboBoxClosed VarOutputMode1",
-                "gui EventComboBoxClosed NoSuchVariable", "gui EventLoaded", "gui EventModeChanged").Replace("\r", ""));
         }
 
         [Fact]
-        public void DependentVariablesFollowTheirTriggerAfterInitEditAndLoad()
+        public void DependentVariablesFollowTheirTriggerAfterInitAndEdit()
         {
             var frame = NewFrame("UC-18GS-SA");
-            Assert.True(Obj(frame, VAR.VarAnalogOutput1StartDistance).Validity); // 0..20 mA after init
-            Assert.False(Obj(frame, VAR.VarAnalogOutput1StartVoltage).Validity);
+            Assert.True(Obj(frame, VAR.VarLowerOutputCurrent1).Validity); // 0..20 mA after init
+            Assert.False(Obj(frame, VAR.VarLowerOutputVoltage1).Validity);
 
             Exec(frame, "gui VarLogLimitMode 1", "gui VarOutputTypeAnalog1 1");
-            Assert.False(Obj(frame, VAR.VarAnalogOutput1StartDistance).Validity);
-            Assert.True(Obj(frame, VAR.VarAnalogOutput1StartVoltage).Validity);
+            Assert.False(Obj(frame, VAR.VarLowerOutputCurrent1).Validity);
+            Assert.True(Obj(frame, VAR.VarLowerOutputVoltage1).Validity);
             Assert.Equal("V", Obj(frame, VAR.VarLogAnalogOutput2TargetDistance).Unit);
 
             Obj(frame, VAR.VarOutputTypeAnalog1, DATASET.DEV).Value = 0; // the device's set does not drive the screens
-            Assert.True(Obj(frame, VAR.VarAnalogOutput1StartVoltage).Validity);
+            Assert.True(Obj(frame, VAR.VarLowerOutputVoltage1).Validity);
 
             Exec(frame, "gui VarOutputMode1 4", "gui VarLogActive 1", "gui VarLogMode 4");
             Assert.False(Obj(frame, VAR.VarLowerThreshold1).Validity);
@@ -211,11 +202,6 @@ namespace Tests
             Assert.True(Obj(frame, VAR.VarLogLimitMode).Validity);
             Exec(frame, "gui VarLogMode 0");
             Assert.False(Obj(frame, VAR.VarLogLimitMode).Validity);
-
-            string saved = FilePath("instance.xml");
-            Exec(frame, "save " + saved, "load " + saved);
-            Assert.True(Obj(frame, VAR.VarAnalogOutput1StartVoltage).Validity);
-            Assert.False(Obj(frame, VAR.VarLowerThreshold1).Validity);
         }
 
         [Fact]

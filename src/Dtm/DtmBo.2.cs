@@ -735,15 +735,14 @@ namespace SELBERO.PF.UC18GS.Dtm
 			printBase.AddSubNode(new PrintVariable(Tracer, VAR.VarDtmBuildDate.ToString(), "", false, null));
 			// Variables the handlers and actions name that no screen value stands for yet.
 			foreach (VAR dependent in new VAR[] { VAR.VarTrendNotificationMessageArea, VAR.VarThresholdInfoLoadFromFile,
-				VAR.VarAnalogOutput1StartDistance, VAR.VarAnalogOutput1EndDistance, VAR.VarAnalogOutput1StartVoltage, VAR.VarAnalogOutput1EndVoltage,
-				VAR.VarOEREchoFilter, VAR.VarEvaluationSurface, VAR.VarButtonGetBackgroundDistFixed, VAR.VarAutoSetCounter, VAR.VarAutoSetStatus,
+				VAR.VarOEREchoFilter,
 				VAR.VarTeachInControlTemperature, VAR.VarSignalOfEmptySensor, VAR.VarNumberOfEchoRefectionsSuppressed, VAR.VarSensitivity,
 				VAR.VarFilterType, VAR.VarFilterStrength, VAR.VarSignalQuality, VAR.VarButtonShowEchoCurve, VAR.VarEchoLossTime,
 				VAR.VarLowerThreshold1, VAR.VarLowerThreshold2, VAR.VarUpperThreshold1, VAR.VarUpperThreshold2, VAR.VarOutputLogicMode1, VAR.VarOutputLogicMode2,
 				VAR.VarOnDelay1, VAR.VarOnDelay2, VAR.VarOffDelay1, VAR.VarOffDelay2, VAR.VarSignalStrengthThreshold1, VAR.VarSignalStrengthThreshold2,
 				VAR.VarLogSwitchpoint1, VAR.VarLogAnalogOutput1SignalStrengthDeltaSP1, VAR.VarLogAnalogOutput1LimitSP1, VAR.VarLogAnalogOutput1SignalStrengthDeltaP1SW1,
 				VAR.VarLogAnalogOutput1TargetDistanceP1, VAR.VarLogAnalogOutput2TargetDistance, VAR.VarLogBackgroundDistFixed, VAR.VarLogAnalogOutput1DistanceSP1,
-				VAR.VarLogSwitchPoint1LimitInMV, VAR.VarLogSwitchPoint2LimitInMV, VAR.VarButtonStartEchoCurveLog, VAR.VarLogActivation, VAR.VarEchoCurveLogActive })
+				VAR.VarLogSwitchPoint1LimitInMV, VAR.VarLogSwitchPoint2LimitInMV, VAR.VarEchoCurveLogActive })
 			{
 				AddObjectInt((int)dependent, 0, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
 			}

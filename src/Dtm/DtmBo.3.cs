@@ -98,21 +98,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 						break;
 					case (int)VAR.ButtonLogSettings:
 						//save current log settings
-						m_SavedLogSettingList = new Dictionary<VAR, object>();
-						m_SavedLogSettingList.Add(VAR.VarLogFilename, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogFilename).Value);
-						m_SavedLogSettingList.Add(VAR.VarLogMode, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogMode).Value);
-						m_SavedLogSettingList.Add(VAR.VarLogTimeInterval, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogTimeInterval).Value);
-						m_SavedLogSettingList.Add(VAR.VarLogBefore, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogBefore).Value);
-						m_SavedLogSettingList.Add(VAR.VarLogAfter, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogAfter).Value);
-						m_SavedLogSettingList.Add(VAR.VarLogToleranceMode, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogToleranceMode).Value);
-						m_SavedLogSettingList.Add(VAR.VarLogToleranceValue, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogToleranceValue).Value);
-						m_SavedLogSettingList.Add(VAR.VarLogToleranceUnit, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogToleranceUnit).Value);
-						m_SavedLogSettingList.Add(VAR.VarLogLimitMode, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogLimitMode).Value);
-						m_SavedLogSettingList.Add(VAR.VarLogLimitTrigger, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogLimitTrigger).Value);
-						m_SavedLogSettingList.Add(VAR.VarLogLimitValue, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogLimitValue).Value);
-						m_SavedLogSettingList.Add(VAR.VarLogOutput1, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogOutput1).Value);
-						m_SavedLogSettingList.Add(VAR.VarLogOutput2, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogOutput2).Value);
-
+						SaveLogSettings();
 						OpenModalDialog((int)ID_FORM.LogConfigurationWindow);
 						break;
 					case (int)VAR.ButtonLogOK:
@@ -131,9 +117,10 @@ namespace SELBERO.PF.UC18GS.Dtm
 							m_SavedLogSettingList = null;
 						}
 						break;
+					case (int)VAR.ButtonLogStop:
 					case (int)VAR.VarLogFilename:
-						// Changing the filename stops any running log, so later entries do not go
-						// to the old file.
+						// Stop, and changing the filename, stop any running log, so later entries do
+						// not go to the old file.
 						GetObject(DATASET.DataSetVariables, (int)VAR.VarLogActive).Value = 0;
 						break;
 					case (int)VAR.ButtonLogStart:
@@ -641,6 +628,27 @@ namespace SELBERO.PF.UC18GS.Dtm
 			}
 
 			return result;
+		}
+
+		/// <summary>
+		/// Saves the current log settings, which ButtonLogCancel restores; the Log Settings screen calls it when it opens.
+		/// </summary>
+		internal void SaveLogSettings()
+		{
+			m_SavedLogSettingList = new Dictionary<VAR, object>();
+			m_SavedLogSettingList.Add(VAR.VarLogFilename, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogFilename).Value);
+			m_SavedLogSettingList.Add(VAR.VarLogMode, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogMode).Value);
+			m_SavedLogSettingList.Add(VAR.VarLogTimeInterval, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogTimeInterval).Value);
+			m_SavedLogSettingList.Add(VAR.VarLogBefore, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogBefore).Value);
+			m_SavedLogSettingList.Add(VAR.VarLogAfter, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogAfter).Value);
+			m_SavedLogSettingList.Add(VAR.VarLogToleranceMode, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogToleranceMode).Value);
+			m_SavedLogSettingList.Add(VAR.VarLogToleranceValue, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogToleranceValue).Value);
+			m_SavedLogSettingList.Add(VAR.VarLogToleranceUnit, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogToleranceUnit).Value);
+			m_SavedLogSettingList.Add(VAR.VarLogLimitMode, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogLimitMode).Value);
+			m_SavedLogSettingList.Add(VAR.VarLogLimitTrigger, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogLimitTrigger).Value);
+			m_SavedLogSettingList.Add(VAR.VarLogLimitValue, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogLimitValue).Value);
+			m_SavedLogSettingList.Add(VAR.VarLogOutput1, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogOutput1).Value);
+			m_SavedLogSettingList.Add(VAR.VarLogOutput2, GetObject(DATASET.DataSetVariables, (int)VAR.VarLogOutput2).Value);
 		}
 	}
 }

@@ -359,28 +359,28 @@ namespace SELBERO.PF.UC18GS.Dtm
                     //FIXED BACKGROUND
                     case (int)EVALUATION_METHODE.FIXED_BACKGROUND:
                         {
-                            GetObject(DATASET.ACC, (int)VAR.VarEvaluationSurface).Validity = true;
-                            GetObject(DATASET.ACC, (int)VAR.VarButtonGetBackgroundDistFixed).Validity = false;
-                            GetObject(DATASET.ACC, (int)VAR.VarAutoSetCounter).Validity = false;
-                            GetObject(DATASET.ACC, (int)VAR.VarAutoSetStatus).Validity = false;
+                            GetObject(DATASET.ACC, (int)VAR.VarWeighting).Validity = true;
+                            GetObject(DATASET.ACC, (int)VAR.VarAverageSkipCount).Validity = false;
+                            GetObject(DATASET.ACC, (int)VAR.VarAllowedDeviation).Validity = false;
+                            GetObject(DATASET.ACC, (int)VAR.VarSkipTime).Validity = false;
                             break;
                         }
                     //AUTO BACKGROUND
                     case (int)EVALUATION_METHODE.AUTO_BACKGROUND:
                         {
-                            GetObject(DATASET.ACC, (int)VAR.VarEvaluationSurface).Validity = false;
-                            GetObject(DATASET.ACC, (int)VAR.VarButtonGetBackgroundDistFixed).Validity = true;
-                            GetObject(DATASET.ACC, (int)VAR.VarAutoSetCounter).Validity = true;
-                            GetObject(DATASET.ACC, (int)VAR.VarAutoSetStatus).Validity = true;
+                            GetObject(DATASET.ACC, (int)VAR.VarWeighting).Validity = false;
+                            GetObject(DATASET.ACC, (int)VAR.VarAverageSkipCount).Validity = true;
+                            GetObject(DATASET.ACC, (int)VAR.VarAllowedDeviation).Validity = true;
+                            GetObject(DATASET.ACC, (int)VAR.VarSkipTime).Validity = true;
                             break;
                         }
                     //Default
                     default:
                         {
-                            GetObject(DATASET.ACC, (int)VAR.VarEvaluationSurface).Validity = false;
-                            GetObject(DATASET.ACC, (int)VAR.VarButtonGetBackgroundDistFixed).Validity = false;
-                            GetObject(DATASET.ACC, (int)VAR.VarAutoSetCounter).Validity = false;
-                            GetObject(DATASET.ACC, (int)VAR.VarAutoSetStatus).Validity = false;
+                            GetObject(DATASET.ACC, (int)VAR.VarWeighting).Validity = false;
+                            GetObject(DATASET.ACC, (int)VAR.VarAverageSkipCount).Validity = false;
+                            GetObject(DATASET.ACC, (int)VAR.VarAllowedDeviation).Validity = false;
+                            GetObject(DATASET.ACC, (int)VAR.VarSkipTime).Validity = false;
                             break;
                         }
                 }
@@ -466,17 +466,17 @@ namespace SELBERO.PF.UC18GS.Dtm
                 {
                     if (Changed.Int == (int)ANALOGOUT.Analog_0_20_mAInt)
                     {
-                        GetObject(DATASET.ACC, (int)VAR.VarAnalogOutput1StartDistance).Validity = true;
-                        GetObject(DATASET.ACC, (int)VAR.VarAnalogOutput1EndDistance).Validity = true;
-                        GetObject(DATASET.ACC, (int)VAR.VarAnalogOutput1StartVoltage).Validity = false;
-                        GetObject(DATASET.ACC, (int)VAR.VarAnalogOutput1EndVoltage).Validity = false;
+                        GetObject(DATASET.ACC, (int)VAR.VarLowerOutputCurrent1).Validity = true;
+                        GetObject(DATASET.ACC, (int)VAR.VarUpperOutputCurrent1).Validity = true;
+                        GetObject(DATASET.ACC, (int)VAR.VarLowerOutputVoltage1).Validity = false;
+                        GetObject(DATASET.ACC, (int)VAR.VarUpperOutputVoltage1).Validity = false;
                     }
                     else
                     {
-                        GetObject(DATASET.ACC, (int)VAR.VarAnalogOutput1StartDistance).Validity = false;
-                        GetObject(DATASET.ACC, (int)VAR.VarAnalogOutput1EndDistance).Validity = false;
-                        GetObject(DATASET.ACC, (int)VAR.VarAnalogOutput1StartVoltage).Validity = true;
-                        GetObject(DATASET.ACC, (int)VAR.VarAnalogOutput1EndVoltage).Validity = true;
+                        GetObject(DATASET.ACC, (int)VAR.VarLowerOutputCurrent1).Validity = false;
+                        GetObject(DATASET.ACC, (int)VAR.VarUpperOutputCurrent1).Validity = false;
+                        GetObject(DATASET.ACC, (int)VAR.VarLowerOutputVoltage1).Validity = true;
+                        GetObject(DATASET.ACC, (int)VAR.VarUpperOutputVoltage1).Validity = true;
                     }
                     OnErrorModeAnalogChanged(GetObject(DATASET.ACC, (int)VAR.VarErrorModeAnalogOutput1));
                     OnLogLimitModeChanged(GetObject(DATASET.ACC, (int)VAR.VarLogLimitMode));
@@ -540,11 +540,11 @@ namespace SELBERO.PF.UC18GS.Dtm
             if (Changed.DataSet == DATASET.ACC)
             {
 
-                // The start button and the active-log display are shown in opposite states. While
-                // logging is on, the echo-curve log flag is hidden.
+                // The start and the stop button are shown in opposite states. While logging is on,
+                // the echo-curve log flag is hidden.
                 bool varLogActive = Changed.Int != (int)LOG_ACTIVE.OFF;
-                GetObject(DATASET.ACC, (int)VAR.VarButtonStartEchoCurveLog).Validity = !varLogActive;
-                GetObject(DATASET.ACC, (int)VAR.VarLogActivation).Validity = varLogActive;
+                GetObject(DATASET.ACC, (int)VAR.ButtonLogStart).Validity = !varLogActive;
+                GetObject(DATASET.ACC, (int)VAR.ButtonLogStop).Validity = varLogActive;
                 GetObject(DATASET.ACC, (int)VAR.VarEchoCurveLogActive).Handling = varLogActive ? HANDLING.INVISIBLE : HANDLING.READ_WRITE;
             }
             Tracer.TraceOut();

@@ -320,15 +320,7 @@ namespace SELBERO.PF.UC18GS.Dtm
         VarOutputEvent2,
         VarLogInput1OnDelay,
         VarLogInput1OffDelay,
-        VarAnalogOutput1StartDistance,
-        VarAnalogOutput1EndDistance,
-        VarAnalogOutput1StartVoltage,
-        VarAnalogOutput1EndVoltage,
         VarOEREchoFilter,
-        VarEvaluationSurface,
-        VarButtonGetBackgroundDistFixed,
-        VarAutoSetCounter,
-        VarAutoSetStatus,
         VarTeachInControlTemperature,
         VarSignalOfEmptySensor,
         VarNumberOfEchoRefectionsSuppressed,
@@ -360,8 +352,6 @@ namespace SELBERO.PF.UC18GS.Dtm
         VarLogAnalogOutput1DistanceSP1,
         VarLogSwitchPoint1LimitInMV,
         VarLogSwitchPoint2LimitInMV,
-        VarButtonStartEchoCurveLog,
-        VarLogActivation,
         VarEchoCurveLogActive
     };
 }

@@ -39,7 +39,12 @@ namespace SELBERO.PF.UC18GS.UI
 			Size = new Size(480, y + 44);
 		}
 
-		public void Init(CWBaseDTM dtm) { Initialise(dtm); }
+		/// <summary>Binds the screen and keeps the log settings that Cancel restores, however the screen was opened.</summary>
+		public void Init(CWBaseDTM dtm)
+		{
+			Initialise(dtm);
+			((DtmBo)dtm.BOModule).SaveLogSettings();
+		}
 
 		private void AddButton(VAR var, string text, int x, int y)
 		{
