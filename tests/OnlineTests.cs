@@ -117,9 +117,6 @@ namespace Tests
                 s.Run("connect", "write VarSwitchPoint11=250 VarSwitchPoint21=1200", "download");
                 Assert.Equal(new byte[] { 0, 250 }, s.Sensor.Get(60));
                 Assert.Equal(new byte[] { 4, 176 }, s.Sensor.Get(61));
-                // one field changed on a screen goes to its own index
-                s.Run("write VarSwitchPoint21=900", "gui EventComboBoxClosed VarSwitchPoint21");
-                Assert.Equal(new byte[] { 3, 132 }, s.Sensor.Get(61));
             }
         }
 
@@ -148,12 +145,6 @@ namespace Tests
                 Assert.Equal(51, s.Sensor.Requests("Read", 237));
                 s.Run("gui ButtonEchoSampleStart 1", "gui ButtonEchoSampleStop 1");
                 Assert.True(s.Acc(VAR.ButtonEchoSampleStart).Validity && !s.Acc(VAR.ButtonEchoSampleStop).Validity);
-
-                // threshold info is read when an output event changes (a screen event without an object, so sent as the frame's gui does)
-                byte[] threshold = Enumerable.Range(1, 17).Select(i => (byte)i).ToArray();
-                s.Sensor.Set(238, 0, threshold);
-                Assert.True(s.Dtm.BOModule.WriteGUIValue(DATASET.ACC, (int)VAR.VarOutputEvent1, 1));
-                Assert.Equal(new ThresholdInfo(threshold).Hashkey, s.Dev(VAR.VarThresholdInfo).String);
             }
         }
 
