@@ -54,12 +54,14 @@ namespace Frame
             ((IDtm2)Dtm).Environment2(SystemTag, this, "<FDT/>");
         }
 
-        /// <summary>Runs commands from the input until it ends or says quit.</summary>
+        /// <summary>Runs commands from the input until it ends or says quit, then closes the project: a DTM still connected releases its communication first.</summary>
         public void Run()
         {
             string line;
             while ((line = m_Input.ReadLine()) != null && line.Trim() != "quit")
                 Execute(line);
+            if (BaseDtm.CommModule.Connected)
+                Execute("disconnect");
         }
 
         public void Execute(string line)
