@@ -234,6 +234,14 @@ namespace Tests
                 WaitFor(() => Log(log).Contains("|1|0|700|0\""));
                 Assert.Contains("|-1|-1|-1|-1\"", Log(log));
 
+                // mode 3, relative: a change of over 10 % of the last sample writes the two samples before it, then it
+                Exec(frame, "gui VarLogActive 0", "gui VarLogMode 3", "gui VarLogToleranceUnit 1", "gui VarLogToleranceValue 10", "gui VarLogBefore 2", "gui VarLogActive 1", "pd 800 0 0");
+                System.Threading.Thread.Sleep(300);
+                Assert.DoesNotContain("|800|", Log(log));
+                Exec(frame, "pd 900 0 0");
+                WaitFor(() => Log(log).Contains("|0|0|900|0\""));
+                Assert.Equal(2, Log(log).Split('\n').Count(l => l.Contains("|0|0|800|0\"")));
+
                 Exec(frame, "gui VarLogMode 0");
                 File.Delete(log);
                 Directory.CreateDirectory(log); // the file can no longer be written

@@ -194,8 +194,7 @@ namespace SELBERO.PF.UC18GS.Cmds
                 }
                 else
                 {
-                    // A missing two-byte variable advances only one position, not two.
-                    i++;
+                    i += 2;
                 }
             }
             //index0x88
@@ -209,7 +208,7 @@ namespace SELBERO.PF.UC18GS.Cmds
                 }
                 else
                 {
-                    i++;
+                    i += 2;
                 }
             }
             //index0x89

@@ -49,9 +49,10 @@ namespace SELBERO.PF.UC18GS.Cmds
 
         obj = GetObject(CVARDEVICEIDHEX);
         if (obj != null) obj.Value = "0x" + lValue.ToString("X6");
+
+        retvalue = true;
       }
 
-      // Returns false even after the values are filled in.
       return retvalue;
     }
 

@@ -196,7 +196,8 @@ namespace SELBERO.PF.UC18GS.Cmds
                 if (genericdata != null)
                 {
                     value = (byte)(response[CSUBINDEX_IOLINKDATAOUTPUT] & 0x1F);
-                    genericdata.Value = value.ToString();
+                    iId = ToolFunctions.GetBit(response[CSUBINDEX_IOLINKDATAOUTPUT], 7) == 0 ? value : (value + 1) * 8;
+                    genericdata.Value = iId.ToString();
                 }
                 //IOLink SIO 是否支持
                 genericdata = GetObject(CVARIOLINKSIOSUPPORT);
@@ -208,9 +209,8 @@ namespace SELBERO.PF.UC18GS.Cmds
 
                     genericdata.Value = value;
                 }
+                bret = true;
             }
-            // The result starts false and is never set to true, so callers always see false even
-            // after a successful decode.
             return bret;
 
         }

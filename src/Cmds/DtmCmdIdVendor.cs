@@ -42,9 +42,10 @@ namespace SELBERO.PF.UC18GS.Cmds
  
         obj = GetObject(CVARVENDORIDHEX);
         if (obj != null) obj.Value = "0x" + iValue.ToString("X4");
+
+        retvalue = true;
       }
 
-      // Returns false even after the values are filled in.
       return retvalue;
     }
 

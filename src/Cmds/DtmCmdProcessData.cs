@@ -570,10 +570,10 @@ namespace SELBERO.PF.UC18GS.Cmds
                                         }
                                         else
                                         {
-                                            // Relative mode compares the current value as a
-                                            // percentage of the last; for example last 200,
-                                            // current 250 gives 125.
-                                            blog = Math.Abs(currValue / lastValue * 100) > limitValue;
+                                            // Relative mode logs when the value moves by more
+                                            // than the limit in percent of the last; for example
+                                            // last 200, current 250 gives 25.
+                                            blog = Math.Abs((currValue - lastValue) / lastValue * 100) > limitValue;
                                         }
                                     }
 
@@ -676,72 +676,68 @@ namespace SELBERO.PF.UC18GS.Cmds
                                 if (logafter)
                                 {
                                     //后面读取
-                                    if (m_LastWriteValue != "")
+                                    int iNums = base.Bo.GetObject(DATASET.DATASET_RW, 222).Int;
+
+                                    // Each following sample, and the closing separator,
+                                    // increments m_AfterCount, which is reset only by the next
+                                    // trigger.
+                                    if (m_LastWriteValue != "" && iNums > 0 && m_AfterCount < iNums)
                                     {
-                                        int iNums = base.Bo.GetObject(DATASET.DATASET_RW, 222).Int;
-
-                                        // Each following sample, and the closing separator,
-                                        // increments m_AfterCount, which is reset only by the next
-                                        // trigger.
-                                        if (iNums > 0 && m_AfterCount < iNums)
+                                        using (System.IO.Stream logOutputFile = new System.IO.FileStream(m_FileObj.String, System.IO.FileMode.Append, System.IO.FileAccess.Write))
                                         {
-                                            using (System.IO.Stream logOutputFile = new System.IO.FileStream(m_FileObj.String, System.IO.FileMode.Append, System.IO.FileAccess.Write))
+                                            System.IO.StreamWriter swLog = new System.IO.StreamWriter(logOutputFile);
+                                            WriteFileValue(swLog, sbGraphValue.ToString());
+                                            m_LastWriteValue = sbGraphValue.ToString();
+                                            swLog.Close();
+                                            logOutputFile.Close();
+                                            m_AfterCount++;
+                                        }
+                                    }
+                                    else
+                                    {
+                                        //读取前
+                                        int iReadBefore = base.Bo.GetObject(DATASET.DATASET_RW, 221).Int;
+
+                                        if (iReadBefore > 0) 
+                                        {
+                                            m_BeforeList.Add(sbGraphValue.ToString());
+                                            // Keeps only the newest iReadBefore samples by
+                                            // dropping the oldest first.
+                                            while (m_BeforeList.Count > iReadBefore)
                                             {
-                                                System.IO.StreamWriter swLog = new System.IO.StreamWriter(logOutputFile);
-                                                WriteFileValue(swLog, sbGraphValue.ToString());
-                                                m_LastWriteValue = sbGraphValue.ToString();
-                                                swLog.Close();
-                                                logOutputFile.Close();
-                                                m_AfterCount++;
+                                                m_BeforeList.RemoveAt(0);
                                             }
                                         }
-                                        else
+                                        //添加一条清0记录
+
+                                        if (m_LastWriteValue != "")
                                         {
-                                            //读取前
-                                            int iReadBefore = base.Bo.GetObject(DATASET.DATASET_RW, 221).Int;
-
-                                            if (iReadBefore > 0) 
+                                            System.DateTime cleardt = System.DateTime.MinValue;
+                                            string[] pring = m_LastWriteValue.Split(new char[] { '|' });
+                                            try
                                             {
-                                                m_BeforeList.Add(sbGraphValue.ToString());
-                                                // Keeps only the newest iReadBefore samples by
-                                                // dropping the oldest first.
-                                                while (m_BeforeList.Count > iReadBefore)
+                                                cleardt = System.DateTime.ParseExact(pring[0], "yyyy/MM/dd HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture);
+                                            }
+                                            catch
+                                            {
+                                            }
+                                            if (cleardt > System.DateTime.MinValue)
+                                            {
+                                                // The closing separator is dated 10 ms after the
+                                                // last written line and is written once, since
+                                                // m_LastWriteValue is cleared afterwards.
+                                                cleardt = cleardt.AddMilliseconds(10);
+                                                using (System.IO.Stream logOutputFile = new System.IO.FileStream(m_FileObj.String, System.IO.FileMode.Append, System.IO.FileAccess.Write))
                                                 {
-                                                    m_BeforeList.RemoveAt(0);
+                                                    System.IO.StreamWriter swLog = new System.IO.StreamWriter(logOutputFile);
+                                                    WriteFileValue(swLog, cleardt.ToString("yyyy/MM/dd HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture) + "|-1|-1|-1|-1");
+                                                    swLog.Close();
+                                                    logOutputFile.Close();
+                                                    m_AfterCount++;
                                                 }
                                             }
-                                            //添加一条清0记录
-
-                                            if (m_LastWriteValue != "")
-                                            {
-                                                System.DateTime cleardt = System.DateTime.MinValue;
-                                                string[] pring = m_LastWriteValue.Split(new char[] { '|' });
-                                                try
-                                                {
-                                                    cleardt = System.DateTime.ParseExact(pring[0], "yyyy/MM/dd HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture);
-                                                }
-                                                catch
-                                                {
-                                                }
-                                                if (cleardt > System.DateTime.MinValue)
-                                                {
-                                                    // The closing separator is dated 10 ms after the
-                                                    // last written line and is written once, since
-                                                    // m_LastWriteValue is cleared afterwards.
-                                                    cleardt = cleardt.AddMilliseconds(10);
-                                                    using (System.IO.Stream logOutputFile = new System.IO.FileStream(m_FileObj.String, System.IO.FileMode.Append, System.IO.FileAccess.Write))
-                                                    {
-                                                        System.IO.StreamWriter swLog = new System.IO.StreamWriter(logOutputFile);
-                                                        WriteFileValue(swLog, cleardt.ToString("yyyy/MM/dd HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture) + "|-1|-1|-1|-1");
-                                                        swLog.Close();
-                                                        logOutputFile.Close();
-                                                        m_AfterCount++;
-                                                    }
-                                                }
-                                                m_LastWriteValue = "";
-                                            }
+                                            m_LastWriteValue = "";
                                         }
-
                                     }
 
                                 }
