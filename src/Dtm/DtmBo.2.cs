@@ -436,9 +436,9 @@ namespace SELBERO.PF.UC18GS.Dtm
 			// AddCmd flags differ from the plain parameter commands, with the second flag false.
 			m_CmdLocatorIndication = new DtmCmdByte(this, 127, 280, 235);
 			AddCmd(m_CmdLocatorIndication, true, false, true, false);
-			AddCmd(new DtmCmdTemperature(this, 100, 89, 90), true, true, true, false);
-			// The reader is built from whatever `cmd` holds at this point, not from the
-			// temperature command on the line above. It starts disabled and never polls until
+			cmd = new DtmCmdTemperature(this, 100, 89, 90);
+			AddCmd(cmd, true, true, true, false);
+			// The reader polls the temperature command. It starts disabled and never polls until
 			// something sets Enabled; once enabled it runs at 500.
 			m_TempratureCompensationStateReader = new CyclicCmdReader(DTMModule, cmd, 500, false);
 			m_TempratureCompensationStateReader.Enabled = false;

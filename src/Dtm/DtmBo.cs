@@ -74,8 +74,8 @@ namespace SELBERO.PF.UC18GS.Dtm
                         //
                         //	he Parameter may be only avliable for some VARIATIONS. 
                         //  It can be that nId is not defined in the Offline Dataset for the actual VARIATION.
-                        //	So OfflineDataType could be NULL.
-                        if (((object)OfflineDataType.Value).ToString() != ((object)OnlineDataType.Value).ToString())
+                        //	So OfflineDataType could be NULL; such a parameter is not compared.
+                        if (OfflineDataType != null && ((object)OfflineDataType.Value).ToString() != ((object)OnlineDataType.Value).ToString())
                         {
                             WarningMessage = true;
                             break;
