@@ -195,8 +195,8 @@ namespace SELBERO.PF.UC18GS.DeviceDescription
         
         /// <summary>
         /// Writes the values back with the same attribute names the constructor reads. Zero values
-        /// are left out, and read back as zero since those fields default to zero. The button lock
-        /// is always written so that "NO" survives a reload.
+        /// are left out, and read back as zero since those fields default to zero. The resolution
+        /// factor, the offsets and the button lock, whose defaults are not zero, are always written.
         /// </summary>
         protected override void SaveAttributes(XmlTextWriter wrt)
         {
@@ -223,21 +223,9 @@ namespace SELBERO.PF.UC18GS.DeviceDescription
                 wrt.WriteAttributeString(COUTPUT2, m_OutputType2.ToString().ToUpper());
             }
 
-            if (m_ResolutionFactor != 0)
-            {
-                wrt.WriteAttributeString(CRESFACTOR, m_ResolutionFactor.ToString());
-            }
-            // Leaving out a zero offset means it is read back as the default of 2, not 0; the same
-            // holds for AutoDistanceOffset and ResFactor.
-            if (AutoAmplitudeOffset != 0)
-            {
-                wrt.WriteAttributeString(CAUTOAMPLITUDEOFFSET, AutoAmplitudeOffset.ToString());
-            }
-
-            if (AutoDistanceOffset != 0)
-            {
-                wrt.WriteAttributeString(CAUTODISTANCEOFFSET, AutoDistanceOffset.ToString());
-            }
+            wrt.WriteAttributeString(CRESFACTOR, m_ResolutionFactor.ToString());
+            wrt.WriteAttributeString(CAUTOAMPLITUDEOFFSET, AutoAmplitudeOffset.ToString());
+            wrt.WriteAttributeString(CAUTODISTANCEOFFSET, AutoDistanceOffset.ToString());
 
             wrt.WriteAttributeString(CPROGRAMMINGBUTTONSLOCKED, ProgrammingButtonsLocked ? "YES" : "NO");
 
