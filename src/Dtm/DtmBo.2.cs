@@ -25,468 +25,468 @@ namespace SELBERO.PF.UC18GS.Dtm
 			Tracer.TraceIn();
 			// The descriptor must be a UC18GSDeviceDescriptor. The `as` cast yields null for any
 			// other type, and the first member access after it then throws NullReferenceException.
-			UC18GSDeviceDescriptor uC18GSDeviceDescriptor = devdesc as UC18GSDeviceDescriptor;
-			CWGenericDataType cWGenericDataType = null;
+			UC18GSDeviceDescriptor descriptor = devdesc as UC18GSDeviceDescriptor;
+			CWGenericDataType obj = null;
 			// This registry switch, read from the current user's hive, picks a second set of
 			// command indices for the button state, analog switch points, threshold and echo array
 			// commands. The value is upper-cased before the comparison, so "yes" and "Yes" also
 			// count. When the key or value is absent the default "NO" applies.
-			bool flag = ToolFunctions.GetRegValue(Registry.CurrentUser, "SOFTWARE\\DORDEVEL+FUCHS\\DTMS\\BelteTo", "OldFirmWare", "NO").ToUpper() == "YES";
-			ushort num = 0;
-			m_IOLinkVendorId1 = uC18GSDeviceDescriptor.IoLinkVendorId1;
-			m_IOLinkVendorId2 = uC18GSDeviceDescriptor.IoLinkVendorId2;
-			m_IOLinkDeviceId1 = uC18GSDeviceDescriptor.IoLinkDeviceId1;
-			m_IOLinkDeviceId2 = uC18GSDeviceDescriptor.IoLinkDeviceId2;
-			m_IOLinkDeviceId3 = uC18GSDeviceDescriptor.IoLinkDeviceId3;
-			m_NoEchoTeachInValue = uC18GSDeviceDescriptor.NoEchoTeachInValue;
-			AddObjectInt(31, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(13, devdesc.DeviceName, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
-			AddObjectInt(14, devdesc.DeviceName, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			GetObject(DATASET.DEV, 14).AddDelegate(OnDeviceTypeConnectedChanged);
-			AddObjectInt(8, uC18GSDeviceDescriptor.OutputType1.ToString(), "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
-			AddObjectInt(9, uC18GSDeviceDescriptor.OutputType2.ToString(), "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
-			AddObjectInt(4, uC18GSDeviceDescriptor.DefHelpFilename.ToString(), "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
-			AddObjectInt(10, uC18GSDeviceDescriptor.AutoAmplitudeOffset, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
-			AddObjectInt(11, uC18GSDeviceDescriptor.AutoDistanceOffset, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
-			AddObjectInt(19, devdesc.DevicePicture, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(5, uC18GSDeviceDescriptor.RangeMax, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(6, uC18GSDeviceDescriptor.TrendMaxValue, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(12, "", "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, enumExtensionVariable.All, DATASET.DS_VARIABLE);
-			AddObjectInt(18, "", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, enumExtensionVariable.All, null);
-			AddObjectInt(21, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false, false, null, null, null);
-			AddObjectInt(20, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false, false, null, null, null);
-			AddObjectInt(22, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(23, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(24, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(25, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(2, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(3, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			// This call has to follow the creation of objects 2 and 3. Moving it above them would
+			bool oldFirmware = ToolFunctions.GetRegValue(Registry.CurrentUser, "SOFTWARE\\DORDEVEL+FUCHS\\DTMS\\BelteTo", "OldFirmWare", "NO").ToUpper() == "YES";
+			ushort index = 0;
+			m_IOLinkVendorId1 = descriptor.IoLinkVendorId1;
+			m_IOLinkVendorId2 = descriptor.IoLinkVendorId2;
+			m_IOLinkDeviceId1 = descriptor.IoLinkDeviceId1;
+			m_IOLinkDeviceId2 = descriptor.IoLinkDeviceId2;
+			m_IOLinkDeviceId3 = descriptor.IoLinkDeviceId3;
+			m_NoEchoTeachInValue = descriptor.NoEchoTeachInValue;
+			AddObjectInt((int)VAR.MenuParameter, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarDtmName, devdesc.DeviceName, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
+			AddObjectInt((int)VAR.VarDeviceName, devdesc.DeviceName, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			GetObject(DATASET.DEV, (int)VAR.VarDeviceName).AddDelegate(OnDeviceTypeConnectedChanged);
+			AddObjectInt((int)VAR.VarOutputKind1, descriptor.OutputType1.ToString(), "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
+			AddObjectInt((int)VAR.VarOutputKind2, descriptor.OutputType2.ToString(), "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
+			AddObjectInt((int)VAR.VarHelpFile, descriptor.DefHelpFilename.ToString(), "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
+			AddObjectInt((int)VAR.VarAutoAmplitudeOffset, descriptor.AutoAmplitudeOffset, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
+			AddObjectInt((int)VAR.VarAutoDistanceOffset, descriptor.AutoDistanceOffset, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false);
+			AddObjectInt((int)VAR.PictureDeviceLogo, devdesc.DevicePicture, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarRangeMax, descriptor.RangeMax, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarTrenMax, descriptor.TrendMaxValue, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarTag, "", "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, enumExtensionVariable.All, DATASET.DS_VARIABLE);
+			AddObjectInt((int)VAR.VarWriteValue, "", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, enumExtensionVariable.All, null);
+			AddObjectInt((int)VAR.ButtonUpload, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonDownload, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonSaveData, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonLoadData, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonPrint, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonHelp, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.VarValidateVariable, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarLastValidationFailVariable, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			// This call has to follow the creation of the two validation objects. Moving it above them would
 			// reference objects that are not yet registered.
-			SetValidationVariables(2, 3);
-			AddObjectInt(34, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, DATASET.DS_FACTORY);
-			AddObjectInt(15, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, DATASET.DS_FACTORY);
-			AddObjectInt(35, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, DATASET.DS_FACTORY);
-			AddObjectInt(36, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, DATASET.DS_FACTORY);
-			AddObjectInt(40, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, DATASET.DS_FACTORY);
-			AddObjectInt(37, "", "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, null, HANDLING.C_HANDLING_NORMAL, DATASET.DS_VARIABLE, null, null, null);
-			AddObjectInt(38, "", "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, null, HANDLING.C_HANDLING_NORMAL, DATASET.DS_VARIABLE, null, null, null);
-			AddObjectInt(39, "", "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			// Object 197 is enabled when either output is analog, while 193 and 194 below follow
+			SetValidationVariables((int)VAR.VarValidateVariable, (int)VAR.VarLastValidationFailVariable);
+			AddObjectInt((int)VAR.VarDeviceManufacturer, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, DATASET.DS_FACTORY);
+			AddObjectInt((int)VAR.VarDeviceFamily, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, DATASET.DS_FACTORY);
+			AddObjectInt((int)VAR.VarDevicePartNumber, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, DATASET.DS_FACTORY);
+			AddObjectInt((int)VAR.VarDeviceSerial, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, DATASET.DS_FACTORY);
+			AddObjectInt((int)VAR.VarOperationHours, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, DATASET.DS_FACTORY);
+			AddObjectInt((int)VAR.VarFunctionTag, "", "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, null, HANDLING.C_HANDLING_NORMAL, DATASET.DS_VARIABLE, null, null, null);
+			AddObjectInt((int)VAR.VarLocationTag, "", "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, null, HANDLING.C_HANDLING_NORMAL, DATASET.DS_VARIABLE, null, null, null);
+			AddObjectInt((int)VAR.VarApplicationTag, "", "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			// VarAnalogOutputText is enabled when either output is analog, while VarOutput1 and VarOutput2 below follow
 			// only their own output being a switch.
-			AddObjectInt(197, "-/-", "", PERSISTENT.E_PERSISTENT, uC18GSDeviceDescriptor.OutputType1 == enumOutputKind.Analog || uC18GSDeviceDescriptor.OutputType2 == enumOutputKind.Analog, null, enumReadOnlyHandling.Never, false, false, "-/-", null, DATASET.DS_FACTORY);
-			AddObjectInt(195, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, DATASET.DS_FACTORY);
-			AddObjectInt(196, 0, "mm", PERSISTENT.E_PERSISTENT, true, null, false, null, DATASET.DS_FACTORY);
-			AddObjectInt(193, 0, "", PERSISTENT.C_PERSISTENT, uC18GSDeviceDescriptor.OutputType1 == enumOutputKind.Switch, null, enumReadOnlyHandling.Never, false, false, 0, null, DATASET.DS_FACTORY);
-			AddObjectInt(194, 0, "", PERSISTENT.C_PERSISTENT, uC18GSDeviceDescriptor.OutputType2 == enumOutputKind.Switch, null, enumReadOnlyHandling.Never, false, false, 0, null, DATASET.DS_FACTORY);
+			AddObjectInt((int)VAR.VarAnalogOutputText, "-/-", "", PERSISTENT.E_PERSISTENT, descriptor.OutputType1 == enumOutputKind.Analog || descriptor.OutputType2 == enumOutputKind.Analog, null, enumReadOnlyHandling.Never, false, false, "-/-", null, DATASET.DS_FACTORY);
+			AddObjectInt((int)VAR.VarDistanceText, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, DATASET.DS_FACTORY);
+			AddObjectInt((int)VAR.VarDistance, 0, "mm", PERSISTENT.E_PERSISTENT, true, null, false, null, DATASET.DS_FACTORY);
+			AddObjectInt((int)VAR.VarOutput1, 0, "", PERSISTENT.C_PERSISTENT, descriptor.OutputType1 == enumOutputKind.Switch, null, enumReadOnlyHandling.Never, false, false, 0, null, DATASET.DS_FACTORY);
+			AddObjectInt((int)VAR.VarOutput2, 0, "", PERSISTENT.C_PERSISTENT, descriptor.OutputType2 == enumOutputKind.Switch, null, enumReadOnlyHandling.Never, false, false, 0, null, DATASET.DS_FACTORY);
 			// Output 1 gets its switch objects only when it is a switch. There is no analog branch
 			// for output 1 here.
-			if (uC18GSDeviceDescriptor.OutputType1 == enumOutputKind.Switch)
+			if (descriptor.OutputType1 == enumOutputKind.Switch)
 			{
 				// A change to the output mode triggers OnOutputModeChanged. The same handler
-				// serves output 2 at object 65.
-				AddObjectInt(53, 1, "", PERSISTENT.C_PERSISTENT, true, OnOutputModeChanged, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(54, 0, "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(55, 0, "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(56, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(57, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(58, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(59, 0, "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(60, 0, "ms", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(61, 0, "ms", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(62, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
-				AddObjectInt(63, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
+				// serves output 2 at VarOutputMode2.
+				AddObjectInt((int)VAR.VarOutputMode1, 1, "", PERSISTENT.C_PERSISTENT, true, OnOutputModeChanged, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarOutputLogic1, 0, "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarOutputType1, 0, "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarSwitchPoint11, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarSwitchPoint21, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarRetroReflectiveModeOffset1, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarSwitchingHysteresis1, 0, "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarSwitchOnDelay1, 0, "ms", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarSwitchOffDelay1, 0, "ms", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.ButtonTeachSwitchPoint11, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
+				AddObjectInt((int)VAR.ButtonTeachSwitchPoint21, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
 			}
 			// When output 2 is not a switch, the else branch registers the analog output objects.
 			// This covers any non-switch kind, not just Analog, and the analog commands and print
 			// entries further down follow the same split.
-			if (uC18GSDeviceDescriptor.OutputType2 == enumOutputKind.Switch)
+			if (descriptor.OutputType2 == enumOutputKind.Switch)
 			{
-				AddObjectInt(65, 1, "", PERSISTENT.C_PERSISTENT, true, OnOutputModeChanged, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(66, 0, "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(67, 0, "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(68, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(69, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(70, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(71, 0, "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(72, 0, "ms", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(73, 0, "ms", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(74, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
-				AddObjectInt(75, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
+				AddObjectInt((int)VAR.VarOutputMode2, 1, "", PERSISTENT.C_PERSISTENT, true, OnOutputModeChanged, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarOutputLogic2, 0, "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarOutputType2, 0, "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarSwitchPoint12, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarSwitchPoint22, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarRetroReflectiveModeOffset2, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarSwitchingHysteresis2, 0, "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarSwitchOnDelay2, 0, "ms", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarSwitchOffDelay2, 0, "ms", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.ButtonTeachSwitchPoint12, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
+				AddObjectInt((int)VAR.ButtonTeachSwitchPoint22, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
 			}
 			else
 			{
-				AddObjectInt(43, 0, "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarOutputModeAnalog1, 0, "", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
 				// Changing the analog output kind triggers OnOutputTypeAnalogChanged, which is the
 				// only handler attached in the analog block.
-				AddObjectInt(44, 0, "", PERSISTENT.C_PERSISTENT, true, OnOutputTypeAnalogChanged, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(45, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(46, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarOutputTypeAnalog1, 0, "", PERSISTENT.C_PERSISTENT, true, OnOutputTypeAnalogChanged, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarNearLimit1, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarFarLimit1, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
 				// The current and voltage limits are created with a float default, 0f. The
 				// per-object DtmCmdCurrentVoltage commands further down are the ones that read and
 				// write them.
-				AddObjectInt(49, 0f, "mA", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(51, 0f, "mA", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(50, 0f, "V", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(52, 0f, "V", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
-				AddObjectInt(47, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
-				AddObjectInt(48, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
+				AddObjectInt((int)VAR.VarLowerOutputCurrent1, 0f, "mA", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarUpperOutputCurrent1, 0f, "mA", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarLowerOutputVoltage1, 0f, "V", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.VarUpperOutputVoltage1, 0f, "V", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, DATASET.DS_VARIABLE, null);
+				AddObjectInt((int)VAR.ButtonTeachNearLimit1, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
+				AddObjectInt((int)VAR.ButtonTeachFarLimit1, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
 			}
-			AddObjectInt(76, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(98, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(99, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(77, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(78, 0, "", PERSISTENT.C_PERSISTENT, true, OnEvaluationViewSelectionChanged, enumReadOnlyHandling.OnlyOnline, true, false, 0, DATASET.DS_VARIABLE, null);
-			AddObjectInt(79, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(80, 10, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(81, 10, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(82, 10, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(83, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(84, 0, "", PERSISTENT.C_PERSISTENT, true, OnEvaluationMethodChanged, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(85, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(86, 0, "%", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(88, 0, "ms", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(87, 0, "%", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(89, 0, "", PERSISTENT.C_PERSISTENT, true, OnTemperatureCompensationChanged, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(90, 0, "°C", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(91, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(92, 0, "ms", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(93, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(94, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(95, 0, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(96, 0, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(97, 0, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(100, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(102, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			// Validity is set on the returned object after creation, so 103 is offered only when
-			// output 1 is a switch. The same pattern follows for 104, which needs output 2 as a
-			// switch, and for 105 to 107, which need output 2 as analog.
-			AddObjectInt(103, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null).Validity = uC18GSDeviceDescriptor.OutputType1 == enumOutputKind.Switch;
-			AddObjectInt(104, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null).Validity = uC18GSDeviceDescriptor.OutputType2 == enumOutputKind.Switch;
-			AddObjectInt(105, 0, "", PERSISTENT.C_PERSISTENT, true, OnErrorModeAnalogChanged, true, DATASET.DS_VARIABLE, null).Validity = uC18GSDeviceDescriptor.OutputType2 == enumOutputKind.Analog;
+			AddObjectInt((int)VAR.MenuSensorConfiguration, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.MenuSensorSynchronization, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarSynchronizationMode, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.MenuSensorEvaluation, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarEvaluationViewSelection, 0, "", PERSISTENT.C_PERSISTENT, true, OnEvaluationViewSelectionChanged, enumReadOnlyHandling.OnlyOnline, true, false, 0, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarBeamWidth, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarSmallBeamWidth, 10, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarMediumBeamWidth, 10, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarWideBeamWidth, 10, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarEchoEvaluation, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarEvaluationMethod, 0, "", PERSISTENT.C_PERSISTENT, true, OnEvaluationMethodChanged, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarAverageSkipCount, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarWeighting, 0, "%", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarSkipTime, 0, "ms", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarAllowedDeviation, 0, "%", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarTemperatureCompensation, 0, "", PERSISTENT.C_PERSISTENT, true, OnTemperatureCompensationChanged, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarOperatingTemperature, 0, "°C", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarForegroundSuppression, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarSensorCycleTime, 0, "ms", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarBackgroundSuppression, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarPulseLength, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.LineEvaluationSeparator, 0, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.ButtonContextHelpEvaluation1, 0, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.ButtonContextHelpEvaluation2, 0, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.MenuSensorErrorHandling, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarNoEcho, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			// Validity is set on the returned object after creation, so VarErrorModeOutput1 is offered only when
+			// output 1 is a switch. The same pattern follows for VarErrorModeOutput2, which needs output 2 as a
+			// switch, and for the three analog error objects after it, which need output 2 as analog.
+			AddObjectInt((int)VAR.VarErrorModeOutput1, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null).Validity = descriptor.OutputType1 == enumOutputKind.Switch;
+			AddObjectInt((int)VAR.VarErrorModeOutput2, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null).Validity = descriptor.OutputType2 == enumOutputKind.Switch;
+			AddObjectInt((int)VAR.VarErrorModeAnalogOutput1, 0, "", PERSISTENT.C_PERSISTENT, true, OnErrorModeAnalogChanged, true, DATASET.DS_VARIABLE, null).Validity = descriptor.OutputType2 == enumOutputKind.Analog;
 			// The error replacement current defaults to 3.6 mA. The voltage replacement on the
 			// next line defaults to 0 V.
-			AddObjectInt(106, 3.6f, "mA", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null).Validity = uC18GSDeviceDescriptor.OutputType2 == enumOutputKind.Analog;
-			AddObjectInt(107, 0f, "V", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null).Validity = uC18GSDeviceDescriptor.OutputType2 == enumOutputKind.Analog;
-			AddObjectInt(108, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			cWGenericDataType = AddObjectInt(109, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
-			// The set of allowed values for 109 depends on the descriptor. Value 2 is accepted
+			AddObjectInt((int)VAR.VarErrorReplacementValueCurrentOutput1, 3.6f, "mA", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null).Validity = descriptor.OutputType2 == enumOutputKind.Analog;
+			AddObjectInt((int)VAR.VarErrorReplacementValueVoltageOutput1, 0f, "V", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null).Validity = descriptor.OutputType2 == enumOutputKind.Analog;
+			AddObjectInt((int)VAR.MenuSensorLocalControls, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			obj = AddObjectInt((int)VAR.VarProgrammingButtons, 0, "", PERSISTENT.C_PERSISTENT, true, null, true, DATASET.DS_VARIABLE, null);
+			// The set of allowed values for VarProgrammingButtons depends on the descriptor. Value 2 is accepted
 			// only when the descriptor reports the programming buttons as locked; otherwise only 0
 			// and 1 are valid.
-			if (!uC18GSDeviceDescriptor.ProgrammingButtonsLocked)
+			if (!descriptor.ProgrammingButtonsLocked)
 			{
-				cWGenericDataType.SetValidEnums(new int[] { 0, 1 });
+				obj.SetValidEnums(new int[] { 0, 1 });
 			}
 			else
 			{
-				cWGenericDataType.SetValidEnums(new int[] { 0, 1, 2 });
+				obj.SetValidEnums(new int[] { 0, 1, 2 });
 			}
-			AddObjectInt(111, -1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, -1, null, null);
+			AddObjectInt((int)VAR.VarProgrammingButton1, -1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, -1, null, null);
 			// The second button state object counts as valid whenever OutputType2 is not the enum
 			// member with value 0.
-			AddObjectInt(112, -1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, -1, null, null).Validity = uC18GSDeviceDescriptor.OutputType2 != 0;
-			AddObjectInt(113, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(115, 0, "", PERSISTENT.C_PERSISTENT, true, OnEchoSuppressionChanged, true, DATASET.DS_VARIABLE, null);
-			AddObjectInt(153, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(152, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false);
-			AddObjectInt(154, 0, "", PERSISTENT.C_PERSISTENT, true, null, false, DATASET.DS_VARIABLE, null);
-			AddObjectInt(155, 1, "", PERSISTENT.C_PERSISTENT, true, null, false, DATASET.DS_VARIABLE, null);
-			AddObjectInt(156, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
-			AddObjectInt(157, 0, "", PERSISTENT.E_PERSISTENT, false, null, enumReadOnlyHandling.Always, false);
-			AddObjectInt(158, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyWhenDeviceStopped, false);
-			AddObjectInt(159, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false);
-			AddObjectInt(131, 0, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(114, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(142, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(143, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(144, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(145, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(146, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(147, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(148, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(149, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(150, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(151, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
-			AddObjectInt(191, "", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, "", null, null);
-			AddObjectInt(160, "", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, "", null, null);
-			AddObjectInt(117, "", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, "", null, null);
-			AddObjectInt(119, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(120, "-/-", "mm", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(122, "-/-", "%", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(123, -1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, -1, null, null);
-			AddObjectInt(124, "-/-", "%", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(121, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarProgrammingButton2, -1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, -1, null, null).Validity = descriptor.OutputType2 != 0;
+			AddObjectInt((int)VAR.MenuSensorAnalysis, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarEchoSuppression, 0, "", PERSISTENT.C_PERSISTENT, true, OnEchoSuppressionChanged, true, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarAutomaticEchoSuppressionAreas, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.ButtonStartAutomaticEchoSuppression, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false);
+			AddObjectInt((int)VAR.VarEchoSampleMode, 0, "", PERSISTENT.C_PERSISTENT, true, null, false, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.VarEchoDisplayMode, 1, "", PERSISTENT.C_PERSISTENT, true, null, false, DATASET.DS_VARIABLE, null);
+			AddObjectInt((int)VAR.ButtonEchoSampleStart, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
+			AddObjectInt((int)VAR.ButtonEchoSampleStop, 0, "", PERSISTENT.E_PERSISTENT, false, null, enumReadOnlyHandling.Always, false);
+			AddObjectInt((int)VAR.ButtonEchoLoadFile, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyWhenDeviceStopped, false);
+			AddObjectInt((int)VAR.ButtonEchoSaveFile, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false);
+			AddObjectInt((int)VAR.PanelEchoSuppression, 0, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.ButtonClearAllSuppressionAreas, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonClearSuppressionArea1, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonClearSuppressionArea2, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonClearSuppressionArea3, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonClearSuppressionArea4, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonClearSuppressionArea5, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonClearSuppressionArea6, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonClearSuppressionArea7, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonClearSuppressionArea8, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonClearSuppressionArea9, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.ButtonClearSuppressionArea10, 1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, null, null, null);
+			AddObjectInt((int)VAR.VarThresholdInfo, "", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, "", null, null);
+			AddObjectInt((int)VAR.VarSuppressionAreas, "", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, "", null, null);
+			AddObjectInt((int)VAR.VarEchoArray, "", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, "", null, null);
+			AddObjectInt((int)VAR.VarSelectedEchoIndex, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarSelectedEchoDistance, "-/-", "mm", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarSelectedEchoAmpltude, "-/-", "%", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarSelectedEchoSuppressed, -1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, -1, null, null);
+			AddObjectInt((int)VAR.VarSelectedEchoReserve, "-/-", "%", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarSelectedEchoFrequency, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
 			// The dictionary is recreated on every initialization. Each key maps a clear-area
 			// button to its three objects, in the order mm, %, mm.
 			m_SuppressionObjList = new Dictionary<VAR, List<CWGenericDataType>>();
 			List<CWGenericDataType> list = new List<CWGenericDataType>();
-			list.Add(AddObjectInt(161, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(162, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(163, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionStartPoint1, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionAmplitude1, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionLength1, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
 			m_SuppressionObjList.Add(VAR.ButtonClearSuppressionArea1, list);
 			list = new List<CWGenericDataType>();
-			list.Add(AddObjectInt(164, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(165, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(166, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionStartPoint2, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionAmplitude2, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionLength2, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
 			m_SuppressionObjList.Add(VAR.ButtonClearSuppressionArea2, list);
 			list = new List<CWGenericDataType>();
-			list.Add(AddObjectInt(167, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(168, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(169, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionStartPoint3, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionAmplitude3, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionLength3, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
 			m_SuppressionObjList.Add(VAR.ButtonClearSuppressionArea3, list);
 			list = new List<CWGenericDataType>();
-			list.Add(AddObjectInt(170, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(171, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(172, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionStartPoint4, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionAmplitude4, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionLength4, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
 			m_SuppressionObjList.Add(VAR.ButtonClearSuppressionArea4, list);
 			list = new List<CWGenericDataType>();
-			list.Add(AddObjectInt(173, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(174, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(175, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionStartPoint5, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionAmplitude5, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionLength5, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
 			m_SuppressionObjList.Add(VAR.ButtonClearSuppressionArea5, list);
 			list = new List<CWGenericDataType>();
-			list.Add(AddObjectInt(176, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(177, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(178, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionStartPoint6, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionAmplitude6, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionLength6, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
 			m_SuppressionObjList.Add(VAR.ButtonClearSuppressionArea6, list);
 			list = new List<CWGenericDataType>();
-			list.Add(AddObjectInt(179, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(180, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(181, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionStartPoint7, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionAmplitude7, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionLength7, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
 			m_SuppressionObjList.Add(VAR.ButtonClearSuppressionArea7, list);
 			list = new List<CWGenericDataType>();
-			list.Add(AddObjectInt(182, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(183, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(184, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionStartPoint8, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionAmplitude8, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionLength8, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
 			m_SuppressionObjList.Add(VAR.ButtonClearSuppressionArea8, list);
 			list = new List<CWGenericDataType>();
-			list.Add(AddObjectInt(185, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(186, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(187, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionStartPoint9, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionAmplitude9, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionLength9, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
 			m_SuppressionObjList.Add(VAR.ButtonClearSuppressionArea9, list);
 			list = new List<CWGenericDataType>();
-			list.Add(AddObjectInt(188, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(189, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
-			list.Add(AddObjectInt(190, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionStartPoint10, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionAmplitude10, 0, "%", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
+			list.Add(AddObjectInt((int)VAR.VarSuppressionLength10, 0, "mm", PERSISTENT.C_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, true, true, 0, null, null));
 			m_SuppressionObjList.Add(VAR.ButtonClearSuppressionArea10, list);
-			AddObjectInt(200, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false);
-			AddObjectInt(201, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
-			AddObjectInt(202, 0, "", PERSISTENT.E_PERSISTENT, false, null, enumReadOnlyHandling.Always, false);
-			AddObjectInt(207, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false);
-			AddObjectInt(208, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyWhenDeviceStopped, false);
-			AddObjectInt(203, 0, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(204, 1, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(205, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(206, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(209, 1, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(210, 0, "", PERSISTENT.C_PERSISTENT, uC18GSDeviceDescriptor.OutputType1 == enumOutputKind.Switch, null, false, null, null);
-			AddObjectInt(211, 0, "", PERSISTENT.C_PERSISTENT, uC18GSDeviceDescriptor.OutputType2 == enumOutputKind.Switch, null, false, null, null);
-			AddObjectInt(212, 0, "", PERSISTENT.C_PERSISTENT, uC18GSDeviceDescriptor.OutputType2 == enumOutputKind.Analog, null, false, null, null);
-			AddObjectInt(213, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(232, 0, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(231, 0, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(217, 0, "", PERSISTENT.E_PERSISTENT, true, OnLogActiveChanged, false, null, null);
-			AddObjectInt(218, "", "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
-			cWGenericDataType = AddObjectInt(219, 0, "", PERSISTENT.C_PERSISTENT, true, OnLogModeChanged, false, null, null);
+			AddObjectInt((int)VAR.ButtonLogSettings, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false);
+			AddObjectInt((int)VAR.ButtonLogStart, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false);
+			AddObjectInt((int)VAR.ButtonLogStop, 0, "", PERSISTENT.E_PERSISTENT, false, null, enumReadOnlyHandling.Always, false);
+			AddObjectInt((int)VAR.ButtonTrendSave, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false);
+			AddObjectInt((int)VAR.ButtonTrendOpen, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyWhenDeviceStopped, false);
+			AddObjectInt((int)VAR.VarTrendCycleTime, 0, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarTrendFollowMode, 1, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarTrendData, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarTrendDataLoad, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarTrendDISTANCE, 1, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarTrendOUTPUT1, 0, "", PERSISTENT.C_PERSISTENT, descriptor.OutputType1 == enumOutputKind.Switch, null, false, null, null);
+			AddObjectInt((int)VAR.VarTrendOUTPUT2, 0, "", PERSISTENT.C_PERSISTENT, descriptor.OutputType2 == enumOutputKind.Switch, null, false, null, null);
+			AddObjectInt((int)VAR.VarTrendOUTPUTANALOG, 0, "", PERSISTENT.C_PERSISTENT, descriptor.OutputType2 == enumOutputKind.Analog, null, false, null, null);
+			AddObjectInt((int)VAR.MenuLogSettings, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.ButtonLogCancel, 0, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.ButtonLogOK, 0, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarLogActive, 0, "", PERSISTENT.E_PERSISTENT, true, OnLogActiveChanged, false, null, null);
+			AddObjectInt((int)VAR.VarLogFilename, "", "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
+			obj = AddObjectInt((int)VAR.VarLogMode, 0, "", PERSISTENT.C_PERSISTENT, true, OnLogModeChanged, false, null, null);
 			// Log mode value 2 is allowed only when at least one output is a switch. With no
 			// switch output the valid values are 0, 1, 3 and 4.
-			if (uC18GSDeviceDescriptor.OutputType1 != enumOutputKind.Switch && uC18GSDeviceDescriptor.OutputType2 != enumOutputKind.Switch)
+			if (descriptor.OutputType1 != enumOutputKind.Switch && descriptor.OutputType2 != enumOutputKind.Switch)
 			{
-				cWGenericDataType.SetValidEnums(new int[] { 0, 1, 3, 4 });
+				obj.SetValidEnums(new int[] { 0, 1, 3, 4 });
 			}
 			else
 			{
-				cWGenericDataType.SetValidEnums(new int[] { 0, 1, 2, 3, 4 });
+				obj.SetValidEnums(new int[] { 0, 1, 2, 3, 4 });
 			}
-			cWGenericDataType = AddObjectInt(223, 0, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
-			// Objects 223 and 226 stay read-write but are hidden when output 2 is analog, and
+			obj = AddObjectInt((int)VAR.VarLogToleranceMode, 0, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
+			// VarLogToleranceMode and VarLogLimitMode stay read-write but are hidden when output 2 is analog, and
 			// visible otherwise.
-			cWGenericDataType.Handling = ((uC18GSDeviceDescriptor.OutputType2 != enumOutputKind.Analog) ? HANDLING.C_HANDLING_RW : HANDLING.C_HANDLING_HIDDEN_RW);
-			AddObjectInt(225, 0, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(224, 0f, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
-			cWGenericDataType = AddObjectInt(226, 0, "", PERSISTENT.C_PERSISTENT, true, OnLogLimitModeChanged, false, null, null);
-			cWGenericDataType.Handling = ((uC18GSDeviceDescriptor.OutputType2 != enumOutputKind.Analog) ? HANDLING.C_HANDLING_RW : HANDLING.C_HANDLING_HIDDEN_RW);
-			AddObjectInt(227, 0f, "mm", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(228, 0, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(229, 0, "", PERSISTENT.C_PERSISTENT, uC18GSDeviceDescriptor.OutputType1 == enumOutputKind.Switch, null, false, null, null);
-			AddObjectInt(230, 0, "", PERSISTENT.C_PERSISTENT, uC18GSDeviceDescriptor.OutputType2 == enumOutputKind.Switch, null, false, null, null);
-			AddObjectInt(220, 5, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(221, 0, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(222, 0, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(233, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(234, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, -1, null, null);
-			AddObjectInt(235, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false, false, 0, null, null);
-			AddObjectInt(236, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(237, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(238, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(239, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(240, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(242, "-/-", "dec", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(243, "-/-", "hex", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(244, "-/-", "dec", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(245, "-/-", "hex", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(246, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(247, -1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, -1, null, null);
-			AddObjectInt(248, "-/-", "ms", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(249, "-/-", "ms", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(251, "-/-", "bit", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(252, "-/-", "bit", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
-			AddObjectInt(254, "UC-18GS series", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(258, "1.2.0.3", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			obj.Handling = ((descriptor.OutputType2 != enumOutputKind.Analog) ? HANDLING.C_HANDLING_RW : HANDLING.C_HANDLING_HIDDEN_RW);
+			AddObjectInt((int)VAR.VarLogToleranceUnit, 0, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarLogToleranceValue, 0f, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
+			obj = AddObjectInt((int)VAR.VarLogLimitMode, 0, "", PERSISTENT.C_PERSISTENT, true, OnLogLimitModeChanged, false, null, null);
+			obj.Handling = ((descriptor.OutputType2 != enumOutputKind.Analog) ? HANDLING.C_HANDLING_RW : HANDLING.C_HANDLING_HIDDEN_RW);
+			AddObjectInt((int)VAR.VarLogLimitValue, 0f, "mm", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarLogLimitTrigger, 0, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarLogOutput1, 0, "", PERSISTENT.C_PERSISTENT, descriptor.OutputType1 == enumOutputKind.Switch, null, false, null, null);
+			AddObjectInt((int)VAR.VarLogOutput2, 0, "", PERSISTENT.C_PERSISTENT, descriptor.OutputType2 == enumOutputKind.Switch, null, false, null, null);
+			AddObjectInt((int)VAR.VarLogTimeInterval, 5, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarLogBefore, 0, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarLogAfter, 0, "", PERSISTENT.C_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.MenuService, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.ButtonRestoreFactorySettings, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.OnlyOnline, false, false, -1, null, null);
+			AddObjectInt((int)VAR.VarLocatorIndication, 0, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Always, false, false, 0, null, null);
+			AddObjectInt((int)VAR.MenuInformation, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.MenuInformationSensor, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarHardwareRevision, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarFirmwareRevision, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.MenuInformationIoLink, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarIOLinkVendorId, "-/-", "dec", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarIOLinkVendorIdHex, "-/-", "hex", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarIOLinkDeviceId, "-/-", "dec", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarIOLinkDeviceIdHex, "-/-", "hex", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarIOLinkProtocolVersion, "-/-", "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarIOLinkSIOSupport, -1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, -1, null, null);
+			AddObjectInt((int)VAR.VarIOLinkMinCylceTime, "-/-", "ms", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarIOLinkMasterCylceTime, "-/-", "ms", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarIOLinkDataInput, "-/-", "bit", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarIOLinkDataOutput, "-/-", "bit", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
+			AddObjectInt((int)VAR.VarDtmInformation, "UC-18GS series", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarDtmVersion, "1.2.0.3", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
 			// The build date is turned into text with ToShortDateString, so its format follows the
 			// culture current at initialization.
-			AddObjectInt(259, DtmConsts.CDEV_DATE.ToShortDateString(), "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(262, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt(263, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarDtmBuildDate, DtmConsts.CDEV_DATE.ToShortDateString(), "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.MenuConnectUpDownload, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarConnectUpdownload, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
 			IoLinkBaseCmd cmd = null;
-			if (flag)
+			if (oldFirmware)
 			{
-				num = 236;
+				index = DtmConsts.CINDEX_BUTTONSTATE_OLD;
 			}
 			else
 			{
-				num = 235;
+				index = DtmConsts.CINDEX_BUTTONSTATE_NEW;
 			}
-			// The button state command is built with the flag-dependent index chosen just above.
+			// The button state command is built with the firmware-dependent index chosen just above.
 			// It is polled every 100 rather than read or written with the parameter set, which is
 			// why all four AddCmd flags are false.
-			cmd = new DtmCmdButtonState(this, (ushort)num, 322, 111, 112);
+			cmd = new DtmCmdButtonState(this, index, DtmConsts.CINDEX_UCPROGIR_BUTTONSTATE, (int)VAR.VarProgrammingButton1, (int)VAR.VarProgrammingButton2);
 			AddCmd(cmd, false, false, false, false);
 			AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmd, 100, false));
 			// Process data is read on the input direction. The analog argument depends only on
-			// OutputType2, and its results land in objects 196, 195, 193, 194 and 205, so those
+			// OutputType2, and its results land in VarDistance, VarDistanceText, VarOutput1, VarOutput2 and VarTrendData, so those
 			// objects must already exist before this line.
-			cmd = new DtmCmdProcessData(this, CWIoLinkCommunication.enumIOLinkDirection.enumIOLinkInput, 288, uC18GSDeviceDescriptor.OutputType2 == enumOutputKind.Analog, uC18GSDeviceDescriptor.NoEchoTrendValue, 196, 195, 193, 194, 205);
+			cmd = new DtmCmdProcessData(this, CWIoLinkCommunication.enumIOLinkDirection.enumIOLinkInput, DtmConsts.CINDEX_UCPROGIR_PROCESSDATA, descriptor.OutputType2 == enumOutputKind.Analog, descriptor.NoEchoTrendValue, (int)VAR.VarDistance, (int)VAR.VarDistanceText, (int)VAR.VarOutput1, (int)VAR.VarOutput2, (int)VAR.VarTrendData);
 			AddCmd(cmd, false, false, false, false);
 			AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmd, 100, false));
-			AddCmd(new DtmCmdString(this, 16, 13, 34), false, false, true, false);
-			AddCmd(new DtmCmdString(this, 18, 21, 14), false, false, true, false);
-			AddCmd(new DtmCmdString(this, 20, 15, 15), false, false, true, false);
-			AddCmd(new DtmCmdString(this, 19, 22, 35), false, false, true, false);
-			AddCmd(new DtmCmdString(this, 21, 6, 36), false, false, true, false);
+			AddCmd(new DtmCmdString(this, DtmConsts.CINDEX_VENDOR, DtmConsts.CINDEX_UCPROGIR_VENDOR, (int)VAR.VarDeviceManufacturer), false, false, true, false);
+			AddCmd(new DtmCmdString(this, DtmConsts.CINDEX_PRODUCTNAME, DtmConsts.CINDEX_UCPROGIR_PRODUCTNAME, (int)VAR.VarDeviceName), false, false, true, false);
+			AddCmd(new DtmCmdString(this, DtmConsts.CINDEX_PRODUCTTEXT, DtmConsts.CINDEX_UCPROGIR_PRODUCTTEXT, (int)VAR.VarDeviceFamily), false, false, true, false);
+			AddCmd(new DtmCmdString(this, DtmConsts.CINDEX_PRODUCTID, DtmConsts.CINDEX_UCPROGIR_PRODUCTID, (int)VAR.VarDevicePartNumber), false, false, true, false);
+			AddCmd(new DtmCmdString(this, DtmConsts.CINDEX_SERIALNUMBER, DtmConsts.CINDEX_UCPROGIR_SERIALNUMBER, (int)VAR.VarDeviceSerial), false, false, true, false);
 			// For every group command, each object it covers is also registered on its own, with
-			// 65535 as the first argument and its own second index. Objects added to a group need
+			// CIOLinkIndexNA as the first argument and its own second index. Objects added to a group need
 			// a matching per-object command.
-			if (uC18GSDeviceDescriptor.OutputType1 == enumOutputKind.Switch)
+			if (descriptor.OutputType1 == enumOutputKind.Switch)
 			{
-				AddCmd(new DtmCmdSwitchPoints(this, 60, 56, 57), true, true, true, false);
-				AddCmd(new DtmCmdInt(this, 65535, 60, 56), true, true, true, false);
-				AddCmd(new DtmCmdInt(this, 65535, 61, 57), true, true, true, false);
-				AddCmd(new DtmCmdSwitchConfiguration(this, 61, 54, 53, 59), true, true, true, false);
-				AddCmd(new DtmCmdByte(this, 65535, 65, 54), true, true, true, false);
-				AddCmd(new DtmCmdByte(this, 65535, 66, 53), true, true, true, false);
-				AddCmd(new DtmCmdInt(this, 65535, 67, 59), true, true, true, false);
-				AddCmd(new DtmCmdSwitchConfigurationExtended(this, 64, 58, 61, 60, 103), true, true, true, false);
-				AddCmd(new DtmCmdInt(this, 65535, 70, 58), true, true, true, false);
-				AddCmd(new DtmCmdInt(this, 65535, 71, 61), true, true, true, false);
-				AddCmd(new DtmCmdInt(this, 65535, 72, 60), true, true, true, false);
-				AddCmd(new DtmCmdByte(this, 65535, 73, 103), true, true, true, false);
+				AddCmd(new DtmCmdSwitchPoints(this, DtmConsts.CINDEX_SWITCHPARAMETER1, (int)VAR.VarSwitchPoint11, (int)VAR.VarSwitchPoint21), true, true, true, false);
+				AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHPARAMETER1_POINT1, (int)VAR.VarSwitchPoint11), true, true, true, false);
+				AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHPARAMETER1_POINT2, (int)VAR.VarSwitchPoint21), true, true, true, false);
+				AddCmd(new DtmCmdSwitchConfiguration(this, DtmConsts.CINDEX_SWITCHCONFIGURATION1, (int)VAR.VarOutputLogic1, (int)VAR.VarOutputMode1, (int)VAR.VarSwitchingHysteresis1), true, true, true, false);
+				AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHCONFIGURATION1_LOGIC, (int)VAR.VarOutputLogic1), true, true, true, false);
+				AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHCONFIGURATION1_MODE, (int)VAR.VarOutputMode1), true, true, true, false);
+				AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHCONFIGURATION1_HYSTERESIS, (int)VAR.VarSwitchingHysteresis1), true, true, true, false);
+				AddCmd(new DtmCmdSwitchConfigurationExtended(this, DtmConsts.CINDEX_SWITCHCONFIGURATIONEXTENDED1, (int)VAR.VarRetroReflectiveModeOffset1, (int)VAR.VarSwitchOffDelay1, (int)VAR.VarSwitchOnDelay1, (int)VAR.VarErrorModeOutput1), true, true, true, false);
+				AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHCONFIGURATIONEXTENDED1_SP1OFFSET, (int)VAR.VarRetroReflectiveModeOffset1), true, true, true, false);
+				AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHCONFIGURATIONEXTENDED1_OFFDELAY, (int)VAR.VarSwitchOffDelay1), true, true, true, false);
+				AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHCONFIGURATIONEXTENDED1_ONDELAY, (int)VAR.VarSwitchOnDelay1), true, true, true, false);
+				AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHCONFIGURATIONEXTENDED1_ERRORMODE, (int)VAR.VarErrorModeOutput1), true, true, true, false);
 			}
-			if (uC18GSDeviceDescriptor.OutputType2 == enumOutputKind.Switch)
+			if (descriptor.OutputType2 == enumOutputKind.Switch)
 			{
-				AddCmd(new DtmCmdSwitchPoints(this, 62, 68, 69), true, true, true, false);
-				AddCmd(new DtmCmdInt(this, 65535, 80, 68), true, true, true, false);
-				AddCmd(new DtmCmdInt(this, 65535, 81, 69), true, true, true, false);
-				AddCmd(new DtmCmdSwitchConfiguration(this, 63, 66, 65, 71), true, true, true, false);
-				AddCmd(new DtmCmdByte(this, 65535, 85, 66), true, true, true, false);
-				AddCmd(new DtmCmdByte(this, 65535, 86, 65), true, true, true, false);
-				AddCmd(new DtmCmdInt(this, 65535, 87, 71), true, true, true, false);
-				AddCmd(new DtmCmdSwitchConfigurationExtended(this, 65, 70, 73, 72, 104), true, true, true, false);
-				AddCmd(new DtmCmdInt(this, 65535, 90, 70), true, true, true, false);
-				AddCmd(new DtmCmdInt(this, 65535, 91, 73), true, true, true, false);
-				AddCmd(new DtmCmdInt(this, 65535, 92, 72), true, true, true, false);
-				AddCmd(new DtmCmdByte(this, 65535, 93, 104), true, true, true, false);
+				AddCmd(new DtmCmdSwitchPoints(this, DtmConsts.CINDEX_SWITCHPARAMETER2, (int)VAR.VarSwitchPoint12, (int)VAR.VarSwitchPoint22), true, true, true, false);
+				AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHPARAMETER2_POINT1, (int)VAR.VarSwitchPoint12), true, true, true, false);
+				AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHPARAMETER2_POINT2, (int)VAR.VarSwitchPoint22), true, true, true, false);
+				AddCmd(new DtmCmdSwitchConfiguration(this, DtmConsts.CINDEX_SWITCHCONFIGURATION2, (int)VAR.VarOutputLogic2, (int)VAR.VarOutputMode2, (int)VAR.VarSwitchingHysteresis2), true, true, true, false);
+				AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHCONFIGURATION2_LOGIC, (int)VAR.VarOutputLogic2), true, true, true, false);
+				AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHCONFIGURATION2_MODE, (int)VAR.VarOutputMode2), true, true, true, false);
+				AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHCONFIGURATION2_HYSTERESIS, (int)VAR.VarSwitchingHysteresis2), true, true, true, false);
+				AddCmd(new DtmCmdSwitchConfigurationExtended(this, DtmConsts.CINDEX_SWITCHCONFIGURATIONEXTENDED2, (int)VAR.VarRetroReflectiveModeOffset2, (int)VAR.VarSwitchOffDelay2, (int)VAR.VarSwitchOnDelay2, (int)VAR.VarErrorModeOutput2), true, true, true, false);
+				AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHCONFIGURATIONEXTENDED2_SP1OFFSET, (int)VAR.VarRetroReflectiveModeOffset2), true, true, true, false);
+				AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHCONFIGURATIONEXTENDED2_OFFDELAY, (int)VAR.VarSwitchOffDelay2), true, true, true, false);
+				AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHCONFIGURATIONEXTENDED2_ONDELAY, (int)VAR.VarSwitchOnDelay2), true, true, true, false);
+				AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_SWITCHCONFIGURATIONEXTENDED2_ERRORMODE, (int)VAR.VarErrorModeOutput2), true, true, true, false);
 			}
 			else
 			{
-				AddCmd(new DtmCmdAnalogOutput(this, 114, 44, 43, 49, 51, 50, 52, 105, 106, 107), true, true, true, false);
-				AddCmd(new DtmCmdByte(this, 65535, 185, 44), true, true, true, false);
-				AddCmd(new DtmCmdByte(this, 65535, 186, 43), true, true, true, false);
-				AddCmd(new DtmCmdCurrentVoltage(this, 65535, 187, 49), true, true, true, false);
-				AddCmd(new DtmCmdCurrentVoltage(this, 65535, 188, 51), true, true, true, false);
-				AddCmd(new DtmCmdCurrentVoltage(this, 65535, 189, 50), true, true, true, false);
-				AddCmd(new DtmCmdCurrentVoltage(this, 65535, 190, 52), true, true, true, false);
-				AddCmd(new DtmCmdByte(this, 65535, 191, 105), true, true, true, false);
-				AddCmd(new DtmCmdCurrentVoltage(this, 65535, 192, 106), true, true, true, false);
-				AddCmd(new DtmCmdCurrentVoltage(this, 65535, 193, 107), true, true, true, false);
-				// The switch points of the analog output use index 66 or 72 depending on the
-				// registry flag, and their near and far limits are objects 45 and 46.
-				if (flag)
+				AddCmd(new DtmCmdAnalogOutput(this, DtmConsts.CINDEX_ANALOGOUTPUT, (int)VAR.VarOutputTypeAnalog1, (int)VAR.VarOutputModeAnalog1, (int)VAR.VarLowerOutputCurrent1, (int)VAR.VarUpperOutputCurrent1, (int)VAR.VarLowerOutputVoltage1, (int)VAR.VarUpperOutputVoltage1, (int)VAR.VarErrorModeAnalogOutput1, (int)VAR.VarErrorReplacementValueCurrentOutput1, (int)VAR.VarErrorReplacementValueVoltageOutput1), true, true, true, false);
+				AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ANALOGOUTPUT_TYPE, (int)VAR.VarOutputTypeAnalog1), true, true, true, false);
+				AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ANALOGOUTPUT_MODE, (int)VAR.VarOutputModeAnalog1), true, true, true, false);
+				AddCmd(new DtmCmdCurrentVoltage(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ANALOGOUTPUT_CURRENT_LOWER, (int)VAR.VarLowerOutputCurrent1), true, true, true, false);
+				AddCmd(new DtmCmdCurrentVoltage(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ANALOGOUTPUT_CURRENT_UPPER, (int)VAR.VarUpperOutputCurrent1), true, true, true, false);
+				AddCmd(new DtmCmdCurrentVoltage(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ANALOGOUTPUT_VOLTAGE_LOWER, (int)VAR.VarLowerOutputVoltage1), true, true, true, false);
+				AddCmd(new DtmCmdCurrentVoltage(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ANALOGOUTPUT_VOLTAGE_UPPER, (int)VAR.VarUpperOutputVoltage1), true, true, true, false);
+				AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ANALOGOUTPUT_ERRORMODE, (int)VAR.VarErrorModeAnalogOutput1), true, true, true, false);
+				AddCmd(new DtmCmdCurrentVoltage(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ANALOGOUTPUT_CURRENT_ERRORVALUE, (int)VAR.VarErrorReplacementValueCurrentOutput1), true, true, true, false);
+				AddCmd(new DtmCmdCurrentVoltage(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ANALOGOUTPUT_VOLTAGE_ERRORVALUE, (int)VAR.VarErrorReplacementValueVoltageOutput1), true, true, true, false);
+				// The switch points of the analog output use the old or new index depending on the
+				// registry flag, and their near and far limits are VarNearLimit1 and VarFarLimit1.
+				if (oldFirmware)
 				{
-					num = 66;
+					index = DtmConsts.CINDEX_ANALOGSETPOINTS_OLD;
 				}
 				else
 				{
-					num = 72;
+					index = DtmConsts.CINDEX_ANALOGSETPOINTS_NEW;
 				}
-				AddCmd(new DtmCmdSwitchPoints(this, num, 45, 46), true, true, true, false);
-				AddCmd(new DtmCmdInt(this, 65535, 180, 45), true, true, true, false);
-				AddCmd(new DtmCmdInt(this, 65535, 181, 46), true, true, true, false);
+				AddCmd(new DtmCmdSwitchPoints(this, index, (int)VAR.VarNearLimit1, (int)VAR.VarFarLimit1), true, true, true, false);
+				AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_ANALOGSETPOINTS_POINT1, (int)VAR.VarNearLimit1), true, true, true, false);
+				AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_ANALOGSETPOINTS_POINT2, (int)VAR.VarFarLimit1), true, true, true, false);
 			}
-			AddCmd(new DtmCmdEvaluationConfiguration(this, 97, 79, 80, 81, 82, 94, 92, 91, 93), true, true, true, false);
-			AddCmd(new DtmCmdByte(this, 65535, 400, 79), true, true, true, false);
-			AddCmd(new DtmCmdByte(this, 65535, 401, 80), true, true, true, false);
-			AddCmd(new DtmCmdByte(this, 65535, 402, 81), true, true, true, false);
-			AddCmd(new DtmCmdByte(this, 65535, 403, 82), true, true, true, false);
-			AddCmd(new DtmCmdByte(this, 65535, 404, 94), true, true, true, false);
-			AddCmd(new DtmCmdInt(this, 65535, 405, 92), true, true, true, false);
-			AddCmd(new DtmCmdInt(this, 65535, 406, 91), true, true, true, false);
-			AddCmd(new DtmCmdInt(this, 65535, 407, 93), true, true, true, false);
+			AddCmd(new DtmCmdEvaluationConfiguration(this, DtmConsts.CINDEX_EVALUATIONCONFIGURATION, (int)VAR.VarBeamWidth, (int)VAR.VarSmallBeamWidth, (int)VAR.VarMediumBeamWidth, (int)VAR.VarWideBeamWidth, (int)VAR.VarPulseLength, (int)VAR.VarSensorCycleTime, (int)VAR.VarForegroundSuppression, (int)VAR.VarBackgroundSuppression), true, true, true, false);
+			AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_EVALUATIONCONFIGURATION_BEAMWIDTH, (int)VAR.VarBeamWidth), true, true, true, false);
+			AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_EVALUATIONCONFIGURATION_SMALLBEAMWIDTH, (int)VAR.VarSmallBeamWidth), true, true, true, false);
+			AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_EVALUATIONCONFIGURATION_MEDIUMBEAMWIDTH, (int)VAR.VarMediumBeamWidth), true, true, true, false);
+			AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_EVALUATIONCONFIGURATION_WIDEBEAMWIDTH, (int)VAR.VarWideBeamWidth), true, true, true, false);
+			AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_EVALUATIONCONFIGURATION_BURSTTIME, (int)VAR.VarPulseLength), true, true, true, false);
+			AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_EVALUATIONCONFIGURATION_CYCLETIME, (int)VAR.VarSensorCycleTime), true, true, true, false);
+			AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_EVALUATIONCONFIGURATION_FOREGROUND, (int)VAR.VarForegroundSuppression), true, true, true, false);
+			AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_EVALUATIONCONFIGURATION_BACKGROUND, (int)VAR.VarBackgroundSuppression), true, true, true, false);
 			// The locator indication command is kept in a field so it can be sent later. Its
 			// AddCmd flags differ from the plain parameter commands, with the second flag false.
-			m_CmdLocatorIndication = new DtmCmdByte(this, 127, 280, 235);
+			m_CmdLocatorIndication = new DtmCmdByte(this, DtmConsts.CINDEX_LOCATORINDICATION, DtmConsts.CINDEX_UCPROGIR_LOCATORINDICATION, (int)VAR.VarLocatorIndication);
 			AddCmd(m_CmdLocatorIndication, true, false, true, false);
-			cmd = new DtmCmdTemperature(this, 100, 89, 90);
+			cmd = new DtmCmdTemperature(this, DtmConsts.CINDEX_TEMPERATURE, (int)VAR.VarTemperatureCompensation, (int)VAR.VarOperatingTemperature);
 			AddCmd(cmd, true, true, true, false);
 			// The reader polls the temperature command. It starts disabled and never polls until
 			// something sets Enabled; once enabled it runs at 500.
 			m_TempratureCompensationStateReader = new CyclicCmdReader(DTMModule, cmd, 500, false);
 			m_TempratureCompensationStateReader.Enabled = false;
 			AddCyclicDataReader(m_TempratureCompensationStateReader);
-			AddCmd(new DtmCmdByte(this, 65535, 326, 89), true, true, true, false);
-			AddCmd(new DtmCmdByte(this, 65535, 327, 90), true, true, true, false);
+			AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_TEMPERATURE_COMPENSATION, (int)VAR.VarTemperatureCompensation), true, true, true, false);
+			AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_TEMPERATURE_WORKTEMP, (int)VAR.VarOperatingTemperature), true, true, true, false);
 			// `cmd` is reused here. This byte command and the echo command registered after it
-			// both refer to object 99.
-			cmd = new DtmCmdByte(this, 101, 408, 99);
+			// both refer to VarSynchronizationMode.
+			cmd = new DtmCmdByte(this, DtmConsts.CINDEX_SYCHRONISATIONMODE, DtmConsts.CINDEX_UCPROGIR_SYCHRONISATIONMODE, (int)VAR.VarSynchronizationMode);
 			AddCmd(cmd, true, true, true, false);
-			AddCmd(new DtmCmdEcho(this, 99, 83, 102, 84, 85, 86, 87, 88), true, true, true, false);
-			AddCmd(new DtmCmdByte(this, 65535, 460, 83), true, true, true, false);
-			AddCmd(new DtmCmdByte(this, 65535, 461, 102), true, true, true, false);
-			AddCmd(new DtmCmdByte(this, 65535, 462, 84), true, true, true, false);
-			AddCmd(new DtmCmdByte(this, 65535, 463, 85), true, true, true, false);
-			AddCmd(new DtmCmdByte(this, 65535, 464, 86), true, true, true, false);
-			AddCmd(new DtmCmdByte(this, 65535, 465, 87), true, true, true, false);
-			AddCmd(new DtmCmdInt(this, 65535, 466, 88), true, true, true, false);
-			cmd = new DtmCmdByte(this, 117, 321, 109);
+			AddCmd(new DtmCmdEcho(this, DtmConsts.CINDEX_ECHOMODE, (int)VAR.VarEchoEvaluation, (int)VAR.VarNoEcho, (int)VAR.VarEvaluationMethod, (int)VAR.VarAverageSkipCount, (int)VAR.VarWeighting, (int)VAR.VarAllowedDeviation, (int)VAR.VarSkipTime), true, true, true, false);
+			AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOMODE_ECHOSELECT, (int)VAR.VarEchoEvaluation), true, true, true, false);
+			AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOMODE_NOECHOMODE, (int)VAR.VarNoEcho), true, true, true, false);
+			AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOMODE_METHOD, (int)VAR.VarEvaluationMethod), true, true, true, false);
+			AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOMODE_MXN, (int)VAR.VarAverageSkipCount), true, true, true, false);
+			AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOMODE_PT1WEIGHT, (int)VAR.VarWeighting), true, true, true, false);
+			AddCmd(new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOMODE_PT1DEVIATION, (int)VAR.VarAllowedDeviation), true, true, true, false);
+			AddCmd(new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOMODE_PT1SKIPTIME, (int)VAR.VarSkipTime), true, true, true, false);
+			cmd = new DtmCmdByte(this, DtmConsts.CINDEX_LOCKING, DtmConsts.CINDEX_UCPROGIR_LOCKING, (int)VAR.VarProgrammingButtons);
 			AddCmd(cmd, true, true, true, false);
-			AddCmd(new DtmCmdString(this, 32, 25, 23, 37), true, true, true, false);
-			AddCmd(new DtmCmdString(this, 32, 26, 24, 38), true, true, true, false);
-			AddCmd(new DtmCmdString(this, 32, 24, 18, 39), true, true, true, false);
+			AddCmd(new DtmCmdString(this, 32, DtmConsts.CINDEX_FUNCTIONTAG, DtmConsts.CINDEX_UCPROGIR_FUNCTIONTAG, (int)VAR.VarFunctionTag), true, true, true, false);
+			AddCmd(new DtmCmdString(this, 32, DtmConsts.CINDEX_LOCATIONTAG, DtmConsts.CINDEX_UCPROGIR_LOCATIONTAG, (int)VAR.VarLocationTag), true, true, true, false);
+			AddCmd(new DtmCmdString(this, 32, DtmConsts.CINDEX_APPLICATIONSPECIFICTAG, DtmConsts.CINDEX_UCPROGIR_APPLICATIONSPECIFICTAG, (int)VAR.VarApplicationTag), true, true, true, false);
 			// Operating hours are registered with only the third flag set, like the identification
 			// strings.
-			AddCmd(new DtmCmdOperatingHours(this, 224, 320, 40), false, false, true, false);
-			if (flag)
+			AddCmd(new DtmCmdOperatingHours(this, DtmConsts.CINDEX_OPERATIONHOURS, DtmConsts.CINDEX_UCPROGIR_OPERATIONHOURS, (int)VAR.VarOperationHours), false, false, true, false);
+			if (oldFirmware)
 			{
-				num = 239;
+				index = DtmConsts.CINDEX_THRESHOLDINFO_OLD;
 			}
 			else
 			{
-				num = 238;
+				index = DtmConsts.CINDEX_THRESHOLDINFO_NEW;
 			}
-			// Threshold and echo array commands get flag-dependent indices. When the flag is set,
+			// Threshold and echo array commands get firmware-dependent indices. When the flag is set,
 			// the echo array takes 238, the value the threshold uses when it is not set, so the
 			// two choices must be changed as a pair.
-			m_CmdThresholdInfo = new DtmCmdThreshold(this, (ushort)num, 370, 191);
+			m_CmdThresholdInfo = new DtmCmdThreshold(this, index, DtmConsts.CINDEX_UCPROGIR_THRESHOLDINFO, (int)VAR.VarThresholdInfo);
 			AddCmd(m_CmdThresholdInfo, true, false, true, false);
-			if (flag)
+			if (oldFirmware)
 			{
-				num = 238;
+				index = DtmConsts.CINDEX_ECHOARRAY_OLD;
 			}
 			else
 			{
-				num = 237;
+				index = DtmConsts.CINDEX_ECHOARRAY_NEW;
 			}
-			m_CmdEchoArray = new DtmCmdEchoArray(this, (ushort)num, 365, 117);
+			m_CmdEchoArray = new DtmCmdEchoArray(this, index, DtmConsts.CINDEX_UCPROGIR_ECHOARRAY, (int)VAR.VarEchoArray);
 			AddCmd(m_CmdEchoArray, false, false, false, false);
 			// The echo array reader polls at 15, far faster than the 100 used by the other cyclic
 			// readers. It starts disabled, and the EnabledChanged handler is attached before the
@@ -495,116 +495,116 @@ namespace SELBERO.PF.UC18GS.Dtm
 			m_CyclicEchoArrayReader.Enabled = false;
 			m_CyclicEchoArrayReader.EnabledChanged += CyclicEchoArrayReader_EnabledChanged;
 			AddCyclicDataReader(m_CyclicEchoArrayReader);
-			// These 30 object ids must match, in order, the ten three-object groups stored in
-			// m_SuppressionObjList above: area 1 is 161 to 163 and area 10 is 188 to 190. If an
+			// These 30 objects must match, in order, the ten three-object groups stored in
+			// m_SuppressionObjList above: area 1 is VarSuppressionStartPoint1 to VarSuppressionLength1 and area 10 is VarSuppressionStartPoint10 to VarSuppressionLength10. If an
 			// area is added or renumbered, this array, the dictionary and the per-object commands
 			// below must change together.
-			cmd = new DtmCmdEchoSuppression(this, 98, 115, new int[] { 161, 162, 163, 164, 165, 166, 167, 168, 169, 170, 171, 172, 173, 174, 175, 176, 177, 178, 179, 180, 181, 182, 183, 184, 185, 186, 187, 188, 189, 190 });
+			cmd = new DtmCmdEchoSuppression(this, DtmConsts.CINDEX_ECHOSUPPRESSION, (int)VAR.VarEchoSuppression, new int[] { (int)VAR.VarSuppressionStartPoint1, (int)VAR.VarSuppressionAmplitude1, (int)VAR.VarSuppressionLength1, (int)VAR.VarSuppressionStartPoint2, (int)VAR.VarSuppressionAmplitude2, (int)VAR.VarSuppressionLength2, (int)VAR.VarSuppressionStartPoint3, (int)VAR.VarSuppressionAmplitude3, (int)VAR.VarSuppressionLength3, (int)VAR.VarSuppressionStartPoint4, (int)VAR.VarSuppressionAmplitude4, (int)VAR.VarSuppressionLength4, (int)VAR.VarSuppressionStartPoint5, (int)VAR.VarSuppressionAmplitude5, (int)VAR.VarSuppressionLength5, (int)VAR.VarSuppressionStartPoint6, (int)VAR.VarSuppressionAmplitude6, (int)VAR.VarSuppressionLength6, (int)VAR.VarSuppressionStartPoint7, (int)VAR.VarSuppressionAmplitude7, (int)VAR.VarSuppressionLength7, (int)VAR.VarSuppressionStartPoint8, (int)VAR.VarSuppressionAmplitude8, (int)VAR.VarSuppressionLength8, (int)VAR.VarSuppressionStartPoint9, (int)VAR.VarSuppressionAmplitude9, (int)VAR.VarSuppressionLength9, (int)VAR.VarSuppressionStartPoint10, (int)VAR.VarSuppressionAmplitude10, (int)VAR.VarSuppressionLength10 });
 			AddCmd(cmd, true, true, true, false);
 			// The list is not created here, so each call appends to whatever it already holds.
 			// Every suppression command, the group command and the 31 per-object commands, goes
 			// into it so they can be handled as one set.
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdByte(this, 65535, 470, 115);
+			cmd = new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_ENABLE, (int)VAR.VarEchoSuppression);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 471, 161);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_STARTPOINT1, (int)VAR.VarSuppressionStartPoint1);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdByte(this, 65535, 472, 162);
+			cmd = new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_AMP1, (int)VAR.VarSuppressionAmplitude1);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 473, 163);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_WIDTH1, (int)VAR.VarSuppressionLength1);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 474, 164);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_STARTPOINT2, (int)VAR.VarSuppressionStartPoint2);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdByte(this, 65535, 475, 165);
+			cmd = new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_AMP2, (int)VAR.VarSuppressionAmplitude2);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 476, 166);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_WIDTH2, (int)VAR.VarSuppressionLength2);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 477, 167);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_STARTPOINT3, (int)VAR.VarSuppressionStartPoint3);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdByte(this, 65535, 478, 168);
+			cmd = new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_AMP3, (int)VAR.VarSuppressionAmplitude3);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 479, 169);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_WIDTH3, (int)VAR.VarSuppressionLength3);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 480, 170);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_STARTPOINT4, (int)VAR.VarSuppressionStartPoint4);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdByte(this, 65535, 481, 171);
+			cmd = new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_AMP4, (int)VAR.VarSuppressionAmplitude4);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 482, 172);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_WIDTH4, (int)VAR.VarSuppressionLength4);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 483, 173);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_STARTPOINT5, (int)VAR.VarSuppressionStartPoint5);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdByte(this, 65535, 484, 174);
+			cmd = new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_AMP5, (int)VAR.VarSuppressionAmplitude5);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 485, 175);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_WIDTH5, (int)VAR.VarSuppressionLength5);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 486, 176);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_STARTPOINT6, (int)VAR.VarSuppressionStartPoint6);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdByte(this, 65535, 487, 177);
+			cmd = new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_AMP6, (int)VAR.VarSuppressionAmplitude6);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 488, 178);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_WIDTH6, (int)VAR.VarSuppressionLength6);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 489, 179);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_STARTPOINT7, (int)VAR.VarSuppressionStartPoint7);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdByte(this, 65535, 490, 180);
+			cmd = new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_AMP7, (int)VAR.VarSuppressionAmplitude7);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 491, 181);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_WIDTH7, (int)VAR.VarSuppressionLength7);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 492, 182);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_STARTPOINT8, (int)VAR.VarSuppressionStartPoint8);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdByte(this, 65535, 493, 183);
+			cmd = new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_AMP8, (int)VAR.VarSuppressionAmplitude8);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 494, 184);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_WIDTH8, (int)VAR.VarSuppressionLength8);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 495, 185);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_STARTPOINT9, (int)VAR.VarSuppressionStartPoint9);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdByte(this, 65535, 496, 186);
+			cmd = new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_AMP9, (int)VAR.VarSuppressionAmplitude9);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 497, 187);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_WIDTH9, (int)VAR.VarSuppressionLength9);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 498, 188);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_STARTPOINT10, (int)VAR.VarSuppressionStartPoint10);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdByte(this, 65535, 499, 189);
+			cmd = new DtmCmdByte(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_AMP10, (int)VAR.VarSuppressionAmplitude10);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			cmd = new DtmCmdInt(this, 65535, 500, 190);
+			cmd = new DtmCmdInt(this, CDefinesValues.CIOLinkIndexNA, DtmConsts.CINDEX_UCPROGIR_ECHOSUPPRESSION_WIDTH10, (int)VAR.VarSuppressionLength10);
 			AddCmd(cmd, true, true, true, false);
 			m_CmdSuppressionListList.Add(cmd);
-			// The identification commands fill the objects in 238 to 252. These objects start as
+			// The identification commands fill the objects from VarHardwareRevision to VarIOLinkDataOutput. These objects start as
 			// "-/-" so the report shows a placeholder until the device has been read.
-			AddCmd(new DtmCmdString(this, 7, 22, 16, 238), false, false, true, false);
-			AddCmd(new DtmCmdString(this, 7, 23, 17, 239), false, false, true, false);
-			AddCmd(new DtmCmdIdParameter(this, 0, 242, 243, 244, 245, 246, 248, 249, 251, 252, 247), false, false, true, false);
-			AddCmd(new DtmCmdIdVendor(this, 11, 242, 243), false, false, true, false);
-			AddCmd(new DtmCmdIdDevice(this, 12, 244, 245), false, false, true, false);
+			AddCmd(new DtmCmdString(this, 7, DtmConsts.CINDEX_HARDWAREVERSION, DtmConsts.CINDEX_UCPROGIR_HARDWAREVERSION, (int)VAR.VarHardwareRevision), false, false, true, false);
+			AddCmd(new DtmCmdString(this, 7, DtmConsts.CINDEX_FIRMWAREVERSION, DtmConsts.CINDEX_UCPROGIR_FIRMWAREVERSION, (int)VAR.VarFirmwareRevision), false, false, true, false);
+			AddCmd(new DtmCmdIdParameter(this, DtmConsts.CINDEX_STANDARD, (int)VAR.VarIOLinkVendorId, (int)VAR.VarIOLinkVendorIdHex, (int)VAR.VarIOLinkDeviceId, (int)VAR.VarIOLinkDeviceIdHex, (int)VAR.VarIOLinkProtocolVersion, (int)VAR.VarIOLinkMinCylceTime, (int)VAR.VarIOLinkMasterCylceTime, (int)VAR.VarIOLinkDataInput, (int)VAR.VarIOLinkDataOutput, (int)VAR.VarIOLinkSIOSupport), false, false, true, false);
+			AddCmd(new DtmCmdIdVendor(this, DtmConsts.CINDEX_UCPROGIR_VENDORID, (int)VAR.VarIOLinkVendorId, (int)VAR.VarIOLinkVendorIdHex), false, false, true, false);
+			AddCmd(new DtmCmdIdDevice(this, DtmConsts.CINDEX_UCPROGIR_DEVICEID, (int)VAR.VarIOLinkDeviceId, (int)VAR.VarIOLinkDeviceIdHex), false, false, true, false);
 			// The print tree mirrors the parameter groups. Variables added with DATASET.DS_FACTORY
 			// are printed from the factory dataset; the rest use the default.
 			PrintRootMenu printRootMenu = new PrintRootMenu(Tracer, VAR.MenuParameter.ToString());
@@ -627,7 +627,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 			printBase = new PrintMenu(Tracer, VAR.MenuConfigurationOutput1.ToString());
 			printBase2.AddSubNode(printBase);
 			// Output 1 switch entries are printed only for a switch output 1.
-			if (uC18GSDeviceDescriptor.OutputType1 == enumOutputKind.Switch)
+			if (descriptor.OutputType1 == enumOutputKind.Switch)
 			{
 				printBase.AddSubNode(new PrintVariable(Tracer, VAR.VarOutputMode1.ToString(), "", false, null));
 				printBase.AddSubNode(new PrintVariable(Tracer, VAR.VarOutputLogic1.ToString(), "", false, null));
@@ -639,7 +639,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 				printBase.AddSubNode(new PrintVariable(Tracer, VAR.VarSwitchOnDelay1.ToString(), "", false, null));
 				printBase.AddSubNode(new PrintVariable(Tracer, VAR.VarSwitchOffDelay1.ToString(), "", false, null));
 			}
-			if (uC18GSDeviceDescriptor.OutputType2 == enumOutputKind.Switch)
+			if (descriptor.OutputType2 == enumOutputKind.Switch)
 			{
 				printMenu3 = new PrintMenu(Tracer, VAR.MenuConfigurationOutput2.ToString());
 				printBase2.AddSubNode(printMenu3);
