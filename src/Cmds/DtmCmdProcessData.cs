@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using SELBERO.DTM.General;
+using SELBERO.PF.UC18GS.Dtm;
 using DATASET = CWBaseDefinitions.DATASET;
 
 namespace SELBERO.PF.UC18GS.Cmds
@@ -99,10 +100,10 @@ namespace SELBERO.PF.UC18GS.Cmds
             m_CalculateAnalogValue = calculateanalogvalue;
             // The logging state, file and mode objects are fetched once here and used on every
             // sample; SetCmdData reads m_StateObj without a null check.
-            m_StateObj = bo.GetObject(DATASET.DATASET_RW, 217);
-            m_ModeObj = bo.GetObject(DATASET.DATASET_RW, 219);
+            m_StateObj = bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogActive);
+            m_ModeObj = bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogMode);
             m_StateObj.AddDelegate(this.OnLogActiveChanged);
-            m_FileObj = bo.GetObject(DATASET.DATASET_RW, 218);
+            m_FileObj = bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogFilename);
             m_BeforeList = new List<string>();
 
             bo.DTMModule.Delegates.DelegateLanguageChanged += this.OnLanguageChange;
@@ -335,61 +336,61 @@ namespace SELBERO.PF.UC18GS.Cmds
                 {
                     float realvalue = 0;
 
-                    // Slot 44 picks current (0, in mA) or voltage, and slot 43 picks normal or
+                    // The output type picks current (0, in mA) or voltage, and the output mode picks normal or
                     // inverted direction; inverted swaps the lower and upper analog limits.
-                    int min = base.Bo.GetObject(DATASET.DATASET_RO, 44).Int;
-                    int val = base.Bo.GetObject(DATASET.DATASET_RO, 43).Int;
+                    int outputType = base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarOutputTypeAnalog1).Int;
+                    int outputMode = base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarOutputModeAnalog1).Int;
 
-                    string strUnit = min == 0 ? "mA" : "V";
+                    string strUnit = outputType == 0 ? "mA" : "V";
 
                     float lowerlimitma = 0;
                     float upperlimitma = 0;
 
-                    if (min == 0)
+                    if (outputType == 0)
                     {
                         //4-20mA
 
-                        if (val == 0)
+                        if (outputMode == 0)
                         {
-                            lowerlimitma = base.Bo.GetObject(DATASET.DATASET_RO, 49).Float;
-                            upperlimitma = base.Bo.GetObject(DATASET.DATASET_RO, 51).Float;
+                            lowerlimitma = base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputCurrent1).Float;
+                            upperlimitma = base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputCurrent1).Float;
                         }
                         else
                         {
                             //反向
-                            upperlimitma = base.Bo.GetObject(DATASET.DATASET_RO, 49).Float;
-                            lowerlimitma = base.Bo.GetObject(DATASET.DATASET_RO, 51).Float;
+                            upperlimitma = base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputCurrent1).Float;
+                            lowerlimitma = base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputCurrent1).Float;
                         }
                     }
                     else
                     {
-                        if (val == 0)
+                        if (outputMode == 0)
                         {
-                            lowerlimitma = base.Bo.GetObject(DATASET.DATASET_RO, 50).Float;
-                            upperlimitma = base.Bo.GetObject(DATASET.DATASET_RO, 52).Float;
+                            lowerlimitma = base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputVoltage1).Float;
+                            upperlimitma = base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputVoltage1).Float;
                         }
                         else
                         {
                             //反向
-                            upperlimitma = base.Bo.GetObject(DATASET.DATASET_RO, 50).Float;
-                            lowerlimitma = base.Bo.GetObject(DATASET.DATASET_RO, 52).Float;
+                            upperlimitma = base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarLowerOutputVoltage1).Float;
+                            lowerlimitma = base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarUpperOutputVoltage1).Float;
                         }
                     }
 
                     switch ((ushort)meausrement)
                     {
                         case 0x7FFC:
-                            // No echo: with slot 102 at 0 the text shows "-/-" and the trend gets
-                            // 0; otherwise slot 105 selects hold last value, upper limit, or a
+                            // No echo: with VarNoEcho at 0 the text shows "-/-" and the trend gets
+                            // 0; otherwise VarErrorModeAnalogOutput1 selects hold last value, upper limit, or a
                             // fixed substitute value.
-                            if (base.Bo.GetObject(DATASET.DATASET_RO, 102).Int == 0)
+                            if (base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarNoEcho).Int == 0)
                             {
-                                base.Bo.GetObject(DATASET.DATASET_RO, 197).String = "-/-";
+                                base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarAnalogOutputText).String = "-/-";
                             }
                             else
                             {
 
-                                switch (base.Bo.GetObject(DATASET.DATASET_RO, 105).Int)
+                                switch (base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarErrorModeAnalogOutput1).Int)
                                 {
                                     case 0:
                                         realvalue = m_LastValidValue;
@@ -398,25 +399,25 @@ namespace SELBERO.PF.UC18GS.Cmds
                                         realvalue = upperlimitma;
                                         break;
                                     default:
-                                        if (min == 0)
+                                        if (outputType == 0)
                                         {
-                                            realvalue = base.Bo.GetObject(DATASET.DATASET_RO, 106).Float;
+                                            realvalue = base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarErrorReplacementValueCurrentOutput1).Float;
                                         }
                                         else
                                         {
-                                            realvalue = base.Bo.GetObject(DATASET.DATASET_RO, 107).Float;
+                                            realvalue = base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarErrorReplacementValueVoltageOutput1).Float;
                                         }
                                         break;
                                 }
-                                base.Bo.GetObject(DATASET.DATASET_RO, 197).String = realvalue.ToString("0.00") + " " + strUnit;
+                                base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarAnalogOutputText).String = realvalue.ToString("0.00") + " " + strUnit;
                             }
                             // In the no-echo case analogvalue stays 0 and m_LastValidValue is not
                             // updated.
                             sbGraphValue.Append(realvalue.ToString(System.Globalization.CultureInfo.InvariantCulture));
                             break;
                         default:
-                            int distancelowerlimit = base.Bo.GetObject(DATASET.DATASET_RO, 45).Int;
-                            int distanceupperlimit = base.Bo.GetObject(DATASET.DATASET_RO, 46).Int;
+                            int distancelowerlimit = base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarNearLimit1).Int;
+                            int distanceupperlimit = base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarFarLimit1).Int;
 
                             // Distances at or outside the distance window clamp to the matching
                             // analog limit.
@@ -436,7 +437,7 @@ namespace SELBERO.PF.UC18GS.Cmds
 
                             analogvalue = realvalue;
                             m_LastValidValue = realvalue;
-                            base.Bo.GetObject(DATASET.DATASET_RO, 197).String = realvalue.ToString("0.00") + " " + strUnit;
+                            base.Bo.GetObject(DATASET.DATASET_RO, (int)VAR.VarAnalogOutputText).String = realvalue.ToString("0.00") + " " + strUnit;
                             sbGraphValue.Append(realvalue.ToString(System.Globalization.CultureInfo.InvariantCulture));
                             break;
 
@@ -492,7 +493,7 @@ namespace SELBERO.PF.UC18GS.Cmds
                                 else
                                 {
                                     //是否超过设置的时间
-                                    if (m_Timer.TimeElapstMS > base.Bo.GetObject(DATASET.DATASET_RW, 220).Int * 100)
+                                    if (m_Timer.TimeElapstMS > base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogTimeInterval).Int * 100)
                                     {
                                         blog = true;
                                         m_Timer.SetStart();
@@ -506,9 +507,9 @@ namespace SELBERO.PF.UC18GS.Cmds
                                 {
 
 
-                                    // Slots 229 and 230 select the edge per output: 1 falling, 2
+                                    // VarLogOutput1 and VarLogOutput2 select the edge per output: 1 falling, 2
                                     // rising, 3 any change; other values never trigger.
-                                    switch (base.Bo.GetObject(DATASET.DATASET_RW, 229).Int)
+                                    switch (base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogOutput1).Int)
                                     {
                                         case 1:
                                             blog = m_LastOutput1.Value == 1 && output1 == 0;
@@ -525,7 +526,7 @@ namespace SELBERO.PF.UC18GS.Cmds
                                 {
                                     if (m_LastOutput2.HasValue)
                                     {
-                                        switch (base.Bo.GetObject(DATASET.DATASET_RW, 230).Int)
+                                        switch (base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogOutput2).Int)
                                         {
                                             case 1:
                                                 blog = m_LastOutput2.Value == 1 && output2 == 0;
@@ -546,14 +547,14 @@ namespace SELBERO.PF.UC18GS.Cmds
                                 logafter = true;
                                 if (m_LastMeasurementValue.HasValue)
                                 {
-                                    int mvType = base.Bo.GetObject(DATASET.DATASET_RW, 225).Int;
-                                    int vType = base.Bo.GetObject(DATASET.DATASET_RW, 223).Int;
+                                    int mvType = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogToleranceUnit).Int;
+                                    int vType = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogToleranceMode).Int;
 
                                     // With vType not 0 the analog value is compared truncated to a
                                     // whole number.
                                     float currValue = vType == 0 ? meausrement : (int)analogvalue;
                                     float lastValue = vType == 0 ? m_LastMeasurementValue.Value : m_LastAnalogValue.Value;
-                                    float limitValue = base.Bo.GetObject(DATASET.DATASET_RW, 224).Float;
+                                    float limitValue = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogToleranceValue).Float;
 
                                     if (mvType == 0)
                                     {
@@ -580,10 +581,10 @@ namespace SELBERO.PF.UC18GS.Cmds
                                 }
                                 break;
                             case 4:
-                                int vTypeN = base.Bo.GetObject(DATASET.DATASET_RW, 226).Int;
+                                int vTypeN = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogLimitMode).Int;
                                 float currValueN = vTypeN == 0 ? meausrement : (int)analogvalue;
                                 float lastValueN = 0;
-                                float limitValueN = base.Bo.GetObject(DATASET.DATASET_RW, 227).Float;
+                                float limitValueN = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogLimitValue).Float;
 
                                 logafter = true;
                                 if (m_LastMeasurementValue.HasValue)
@@ -594,7 +595,7 @@ namespace SELBERO.PF.UC18GS.Cmds
                                 
                                 // Mode 0 logs on crossing the limit in either direction; otherwise
                                 // it logs on every sample above the limit.
-                                if ( base.Bo.GetObject(DATASET.DATASET_RW, 228).Int == 0)
+                                if ( base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogLimitTrigger).Int == 0)
                                 {
                                     if (lastValueN < limitValueN)
                                     {
@@ -670,13 +671,13 @@ namespace SELBERO.PF.UC18GS.Cmds
                             else
                             {
                                
-                                // After a trigger, up to slot 222 further samples are written;
-                                // after that, samples go into a rolling pre-trigger buffer of slot
-                                // 221 entries.
+                                // After a trigger, up to VarLogAfter further samples are written;
+                                // after that, samples go into a rolling pre-trigger buffer of
+                                // VarLogBefore entries.
                                 if (logafter)
                                 {
                                     //后面读取
-                                    int iNums = base.Bo.GetObject(DATASET.DATASET_RW, 222).Int;
+                                    int iNums = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogAfter).Int;
 
                                     // Each following sample, and the closing separator,
                                     // increments m_AfterCount, which is reset only by the next
@@ -696,7 +697,7 @@ namespace SELBERO.PF.UC18GS.Cmds
                                     else
                                     {
                                         //读取前
-                                        int iReadBefore = base.Bo.GetObject(DATASET.DATASET_RW, 221).Int;
+                                        int iReadBefore = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogBefore).Int;
 
                                         if (iReadBefore > 0) 
                                         {

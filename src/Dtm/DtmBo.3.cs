@@ -255,7 +255,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 							// The factory reset write depends on the active protocol. The protocol
 							// ID and the index and value written are device constants that must
 							// match the protocol in use.
-							if (((DeviceComm)CommModule).CurrentProtocolId == "B029D3CD-2147-4259-9950-926DB57E9323")
+							if (((DeviceComm)CommModule).CurrentProtocolId == DtmComm.CUCProgIrId)
 							{
 								data[0] = 1;
 								((DeviceComm)CommModule).TransactionRequest(UCProgIrWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, (ushort)42, data), (ITransactionCallback)this);

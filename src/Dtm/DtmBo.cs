@@ -84,7 +84,7 @@ namespace SELBERO.PF.UC18GS.Dtm
                 }
                 if (WarningMessage)
                 {
-                    OpenModalDialog(500);
+                    OpenModalDialog(DtmConsts.CFUNCID_CONNECTUPDOWNLOAD);
                 }
             }
         }
@@ -98,23 +98,23 @@ namespace SELBERO.PF.UC18GS.Dtm
                 // Each handler is fed the current online value so dependent settings match the
                 // device after loading; OnEvaluationViewSelectionChanged runs twice, once before
                 // and once after the evaluation method and analog error mode handlers.
-                OnOutputModeChanged(GetObject(DATASET.ONLINE_DATASET, 053));
+                OnOutputModeChanged(GetObject(DATASET.ONLINE_DATASET, (int)VAR.VarOutputMode1));
             }
             if ((this.DeviceDescriptor as UC18GSDeviceDescriptor).OutputType2 == enumOutputKind.Switch)
             {
-                OnOutputModeChanged(GetObject(DATASET.ONLINE_DATASET, 065));
+                OnOutputModeChanged(GetObject(DATASET.ONLINE_DATASET, (int)VAR.VarOutputMode2));
             }
             else
             {
-                OnOutputTypeAnalogChanged(GetObject(DATASET.ONLINE_DATASET, 044));
+                OnOutputTypeAnalogChanged(GetObject(DATASET.ONLINE_DATASET, (int)VAR.VarOutputTypeAnalog1));
             }
-            OnEchoSuppressionChanged(GetObject(DATASET.ONLINE_DATASET, 115));
-            OnEvaluationViewSelectionChanged(GetObject(DATASET.ONLINE_DATASET, 078));
-            OnEvaluationMethodChanged(GetObject(DATASET.ONLINE_DATASET, 084));
-            OnErrorModeAnalogChanged(GetObject(DATASET.ONLINE_DATASET, 105));
-            OnEvaluationViewSelectionChanged(GetObject(DATASET.ONLINE_DATASET, 078));
-            OnLogModeChanged(GetObject(DATASET.ONLINE_DATASET, 219));
-            OnLogLimitModeChanged(GetObject(DATASET.ONLINE_DATASET, 226));
+            OnEchoSuppressionChanged(GetObject(DATASET.ONLINE_DATASET, (int)VAR.VarEchoSuppression));
+            OnEvaluationViewSelectionChanged(GetObject(DATASET.ONLINE_DATASET, (int)VAR.VarEvaluationViewSelection));
+            OnEvaluationMethodChanged(GetObject(DATASET.ONLINE_DATASET, (int)VAR.VarEvaluationMethod));
+            OnErrorModeAnalogChanged(GetObject(DATASET.ONLINE_DATASET, (int)VAR.VarErrorModeAnalogOutput1));
+            OnEvaluationViewSelectionChanged(GetObject(DATASET.ONLINE_DATASET, (int)VAR.VarEvaluationViewSelection));
+            OnLogModeChanged(GetObject(DATASET.ONLINE_DATASET, (int)VAR.VarLogMode));
+            OnLogLimitModeChanged(GetObject(DATASET.ONLINE_DATASET, (int)VAR.VarLogLimitMode));
 
         }
         
@@ -147,7 +147,7 @@ namespace SELBERO.PF.UC18GS.Dtm
             // The command list is filtered by protocol: when the active protocol id matches this
             // value, only commands with a positive UcProgIrIndex are eligible, so a variable with
             // no such command yields null.
-            bool Program_IR_mode = ((DeviceComm)base.DTMModule.CommModule).CurrentProtocolId == "B029D3CD-2147-4259-9950-926DB57E9323";
+            bool Program_IR_mode = ((DeviceComm)base.DTMModule.CommModule).CurrentProtocolId == DtmComm.CUCProgIrId;
 
             // The first matching command in CmdList order wins; if several commands carry the same
             // variable id, iteration order decides which one is used.
@@ -157,7 +157,7 @@ namespace SELBERO.PF.UC18GS.Dtm
                 {
                     if (!Program_IR_mode || ((DtmBaseCmd)pair.Value).UcProgIrIndex > 0)
                     {
-                        pCmd = pair.Value as BaseCmd;
+                        pCmd = pair.Value;
                         break;
                     }
                 }
@@ -179,9 +179,9 @@ namespace SELBERO.PF.UC18GS.Dtm
             // communication goes away; both readers must already be assigned or this throws.
             m_CyclicEchoArrayReader.Enabled = false;
             m_TempratureCompensationStateReader.Enabled = false;
-            // Variable 217 is reset to 0 so the online dataset does not keep a stale value after
+            // VarLogActive is reset to 0 so the online dataset does not keep a stale value after
             // release.
-            this.GetObject(DATASET.ONLINE_DATASET, 217).Value = 0;
+            this.GetObject(DATASET.ONLINE_DATASET, (int)VAR.VarLogActive).Value = 0;
             base.OnCommunicationReleased();
         }
 

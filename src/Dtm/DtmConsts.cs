@@ -426,8 +426,8 @@ namespace SELBERO.PF.UC18GS.Dtm
 
             // Both supported service interfaces are registered as port-type bus categories.
             // Removing one stops the host from offering this DTM on that interface.
-            temp.AddBusCategory("2C4CD8B8-D509-4ECB-94A7-019F12569C8B", "IO-LINK", CWBaseDefinitions.COMMTYPE.PORT);
-            temp.AddBusCategory("B029D3CD-2147-4259-9950-926DB57E9323", "UC-PROG-IR", CWBaseDefinitions.COMMTYPE.PORT);
+            temp.AddBusCategory(CDefinesValues.CSPECIFICATION_ProtocolID, "IO-LINK", CWBaseDefinitions.COMMTYPE.PORT);
+            temp.AddBusCategory(DtmComm.CUCProgIrId, "UC-PROG-IR", CWBaseDefinitions.COMMTYPE.PORT);
             foreach (int item in languages)
             {
                 // Languages are passed as decimal strings of the integer IDs that the localisation

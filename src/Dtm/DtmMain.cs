@@ -118,10 +118,10 @@ namespace SELBERO.PF.UC18GS.Dtm
                 parameterinfo.AddLanguage((LANGUAGE_ID)lang);
 
             // Define bus categories
-            parameterinfo.AddBusCategory("2C4CD8B8-D509-4ECB-94A7-019F12569C8B", "IO-LINK", COMMTYPE.NONE);
+            parameterinfo.AddBusCategory(CDefinesValues.CSPECIFICATION_ProtocolID, "IO-LINK", COMMTYPE.NONE);
             // Second bus category for the infrared programming adapter; its GUID must match the
             // protocol id tested in HandleIDtmInformation2_GetDeviceIdentificationInformation.
-            parameterinfo.AddBusCategory("B029D3CD-2147-4259-9950-926DB57E9323", "UC-PROG-IR", COMMTYPE.NONE);
+            parameterinfo.AddBusCategory(DtmComm.CUCProgIrId, "UC-PROG-IR", COMMTYPE.NONE);
 
             // The tag comes from the CONFIG data set, the same place
             // HandleIDtmParameter_SetParameters writes a new tag to.
@@ -359,7 +359,7 @@ namespace SELBERO.PF.UC18GS.Dtm
         {
             string outxml = "";
             // Must match the UC-PROG-IR bus category GUID registered in CalculateParameters.
-            if (protocolId == "B029D3CD-2147-4259-9950-926DB57E9323")
+            if (protocolId == DtmComm.CUCProgIrId)
             {
 
                 outxml = @"<?xml version=""1.0"" ?>
