@@ -53,51 +53,51 @@ namespace SELBERO.PF.UC18GS.Cmds
 
       if ( (iolinksubindex == CDefinesValues.CSUBINDEX_NA) || (iolinksubindex == 1) )
       {
-        obj = GetObject(0);		// AO Output Type
+        obj = GetObject(CVAROUTPUTTYPE);		// AO Output Type
         // If a field's object is missing, cnt does not advance, and the later fields shift left in
         // the full record.
         if (obj != null) data[cnt++] = obj.Byte;
       }
       if ( (iolinksubindex == CDefinesValues.CSUBINDEX_NA) || (iolinksubindex == 2) )
       {
-        obj = GetObject(1);		// AO Output Mode
+        obj = GetObject(CVAROUTPUTMODE);		// AO Output Mode
         if (obj != null) data[cnt++] = obj.Byte;
       }
       if ( (iolinksubindex == CDefinesValues.CSUBINDEX_NA) || (iolinksubindex == 3) )
       {
-        obj = GetObject(2);		// AO Current Low
+        obj = GetObject(CVARCURRENTLOW);		// AO Current Low
         // Values that don't fit in a byte are swallowed, leaving 0, but cnt still advances so the
         // later fields stay aligned.
         if (obj != null) { try { data[cnt] = Convert.ToByte(obj.Float * 10); } catch { } cnt++; }
       }
       if ( (iolinksubindex == CDefinesValues.CSUBINDEX_NA) || (iolinksubindex == 4) )
       {
-        obj = GetObject(3);		// AO Current High
+        obj = GetObject(CVARCURRENTHIGH);		// AO Current High
         if (obj != null) { try { data[cnt] = Convert.ToByte(obj.Float * 10); } catch { } cnt++; }
       }
       if ( (iolinksubindex == CDefinesValues.CSUBINDEX_NA) || (iolinksubindex == 5) )
       {
-        obj = GetObject(4);		// AO Voltage Low
+        obj = GetObject(CVARVOLTAGELOW);		// AO Voltage Low
         if (obj != null) { try { data[cnt] = Convert.ToByte(obj.Float * 10); } catch { } cnt++; }
       }
       if ( (iolinksubindex == CDefinesValues.CSUBINDEX_NA) || (iolinksubindex == 6) )
       {
-        obj = GetObject(5);		// AO Voltage High
+        obj = GetObject(CVARVOLTAGEHIGH);		// AO Voltage High
         if (obj != null) { try { data[cnt] = Convert.ToByte(obj.Float * 10); } catch { } cnt++; }
       }
       if ( (iolinksubindex == CDefinesValues.CSUBINDEX_NA) || (iolinksubindex == 7) )
       {
-        obj = GetObject(6);		// AO Error Mode
+        obj = GetObject(CVARERRORMODE);		// AO Error Mode
         if (obj != null) data[cnt++] = obj.Byte;
       }
       if ( (iolinksubindex == CDefinesValues.CSUBINDEX_NA) || (iolinksubindex == 8) )
       {
-        obj = GetObject(7);		// AO Error Current
+        obj = GetObject(CVARERRORCURRENT);		// AO Error Current
         if (obj != null) { try { data[cnt] = Convert.ToByte(obj.Float * 10); } catch { } cnt++; }
       }
       if ( (iolinksubindex == CDefinesValues.CSUBINDEX_NA) || (iolinksubindex == 9) )
       {
-        obj = GetObject(8);		// AO Error Voltage
+        obj = GetObject(CVARERRORVOLTAGE);		// AO Error Voltage
         if (obj != null) { try { data[cnt] = Convert.ToByte(obj.Float * 10); } catch { } cnt++; }
       }
 
@@ -114,31 +114,31 @@ namespace SELBERO.PF.UC18GS.Cmds
       {
         CWGenericBase.CWGenericDataType obj = null;
 
-        obj = GetObject(0);
+        obj = GetObject(CVAROUTPUTTYPE);
         if (obj != null ) obj.Value = response[0];	// AO Output Type
 
-        obj = GetObject(1);
+        obj = GetObject(CVAROUTPUTMODE);
         if (obj != null ) obj.Value = response[1];	// AO Output Mode
 
-        obj = GetObject(2);
+        obj = GetObject(CVARCURRENTLOW);
         if (obj != null ) obj.Value = 0.1 * response[2];	// AO Current Low
 
-        obj = GetObject(3);
+        obj = GetObject(CVARCURRENTHIGH);
         if (obj != null ) obj.Value = 0.1 * response[3];	// AO Current High
         
-        obj = GetObject(4);
+        obj = GetObject(CVARVOLTAGELOW);
         if (obj != null ) obj.Value = 0.1 * response[4];	// AO Voltage Low
         
-        obj = GetObject(5);
+        obj = GetObject(CVARVOLTAGEHIGH);
         if (obj != null ) obj.Value = 0.1 * response[5];	// AO Voltage High
         
-        obj = GetObject(6);
+        obj = GetObject(CVARERRORMODE);
         if (obj != null ) obj.Value = response[6];	// AO Error Mode
         
-        obj = GetObject(7);
+        obj = GetObject(CVARERRORCURRENT);
         if (obj != null ) obj.Value = 0.1 * response[7];	// AO Error Current
         
-        obj = GetObject(8);
+        obj = GetObject(CVARERRORVOLTAGE);
         if (obj != null ) obj.Value = 0.1 * response[8];	// AO Error Voltage
 
         retvalue = true;

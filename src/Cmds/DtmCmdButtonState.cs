@@ -34,10 +34,10 @@ namespace SELBERO.PF.UC18GS.Cmds
 
         obj = GetObject(CVARBUTTON1);
         // Only byte 3 is used: bit 0 is button 1 and bit 1 is button 2. Bytes 0..2 are ignored.
-        if (obj != null ) obj.Value = ToolFunctions.GetBit(response[3], (Byte)0);		// Button State 1
+        if (obj != null ) obj.Value = ToolFunctions.GetBit(response[3], 0);		// Button State 1
 
         obj = GetObject(CVARBUTTON2);
-        if (obj != null ) obj.Value = ToolFunctions.GetBit(response[3], (Byte)1);		// Button State 2
+        if (obj != null ) obj.Value = ToolFunctions.GetBit(response[3], 1);		// Button State 2
 
         retvalue = true;
       }

@@ -59,7 +59,7 @@ namespace SELBERO.PF.UC18GS.Cmds
 
       if ( (iolinksubindex == CDefinesValues.CSUBINDEX_NA) || (iolinksubindex == 1) )
       {
-        obj = GetObject(0);		// Echo Suppression State
+        obj = GetObject(CVARECHOSUPPRESSION);		// Echo Suppression State
         if (obj != null) data[cnt++] = (byte)obj.Int;
       }
 
@@ -103,7 +103,7 @@ namespace SELBERO.PF.UC18GS.Cmds
         int cnt   = 1;
         int[] values = new int[3];
 
-				obj = GetObject(0);
+				obj = GetObject(CVARECHOSUPPRESSION);
 				if (obj != null ) obj.Value = response[0];		// Echo Suppression State
 
         for (int i = 2; i <= 31; i++)

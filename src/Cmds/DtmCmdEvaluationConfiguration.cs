@@ -60,7 +60,7 @@ namespace SELBERO.PF.UC18GS.Cmds
             int varbeamwidth, int varsmallwidth, int varmediumwidth,
             int varlargewidth, int varbursttime, int varcycletime,
             int varforegroundsuppression, int varbackgroundsuppression)
-            : base(bo, iolinkindex, (ushort)0xFFFF, varbeamwidth,
+            : base(bo, iolinkindex, CDefinesValues.CUCProgirIndexNA, varbeamwidth,
             new int[] { varsmallwidth, varmediumwidth, 
                 varlargewidth, varbursttime, varcycletime,
             varforegroundsuppression, varbackgroundsuppression })

@@ -41,7 +41,7 @@ namespace SELBERO.PF.UC18GS.Cmds
 
         // Builds a 24-bit ID with the top byte forced to zero, e.g. 01 02 03 gives 66051 and
         // "0x010203".
-        lValue = ToolFunctions.MakeDWord(ToolFunctions.MakeWord(0, response[0]),
+        lValue = ToolFunctions.MakeDWord(ToolFunctions.MakeWord(0, response[CSUBINDEX_DEVICE_ID1]),
                                          ToolFunctions.MakeWord(response[CSUBINDEX_DEVICE_ID2], response[CSUBINDEX_DEVICE_ID3]));
 
         obj = GetObject(CVARDEVICEID);

@@ -90,7 +90,7 @@ namespace SELBERO.PF.UC18GS.Cmds
             int variolinkprotocolversion, int variolinkmincylcetime,
             int variolinkmastercylcetime, int variolinkdatainput,
             int variolinkdataoutput, int variolinksiosupport)
-            : base(bo, iolinkindex, (ushort)0xFFFF, varvendorid,
+            : base(bo, iolinkindex, CDefinesValues.CUCProgirIndexNA, varvendorid,
            new int[] { varvendoridhex, vardeviceid, vardeviceidhex,
            variolinkprotocolversion,variolinkmincylcetime, variolinkmastercylcetime,  variolinkdatainput,
            variolinkdataoutput, variolinksiosupport })

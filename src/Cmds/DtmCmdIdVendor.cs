@@ -35,7 +35,7 @@ namespace SELBERO.PF.UC18GS.Cmds
         CWGenericBase.CWGenericDataType obj = null;
 
         // Big-endian: byte 0 is the high byte, e.g. 01 A0 gives 416 and "0x01A0".
-        iValue = ToolFunctions.MakeWord(response[0], response[1]);
+        iValue = ToolFunctions.MakeWord(response[CSUBINDEX_VENDOR_ID1], response[CSUBINDEX_VENDOR_ID2]);
         
         obj = GetObject(CVARVENDORID);
         if (obj != null) obj.Value = iValue.ToString();

@@ -547,16 +547,16 @@ namespace SELBERO.PF.UC18GS.Cmds
                                 logafter = true;
                                 if (m_LastMeasurementValue.HasValue)
                                 {
-                                    int mvType = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogToleranceUnit).Int;
-                                    int vType = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogToleranceMode).Int;
+                                    int toleranceUnit = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogToleranceUnit).Int;
+                                    int toleranceMode = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogToleranceMode).Int;
 
-                                    // With vType not 0 the analog value is compared truncated to a
+                                    // With toleranceMode not 0 the analog value is compared truncated to a
                                     // whole number.
-                                    float currValue = vType == 0 ? meausrement : (int)analogvalue;
-                                    float lastValue = vType == 0 ? m_LastMeasurementValue.Value : m_LastAnalogValue.Value;
+                                    float currValue = toleranceMode == 0 ? meausrement : (int)analogvalue;
+                                    float lastValue = toleranceMode == 0 ? m_LastMeasurementValue.Value : m_LastAnalogValue.Value;
                                     float limitValue = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogToleranceValue).Float;
 
-                                    if (mvType == 0)
+                                    if (toleranceUnit == 0)
                                     {
                                        // Absolute mode logs when the value moves by more than the
                                        // limit.
@@ -581,15 +581,15 @@ namespace SELBERO.PF.UC18GS.Cmds
                                 }
                                 break;
                             case 4:
-                                int vTypeN = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogLimitMode).Int;
-                                float currValueN = vTypeN == 0 ? meausrement : (int)analogvalue;
+                                int limitMode = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogLimitMode).Int;
+                                float currValueN = limitMode == 0 ? meausrement : (int)analogvalue;
                                 float lastValueN = 0;
                                 float limitValueN = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogLimitValue).Float;
 
                                 logafter = true;
                                 if (m_LastMeasurementValue.HasValue)
                                 {
-                                    lastValueN = vTypeN == 0 ? m_LastMeasurementValue.Value : (int)m_LastAnalogValue.Value;
+                                    lastValueN = limitMode == 0 ? m_LastMeasurementValue.Value : m_LastAnalogValue.Value;
                                 }
                                 
                                 
@@ -677,12 +677,12 @@ namespace SELBERO.PF.UC18GS.Cmds
                                 if (logafter)
                                 {
                                     //后面读取
-                                    int iNums = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogAfter).Int;
+                                    int logAfterCount = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogAfter).Int;
 
                                     // Each following sample, and the closing separator,
                                     // increments m_AfterCount, which is reset only by the next
                                     // trigger.
-                                    if (m_LastWriteValue != "" && iNums > 0 && m_AfterCount < iNums)
+                                    if (m_LastWriteValue != "" && logAfterCount > 0 && m_AfterCount < logAfterCount)
                                     {
                                         using (System.IO.Stream logOutputFile = new System.IO.FileStream(m_FileObj.String, System.IO.FileMode.Append, System.IO.FileAccess.Write))
                                         {
@@ -697,14 +697,14 @@ namespace SELBERO.PF.UC18GS.Cmds
                                     else
                                     {
                                         //读取前
-                                        int iReadBefore = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogBefore).Int;
+                                        int logBeforeCount = base.Bo.GetObject(DATASET.DATASET_RW, (int)VAR.VarLogBefore).Int;
 
-                                        if (iReadBefore > 0) 
+                                        if (logBeforeCount > 0) 
                                         {
                                             m_BeforeList.Add(sbGraphValue.ToString());
-                                            // Keeps only the newest iReadBefore samples by
+                                            // Keeps only the newest logBeforeCount samples by
                                             // dropping the oldest first.
-                                            while (m_BeforeList.Count > iReadBefore)
+                                            while (m_BeforeList.Count > logBeforeCount)
                                             {
                                                 m_BeforeList.RemoveAt(0);
                                             }

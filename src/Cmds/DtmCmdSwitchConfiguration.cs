@@ -21,11 +21,11 @@ namespace SELBERO.PF.UC18GS.Cmds
             ;
 
         /// <summary>
-        /// The three variable ids are passed to the base in slot order, with 0xffff in the place of
+        /// The three variable ids are passed to the base in slot order, with CUCProgirIndexNA in the place of
         /// a second index.
         /// </summary>
         public DtmCmdSwitchConfiguration(BaseBo bo, ushort iolinkindex, int varpolarity, int varswitchmode, int varhysteresis)
-            : base(bo, iolinkindex, 0xffff, varpolarity, varswitchmode, varhysteresis)
+            : base(bo, iolinkindex, CDefinesValues.CUCProgirIndexNA, varpolarity, varswitchmode, varhysteresis)
         {
         }
 

@@ -26,7 +26,7 @@ namespace SELBERO.PF.UC18GS.Cmds
         /// </summary>
         public DtmCmdSwitchConfigurationExtended(BaseBo bo, ushort iolinkindex, int varreflectoroffset, 
             int varOffDelay, int varOnDelayTime, int varerrormode)
-            : base(bo, iolinkindex, 0xffff, varreflectoroffset, varOffDelay, varOnDelayTime, varerrormode)
+            : base(bo, iolinkindex, CDefinesValues.CUCProgirIndexNA, varreflectoroffset, varOffDelay, varOnDelayTime, varerrormode)
         {
         }
 

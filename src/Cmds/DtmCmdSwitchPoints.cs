@@ -23,7 +23,7 @@ namespace SELBERO.PF.UC18GS.Cmds
         /// position.
         /// </summary>
         public DtmCmdSwitchPoints(BaseBo bo, ushort iolinkindex, int varswitchpoint1, int varswitchpoint2)
-            : base(bo, iolinkindex, 0xffff, varswitchpoint1, varswitchpoint2)
+            : base(bo, iolinkindex, CDefinesValues.CUCProgirIndexNA, varswitchpoint1, varswitchpoint2)
         {
         }
 

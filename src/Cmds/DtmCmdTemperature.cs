@@ -22,7 +22,7 @@ namespace SELBERO.PF.UC18GS.Cmds
         /// The compensation id comes first, then the working temperature.
         /// </summary>
         public DtmCmdTemperature(BaseBo bo, ushort iolinkindex, int vartemperaturecompensation, int varworktemperature)
-            : base(bo, iolinkindex, 0xffff, vartemperaturecompensation, varworktemperature)
+            : base(bo, iolinkindex, CDefinesValues.CUCProgirIndexNA, vartemperaturecompensation, varworktemperature)
         {
         }
 

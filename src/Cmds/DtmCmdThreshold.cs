@@ -16,10 +16,6 @@ namespace SELBERO.PF.UC18GS.Cmds
         /// </summary>
         private const int CVARTHRESHOLD = 0;
 
-        /// <summary>
-        /// Unlike the other commands, this one passes a real second index to the base instead of
-        /// 0xffff.
-        /// </summary>
         public DtmCmdThreshold(BaseBo bo, ushort iolinkindex, ushort ucprogirindex, int varthreshold)
             : base(bo, iolinkindex, ucprogirindex, varthreshold)
         {

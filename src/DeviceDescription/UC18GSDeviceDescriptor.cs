@@ -214,11 +214,11 @@ namespace SELBERO.PF.UC18GS.DeviceDescription
 
             // The type is written in uppercase, matching the case-insensitive comparison in the
             // constructor.
-            if (m_OutputType1 != 0)
+            if (m_OutputType1 != enumOutputKind.None)
             {
                 wrt.WriteAttributeString(COUTPUT1, m_OutputType1.ToString().ToUpper());
             }
-            if (m_OutputType2 != 0)
+            if (m_OutputType2 != enumOutputKind.None)
             {
                 wrt.WriteAttributeString(COUTPUT2, m_OutputType2.ToString().ToUpper());
             }

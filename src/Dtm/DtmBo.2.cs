@@ -182,9 +182,8 @@ namespace SELBERO.PF.UC18GS.Dtm
 				obj.SetValidEnums(new int[] { 0, 1, 2 });
 			}
 			AddObjectInt((int)VAR.VarProgrammingButton1, -1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, -1, null, null);
-			// The second button state object counts as valid whenever OutputType2 is not the enum
-			// member with value 0.
-			AddObjectInt((int)VAR.VarProgrammingButton2, -1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, -1, null, null).Validity = descriptor.OutputType2 != 0;
+			// The second button state object counts as valid whenever OutputType2 is not None.
+			AddObjectInt((int)VAR.VarProgrammingButton2, -1, "", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, -1, null, null).Validity = descriptor.OutputType2 != enumOutputKind.None;
 			AddObjectInt((int)VAR.MenuSensorAnalysis, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
 			AddObjectInt((int)VAR.VarEchoSuppression, 0, "", PERSISTENT.C_PERSISTENT, true, OnEchoSuppressionChanged, true, DATASET.DS_VARIABLE, null);
 			AddObjectInt((int)VAR.VarAutomaticEchoSuppressionAreas, "", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
