@@ -331,7 +331,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 			AddObjectInt((int)VAR.VarIOLinkDataInput, "-/-", "bit", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
 			AddObjectInt((int)VAR.VarIOLinkDataOutput, "-/-", "bit", PERSISTENT.E_PERSISTENT, true, null, enumReadOnlyHandling.Never, false, false, "-/-", null, null);
 			AddObjectInt((int)VAR.VarDtmInformation, "UC-18GS series", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
-			AddObjectInt((int)VAR.VarDtmVersion, "1.2.0.3", "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
+			AddObjectInt((int)VAR.VarDtmVersion, DtmConsts.CDEV_VERSION, "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
 			// The build date is turned into text with ToShortDateString, so its format follows the
 			// culture current at initialization.
 			AddObjectInt((int)VAR.VarDtmBuildDate, DtmConsts.CDEV_DATE.ToShortDateString(), "", PERSISTENT.E_PERSISTENT, true, null, false, null, null);
@@ -732,7 +732,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 			printBase.AddSubNode(new PrintVariable(Tracer, VAR.VarDtmInformation.ToString(), "", false, null));
 			printBase.AddSubNode(new PrintVariable(Tracer, VAR.VarDtmVersion.ToString(), "", false, null));
 			printBase.AddSubNode(new PrintVariable(Tracer, VAR.VarDtmBuildDate.ToString(), "", false, null));
-			// Variables the handlers and actions name that no screen value stands for yet.
+			// Variables only the handlers and actions use; no screen shows them.
 			foreach (VAR dependent in new VAR[] { VAR.VarTrendNotificationMessageArea, VAR.VarThresholdInfoLoadFromFile,
 				VAR.VarOEREchoFilter,
 				VAR.VarTeachInControlTemperature, VAR.VarSignalOfEmptySensor, VAR.VarNumberOfEchoRefectionsSuppressed, VAR.VarSensitivity,
@@ -747,7 +747,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 			}
 			// The language handler is added to the existing delegate chain and then invoked once
 			// with the current language, so texts are set without waiting for a change event.
-			base.DTMModule.Delegates.DelegateLanguageChanged = (DelegateLanguageChanged)Delegate.Combine(base.DTMModule.Delegates.DelegateLanguageChanged, new DelegateLanguageChanged(OnLanguageChanged));
+			base.DTMModule.Delegates.DelegateLanguageChanged += OnLanguageChanged;
 			OnLanguageChanged(base.DTMModule.LanguageId);
 			Tracer.TraceOut();
 		}

@@ -258,12 +258,12 @@ namespace SELBERO.PF.UC18GS.Dtm
 							if (((DeviceComm)CommModule).CurrentProtocolId == DtmComm.CUCProgIrId)
 							{
 								data[0] = 1;
-								((DeviceComm)CommModule).TransactionRequest(UCProgIrWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, (ushort)42, data), (ITransactionCallback)this);
+								((DeviceComm)CommModule).TransactionRequest(UCProgIrWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DtmConsts.CINDEX_UCPROGIR_RETOREFACTORYSETTINGS, data), (ITransactionCallback)this);
 							}
 							else
 							{
-								data[0] = 0x82;
-								((DeviceComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, (ushort)2, 0, data), (ITransactionCallback)this);
+								data[0] = DtmConsts.CCMD_RETOREFACTORYSETTINGS;
+								((DeviceComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DtmConsts.CINDEX_SYSTEMCOMMAND, CDefinesValues.CSUBINDEX_NA, data), (ITransactionCallback)this);
 							}
 						}
 						else
@@ -341,7 +341,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 							// implement the events interface.
 							string functionCallInfo = @"<?xml version=""1.0""?>
 <FDT xmlns=""x-schema:DTMFunctionCallSchema.xml"" xmlns:func=""x-schema:DTMFunctionsSchema.xml"">
- <FDTFunctionCall func:functionId=""" + 100.ToString() + @""" />
+ <FDTFunctionCall func:functionId=""" + DtmConsts.CFUNCID_CONFIGURATION.ToString() + @""" />
 </FDT>";
 							container.OnPrint(DTMModule.SystemTag, functionCallInfo);
 						}

@@ -33,10 +33,10 @@ namespace SELBERO.PF.UC18GS.Dtm
             if (TInfo is CWIoLinkCommunication.IOLinkWriteTransactionInfo)
             {
                 IOLinkWriteTransactionInfo info = TInfo as IOLinkWriteTransactionInfo;
-                // A write to index 2 whose first data byte is 130 counts as the factory-reset
+                // A write to the system command index whose first data byte is the reset command counts as the factory-reset
                 // request here. No other IO-Link write reaches this branch.
-                if (info.WriteIndex == 2 &&
-                    info.DataRequest[0] == 130)
+                if (info.WriteIndex == DtmConsts.CINDEX_SYSTEMCOMMAND &&
+                    info.DataRequest[0] == DtmConsts.CCMD_RETOREFACTORYSETTINGS)
                 {
                     // Success needs both a clean link and IO-Link error code 0. Only then is an
                     // upload started, so the view picks up the device's reset values.
@@ -63,9 +63,9 @@ namespace SELBERO.PF.UC18GS.Dtm
             else if (TInfo is UCProgIrWriteTransactionInfo)
             {
                 UCProgIrWriteTransactionInfo info = TInfo as UCProgIrWriteTransactionInfo;
-                // On the infrared link, a write to index 42 counts as the factory-reset request.
+                // On the infrared link, a write to the reset index counts as the factory-reset request.
                 // No IO-Link error code exists on this link, so only CommError decides success.
-                if (info.Index == 42)
+                if (info.Index == DtmConsts.CINDEX_UCPROGIR_RETOREFACTORYSETTINGS)
                 {
                     if (info.CommError == CommErrors.COMM_ERR_NONE)
                     {

@@ -72,7 +72,7 @@ namespace SELBERO.PF.UC18GS.Dtm
                         CWGenericDataType OfflineDataType = GetObject(CWBaseDefinitions.DATASET.OFFLINE_DATASET, nId);
 
                         //
-                        //	he Parameter may be only avliable for some VARIATIONS. 
+                        //	The Parameter may be only available for some VARIATIONS. 
                         //  It can be that nId is not defined in the Offline Dataset for the actual VARIATION.
                         //	So OfflineDataType could be NULL; such a parameter is not compared.
                         if (OfflineDataType != null && ((object)OfflineDataType.Value).ToString() != ((object)OnlineDataType.Value).ToString())
@@ -136,7 +136,7 @@ namespace SELBERO.PF.UC18GS.Dtm
         }
 
         /// <summary>
-        /// Liefert den SDK Command bzr eine Variable
+        /// Liefert den SDK Command für eine Variable
         /// </summary>
         /// <param name="varid">Die Id der Variablen</param>
         /// <returns></returns>

@@ -55,7 +55,7 @@ namespace SELBERO.PF.UC18GS.Dtm
         [ComRegisterFunction]
         public static void RegisterClass(string key)
         {
-            CWBaseDTM.RegisterAll(key, "469A537E-1428-4484-AB4C-6A7F095C575E");
+            CWBaseDTM.RegisterAll(key, DtmConsts.CCLASSID);
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace SELBERO.PF.UC18GS.Dtm
         [ComUnregisterFunction]
         private static void UnregisterClass(string key)
         {
-            CWBaseDTM.UnregisterAll(key, "469A537E-1428-4484-AB4C-6A7F095C575E");
+            CWBaseDTM.UnregisterAll(key, DtmConsts.CCLASSID);
         }
         #endregion 
 
@@ -110,7 +110,7 @@ namespace SELBERO.PF.UC18GS.Dtm
             System.Collections.Generic.List<int> addlangs = ((DtmBo)BOModule).DianavLoc.GetSupportedLanguages();
 
             // initialize Parameter information
-            parameterinfo.Initialize(DtmDeviceName, "Dordevel+Quadalio", DTMACCESS.HAS_UI, "1.2.0.3", DtmConsts.CDEV_DATE);
+            parameterinfo.Initialize(DtmDeviceName, "Dordevel+Quadalio", DTMACCESS.HAS_UI, DtmConsts.CDEV_VERSION, DtmConsts.CDEV_DATE);
             parameterinfo.Description = ((DtmBo)BOModule).GetLangString(SELBERO.PF.UC18GS.Dtm.VAR.LabelDeviceDescription.ToString(), "");
 
             // Add languages
@@ -144,7 +144,7 @@ namespace SELBERO.PF.UC18GS.Dtm
             Tracer.TraceIn();
 
             //Standard functions
-            FuncInfo.AddStandardFunction(APPLIDS.APPL_FD_PARAMETER, "", "", (int)CommonVars.DisplayMenu.ConfigurationControl, STATUS.LONG, CWBaseDefinitions.FEATURE.TEXT_TABLE, "", "", DATASET.CONFIG, "PFUC18GSDtm.ConfigurationControl");
+            FuncInfo.AddStandardFunction(APPLIDS.APPL_FD_PARAMETER, "", "", (int)CommonVars.DisplayMenu.ConfigurationControl, STATUS.LONG, CWBaseDefinitions.FEATURE.TEXT_TABLE, "", "", DATASET.CONFIG, DtmConsts.CGUI_PROGID_CONFIGURATION);
 
             //Menus
             FuncInfo.AddUserFunction(((DtmBo)BOModule).GetLangString(VAR.MenuHelp.ToString(), "#Help...#"), "", "", (int)CommonVars.DisplayMenu.MenuHelp, STATUS.LONG, FEATURE.TEXT, "", "", DATASET.CONFIG);
@@ -156,13 +156,13 @@ namespace SELBERO.PF.UC18GS.Dtm
                 FuncInfo.AddUserFunction(((DtmBo)BOModule).GetLangString(VAR.MenuExport.ToString(), "#Export#"), "", "", (int)CommonVars.DisplayMenu.MenuExport, STATUS.LONG, FEATURE.TEXT, "", "", DATASET.CONFIG);
             }
 
-            FuncInfo.AddUserFunction(((DtmBo)BOModule).GetLangString(VAR.MenuAbout.ToString(), "#About#"), "", "", (int)CommonVars.DisplayMenu.MenuAbout, STATUS.LONG, FEATURE.EXTERNAL_DIALOG, "", "", DATASET.CONFIG, "PFUC18GSDtm.AboutControl");
+            FuncInfo.AddUserFunction(((DtmBo)BOModule).GetLangString(VAR.MenuAbout.ToString(), "#About#"), "", "", (int)CommonVars.DisplayMenu.MenuAbout, STATUS.LONG, FEATURE.EXTERNAL_DIALOG, "", "", DATASET.CONFIG, DtmConsts.CGUI_PROGID_ABOUT);
 
             // Log settings and connection entries use STATUS.ALWAYS, unlike the others, which use
             // STATUS.LONG.
-            FuncInfo.AddUserFunction(((DtmBo)BOModule).GetLangString(VAR.MenuLogSettings.ToString(), "#Log Settings#"), "", "", (int)CommonVars.DisplayMenu.MenuLogSettings, STATUS.ALWAYS, FEATURE.EXTERNAL_DIALOG, "", "", DATASET.CONFIG, "PFUC18GSDtm.LogSettingsControl");
+            FuncInfo.AddUserFunction(((DtmBo)BOModule).GetLangString(VAR.MenuLogSettings.ToString(), "#Log Settings#"), "", "", (int)CommonVars.DisplayMenu.MenuLogSettings, STATUS.ALWAYS, FEATURE.EXTERNAL_DIALOG, "", "", DATASET.CONFIG, DtmConsts.CGUI_PROGID_LOGSETTINGS);
 
-            FuncInfo.AddUserFunction(((DtmBo)BOModule).GetLangString(VAR.MenuConnectUpDownload.ToString(), "#Connect Up-/Download#"), "", "", (int)CommonVars.DisplayMenu.MenuConnectUpDownload, STATUS.ALWAYS, FEATURE.EXTERNAL_DIALOG, "", "", DATASET.CONFIG, "PFUC18GSDtm.ConnectUpDownControl");
+            FuncInfo.AddUserFunction(((DtmBo)BOModule).GetLangString(VAR.MenuConnectUpDownload.ToString(), "#Connect Up-/Download#"), "", "", (int)CommonVars.DisplayMenu.MenuConnectUpDownload, STATUS.ALWAYS, FEATURE.EXTERNAL_DIALOG, "", "", DATASET.CONFIG, DtmConsts.CGUI_PROGID_CONNECTUPDOWNLOAD);
            
             bool ret = true;
 
@@ -273,7 +273,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 
             // Must use the same vendor and version strings as CalculateParameters so both views of
             // the component agree.
-            DtmInfo.Initialize("UC-18GS", "Dordevel+Quadalio", DTMACCESS.HAS_UI, "1.2.0.3", DtmConsts.CDEV_DATE);
+            DtmInfo.Initialize("UC-18GS", "Dordevel+Quadalio", DTMACCESS.HAS_UI, DtmConsts.CDEV_VERSION, DtmConsts.CDEV_DATE);
 
 
             // One device type is announced per name in the descriptor list; a null list adds none.

@@ -312,7 +312,7 @@ namespace SELBERO.PF.UC18GS.Dtm
         MsgLogStartError, 
         MsgLogFileExists, 
         MsgLogWriteError,
-        // Names the screens' handlers use that had no member yet; new members keep the ids above.
+        // Added at the end, so the ids above keep their values.
         MsgRestoreFactorySettingsFail,
         VarTrendNotificationMessageArea,
         VarThresholdInfoLoadFromFile,
