@@ -411,7 +411,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 							if (DTMModule.CurrentState != FDT_STATE.Connected)
 								break;
 
-							foreach (IoLinkBaseCmd supprCmd in m_CmdSuppressionListList)
+							foreach (IoLinkBaseCmd supprCmd in m_CmdSuppressionList)
 							{
 								// Commands the current protocol does not support are skipped, so
 								// only part of the suppression list may be written.
@@ -449,7 +449,7 @@ namespace SELBERO.PF.UC18GS.Dtm
 						if (DTMModule.CurrentState != FDT_STATE.Connected)
 							break;
 
-						foreach (IoLinkBaseCmd supprCmd in m_CmdSuppressionListList)
+						foreach (IoLinkBaseCmd supprCmd in m_CmdSuppressionList)
 						{
 							if (supprCmd.IsCmdSupported(((DeviceComm)CommModule).CurrentProtocolId) == false)
 								continue;

@@ -89,15 +89,15 @@ namespace SELBERO.PF.UC18GS.Dtm
                 // Looks up the command by the key for the non-alternative form first. If that
                 // finds nothing, it retries with the other key form. A response with an empty key,
                 // or no matching command under either key, is dropped without any message.
-                string GUID = DtmBaseCmd.GetHashKey(TInfo, false);
-                if (GUID != "")
+                string hashKey = DtmBaseCmd.GetHashKey(TInfo, false);
+                if (hashKey != "")
                 {
                     BaseCmd cmd = null;
-                    cmd = GetCmd(GUID);
+                    cmd = GetCmd(hashKey);
                     if (cmd == null)
                     {
-                        GUID = DtmBaseCmd.GetHashKey(TInfo, true);
-                        cmd = GetCmd(GUID);
+                        hashKey = DtmBaseCmd.GetHashKey(TInfo, true);
+                        cmd = GetCmd(hashKey);
                     }
                     if (cmd != null)
                     {

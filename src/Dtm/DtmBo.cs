@@ -43,7 +43,7 @@ namespace SELBERO.PF.UC18GS.Dtm
         private Dictionary<string, IoLinkEventData> m_EventActiveList;
         private Dictionary<VAR, List<CWGenericDataType>> m_SuppressionObjList;
         private Dictionary<VAR, object> m_SavedLogSettingList;
-        private List<IoLinkBaseCmd> m_CmdSuppressionListList = new List<IoLinkBaseCmd>();
+        private List<IoLinkBaseCmd> m_CmdSuppressionList = new List<IoLinkBaseCmd>();
         private object m_LockObject = new object();
         #endregion
 

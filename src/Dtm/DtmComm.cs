@@ -42,7 +42,7 @@ namespace SELBERO.PF.UC18GS.Dtm
             // discarded converter no longer calls into this object and handlers do not pile up.
             if (m_XmlConverter != null)
             {
-                m_XmlConverter.OnConnectRequestFailed -= this.IOLinkXMLConverter_OnConnectRequestFailed;
+                m_XmlConverter.OnConnectRequestFailed -= this.XmlConverter_OnConnectRequestFailed;
             }
 
             // Any protocol id other than the infrared one gets the IO-Link converter and
@@ -58,11 +58,11 @@ namespace SELBERO.PF.UC18GS.Dtm
                 connectvalidator = new CWIoLinkCommunication.IOLinkConnectValidator(DTMModule, dd.IoLinkVendorId1, dd.IoLinkVendorId2, dd.IoLinkDeviceId1, dd.IoLinkDeviceId2, dd.IoLinkDeviceId3, null, null);
             }
 
-            m_XmlConverter.OnConnectRequestFailed += this.IOLinkXMLConverter_OnConnectRequestFailed;
+            m_XmlConverter.OnConnectRequestFailed += this.XmlConverter_OnConnectRequestFailed;
             xmlconverter = m_XmlConverter;
         }
 
-        private void IOLinkXMLConverter_OnConnectRequestFailed(string reason)
+        private void XmlConverter_OnConnectRequestFailed(string reason)
         {
             ((SELBERO.PF.UC18GS.Dtm.DtmBo)this.BOModule).ErrorMessage(VAR.MsgConnectFailed.ToString(), "");
         }
