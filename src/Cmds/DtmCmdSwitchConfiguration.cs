@@ -35,19 +35,19 @@ namespace SELBERO.PF.UC18GS.Cmds
         /// </summary>
         protected override byte[] GetCmdData(byte iolinksubindex)
         {
-            byte[] response = null;
+            byte[] request = null;
             CWGenericDataType var = null;
 
-            int responseindex = 0;
+            int requestindex = 0;
 
             switch (iolinksubindex)
             {
-                case 1: response = new byte[1]; break;
-                case 2: response = new byte[1]; break;
-                case 3: response = new byte[2]; break;
+                case 1: request = new byte[1]; break;
+                case 2: request = new byte[1]; break;
+                case 3: request = new byte[2]; break;
                 // Any unknown subindex, 0 included, is treated as the full record: 1 + 1 + 2 = 4
                 // bytes.
-                default: response = new byte[4]; iolinksubindex = 0; break;
+                default: request = new byte[4]; iolinksubindex = 0; break;
             }
 
             // See 02.01 Communication begins with the lowest subindex first, and finishes with the highest subindex last.
@@ -55,15 +55,15 @@ namespace SELBERO.PF.UC18GS.Cmds
             {
                 var = GetObject(DtmCmdSwitchConfiguration.CVARPOLARITY);
                 // A missing variable leaves its bytes at zero, and the bytes after it shift
-                // forward, because responseindex only advances when a value is written.
+                // forward, because requestindex only advances when a value is written.
                 if (var != null)
-                    response[responseindex++] = (byte)var.Int;
+                    request[requestindex++] = (byte)var.Int;
             }
             if (iolinksubindex == 0 || iolinksubindex == 2)
             {
                 var = GetObject(DtmCmdSwitchConfiguration.CVARSWICHMODE);
                 if (var != null)
-                    response[responseindex++] = (byte)var.Int;
+                    request[requestindex++] = (byte)var.Int;
             }
             if (iolinksubindex == 0 || iolinksubindex == 3)
             {
@@ -72,12 +72,12 @@ namespace SELBERO.PF.UC18GS.Cmds
                 {
                     // Hysteresis goes out big-endian, high byte first. Example: 300 becomes 0x01,
                     // 0x2C.
-                    response[responseindex++] = ToolFunctions.HighByte(var.Int);
-                    response[responseindex++] = ToolFunctions.LowByte(var.Int);
+                    request[requestindex++] = ToolFunctions.HighByte(var.Int);
+                    request[requestindex++] = ToolFunctions.LowByte(var.Int);
                 }
             }
 
-            return response;
+            return request;
         }
 
         /// <summary>

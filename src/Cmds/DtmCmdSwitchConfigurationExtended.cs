@@ -36,19 +36,19 @@ namespace SELBERO.PF.UC18GS.Cmds
         /// </summary>
         protected override byte[] GetCmdData(byte iolinksubindex)
         {
-            byte[] response = null;
+            byte[] request = null;
             CWGenericDataType var = null;
-            int responseindex = 0;
+            int requestindex = 0;
 
             switch (iolinksubindex)
             {
-                case 1: response = new byte[2]; break;
-                case 2: response = new byte[2]; break;
-                case 3: response = new byte[2]; break;
-                case 4: response = new byte[1]; break;
+                case 1: request = new byte[2]; break;
+                case 2: request = new byte[2]; break;
+                case 3: request = new byte[2]; break;
+                case 4: request = new byte[1]; break;
                 // Full record is 2 + 2 + 2 + 1 = 7 bytes, and any unknown subindex is treated as
                 // 0.
-                default: response = new byte[7]; iolinksubindex = 0; break;
+                default: request = new byte[7]; iolinksubindex = 0; break;
             }
 
             if (iolinksubindex == 0 || iolinksubindex == 1)
@@ -57,8 +57,8 @@ namespace SELBERO.PF.UC18GS.Cmds
                 if (var != null)
                 {
                     // High byte first. Example: an offset of 1000 becomes 0x03, 0xE8.
-                    response[responseindex++] = ToolFunctions.HighByte(var.Int);
-                    response[responseindex++] = ToolFunctions.LowByte(var.Int);
+                    request[requestindex++] = ToolFunctions.HighByte(var.Int);
+                    request[requestindex++] = ToolFunctions.LowByte(var.Int);
                 }
             }
 
@@ -69,8 +69,8 @@ namespace SELBERO.PF.UC18GS.Cmds
                 var = GetObject(DtmCmdSwitchConfigurationExtended.CVAROFFDELAYTIME);
                 if (var != null)
                 {
-                    response[responseindex++] = ToolFunctions.HighByte(var.Int);
-                    response[responseindex++] = ToolFunctions.LowByte(var.Int);
+                    request[requestindex++] = ToolFunctions.HighByte(var.Int);
+                    request[requestindex++] = ToolFunctions.LowByte(var.Int);
                 }
             }
             if (iolinksubindex == 0 || iolinksubindex == 3)
@@ -78,8 +78,8 @@ namespace SELBERO.PF.UC18GS.Cmds
                 var = GetObject(DtmCmdSwitchConfigurationExtended.CVARONDELAYTIME);
                 if (var != null)
                 {
-                    response[responseindex++] = ToolFunctions.HighByte(var.Int);
-                    response[responseindex++] = ToolFunctions.LowByte(var.Int);
+                    request[requestindex++] = ToolFunctions.HighByte(var.Int);
+                    request[requestindex++] = ToolFunctions.LowByte(var.Int);
                 }
             }
             if (iolinksubindex == 0 || iolinksubindex == 4)
@@ -87,10 +87,10 @@ namespace SELBERO.PF.UC18GS.Cmds
                 var = GetObject(DtmCmdSwitchConfigurationExtended.CVARERRORMODE);
                 // Only the low 8 bits of the error mode are sent.
                 if (var != null)
-                    response[responseindex++] = (byte)var.Int;
+                    request[requestindex++] = (byte)var.Int;
             }
 
-            return response;
+            return request;
         }
 
         /// <summary>

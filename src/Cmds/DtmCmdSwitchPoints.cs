@@ -33,16 +33,16 @@ namespace SELBERO.PF.UC18GS.Cmds
         /// </summary>
         protected override byte[] GetCmdData(byte iolinksubindex)
         {
-            byte[] response = null;
+            byte[] request = null;
             CWGenericDataType var = null;
-            int responseindex = 0;
+            int requestindex = 0;
 
             switch (iolinksubindex)
             {
-                case 1: response = new byte[2]; break;
-                case 2: response = new byte[2]; break;
+                case 1: request = new byte[2]; break;
+                case 2: request = new byte[2]; break;
                 // Any unknown subindex, 0 included, selects the full record.
-                default: response = new byte[4]; iolinksubindex = 0; break;
+                default: request = new byte[4]; iolinksubindex = 0; break;
             }
 
             // See 02.01 Communication begins with the lowest subindex first, and finishes with the highest subindex last.
@@ -53,8 +53,8 @@ namespace SELBERO.PF.UC18GS.Cmds
                 {
                     // Only the low 16 bits reach the buffer. Example: 1500 becomes 0x05, 0xDC.
                     int value = var.Int;
-                    response[responseindex++] = ToolFunctions.HighByte(value);
-                    response[responseindex++] = ToolFunctions.LowByte(value);
+                    request[requestindex++] = ToolFunctions.HighByte(value);
+                    request[requestindex++] = ToolFunctions.LowByte(value);
                 }
             }
 
@@ -64,12 +64,12 @@ namespace SELBERO.PF.UC18GS.Cmds
                 if (var != null)
                 {
                     int value = var.Int;
-                    response[responseindex++] = ToolFunctions.HighByte(value);
-                    response[responseindex++] = ToolFunctions.LowByte(value);
+                    request[requestindex++] = ToolFunctions.HighByte(value);
+                    request[requestindex++] = ToolFunctions.LowByte(value);
                 }
             }
 
-            return response;
+            return request;
         }
 
         /// <summary>

@@ -32,16 +32,16 @@ namespace SELBERO.PF.UC18GS.Cmds
         /// </summary>
         protected override byte[] GetCmdData(byte iolinksubindex)
         {
-            byte[] response = null;
+            byte[] request = null;
             CWGenericDataType var = null;
 
-            int responseindex = 0;
+            int requestindex = 0;
 
             switch (iolinksubindex)
             {
-                case 1: response = new byte[1]; break;
-                case 2: response = new byte[1]; break;
-                default: response = new byte[2]; iolinksubindex = 0; break;
+                case 1: request = new byte[1]; break;
+                case 2: request = new byte[1]; break;
+                default: request = new byte[2]; iolinksubindex = 0; break;
             }
 
             // See 02.01 Communication begins with the lowest subindex first, and finishes with the highest subindex last.
@@ -51,17 +51,17 @@ namespace SELBERO.PF.UC18GS.Cmds
                 // The cast keeps only the low 8 bits, so values outside 0–255 wrap. Example: 300
                 // is sent as 44.
                 if (var != null)
-                    response[responseindex++] = (byte)var.Int;
+                    request[requestindex++] = (byte)var.Int;
             }
 
             if (iolinksubindex == 0 || iolinksubindex == 2)
             {
                 var = GetObject(DtmCmdTemperature.CVARWORKTEMPERATURE);
                 if (var != null)
-                    response[responseindex++] = (byte)var.Int;
+                    request[requestindex++] = (byte)var.Int;
             }
 
-            return response;
+            return request;
         }
 
         /// <summary>
