@@ -75,7 +75,7 @@ namespace SELBERO.PF.UC18GS.Dtm
                         //	The Parameter may be only available for some VARIATIONS. 
                         //  It can be that nId is not defined in the Offline Dataset for the actual VARIATION.
                         //	So OfflineDataType could be NULL; such a parameter is not compared.
-                        if (OfflineDataType != null && ((object)OfflineDataType.Value).ToString() != ((object)OnlineDataType.Value).ToString())
+                        if (OfflineDataType != null && OfflineDataType.Value.ToString() != OnlineDataType.Value.ToString())
                         {
                             WarningMessage = true;
                             break;
