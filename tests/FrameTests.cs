@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The jobs of issue 3, driven through the frame stand-in as a frame drives the DTM.</summary>
+    /// <summary>The frame's jobs, driven through the frame stand-in as a frame drives the DTM.</summary>
     public class FrameTests
     {
         private const string Clsid = "{469A537E-1428-4484-AB4C-6A7F095C575E}";
